@@ -1,0 +1,12 @@
+namespace Draberix.Balance.Core.Helper
+{
+    public class StringHelper: IStringHelper
+    {
+        public bool IsNumeric(string message)
+        {
+            // Uses the current culture's separators; null or empty input returns false rather than
+            // throwing.
+            return decimal.TryParse(message, out _);
+        }
+    }
+}

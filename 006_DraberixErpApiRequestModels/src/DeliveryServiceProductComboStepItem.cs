@@ -1,0 +1,12 @@
+using Draberix.Erp.Core.Models;
+using Draberix.Erp.Core.Enumerators;
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    /// <summary>
+    /// Has no members; any payload binds to an empty object.
+    /// </summary>
+    public class DeliveryServiceProductComboStepItem
+    {
+    }
+}

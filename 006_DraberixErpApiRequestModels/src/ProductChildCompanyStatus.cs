@@ -1,0 +1,11 @@
+using Draberix.Erp.Core.Models;
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    /// <summary>
+    /// Has no members; any payload binds to an empty object.
+    /// </summary>
+    public class ProductChildCompanyStatus
+    {
+    }
+}

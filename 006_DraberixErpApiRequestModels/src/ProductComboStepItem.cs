@@ -1,0 +1,13 @@
+using Draberix.Erp.Core.Enumerators;
+using Draberix.Erp.Core.Models;
+using System.ComponentModel.DataAnnotations;
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    /// <summary>
+    /// Has no members; any payload binds to an empty object.
+    /// </summary>
+    public class ProductComboStepItem
+    {
+    }
+}

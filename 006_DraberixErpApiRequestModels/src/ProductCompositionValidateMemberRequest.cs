@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+using Draberix.Erp.Core.Validations;
+using Draberix.Erp.Core.Exceptions;
+
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    /// <summary>
+    /// No attributes at all; every member defaults silently to Guid.Empty or zero when omitted.
+    /// </summary>
+    public class ProductCompositionValidateMemberRequest
+    {
+        public Guid ProductCompositionId { get; set; }
+        public Guid ProductMemberId { get; set; }
+        public int CompanyId { get; set; }
+    }
+}

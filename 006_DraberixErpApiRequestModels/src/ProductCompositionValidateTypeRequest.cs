@@ -1,0 +1,19 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+using Draberix.Erp.Core.Validations;
+using Draberix.Erp.Core.Exceptions;
+
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    /// <summary>
+    /// No Required attributes, so omitted Guids arrive as Guid.Empty and CompanyId as zero.
+    /// </summary>
+    public class ProductCompositionValidateTypeRequest
+    {
+        public Guid ProductId { get; set; }
+        public Guid ProductTypeId { get; set; }
+        public int CompanyId { get; set; }
+    }
+}

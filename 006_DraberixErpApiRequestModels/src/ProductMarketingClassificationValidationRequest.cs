@@ -1,0 +1,21 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+using Draberix.Erp.Core.Validations;
+using Draberix.Erp.Core.Exceptions;
+
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    public class ProductMarketingClassificationValidationRequest
+    {
+        [Required]
+        public int CompanyId { get; set; }
+
+        /// <summary>
+        /// A Guid.Empty id passes Required, so emptiness must be checked elsewhere.
+        /// </summary>
+        [Required]
+        public Guid MarketingClassificationId { get; set; }
+    }
+}

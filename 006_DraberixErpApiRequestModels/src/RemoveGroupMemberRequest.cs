@@ -1,0 +1,17 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace Draberix.Erp.Api.RequestModels
+{
+    /// <summary>
+    /// Id names the group. Both Guids pass Required even as Guid.Empty.
+    /// </summary>
+    public class RemoveGroupMemberRequest
+    {
+        [Required]
+        public Guid Id { get; set; }
+
+        [Required]
+        public Guid UserProfileId { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using Telerik.XamarinForms.Primitives;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Draberix.Pdv.Mobile
+{
+    public partial class FormsApp : Application
+    {
+        public FormsApp()
+        {
+            // Loads XAML resources first; pages created afterwards can resolve them.
+            InitializeComponent();
+            MainPage = new MainPage();
+        }           
+    }
+}

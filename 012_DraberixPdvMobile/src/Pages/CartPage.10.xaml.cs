@@ -1,0 +1,13 @@
+using Draberix.Solus.Pdv.Application.ViewModels;
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Xamarin.Forms.Xaml;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class CartPage : MvxContentPage<CartViewModel>
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Draberix.Solus.Pdv.Application.ViewModels;
+using Xamarin.Forms.Xaml;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class CartPage : MvxContentPage<CartViewModel>
+    {
+    }
+}

@@ -1,0 +1,56 @@
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Telerik.XamarinForms.Primitives;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Draberix.Solus.Pdv.Application.ViewModels;
+using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
+using Draberix.Solus.Pdv.Application.ViewModels.Models;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile), MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class CartPage : MvxContentPage<CartViewModel>
+    {
+        public CartPage()
+        {
+            InitializeComponent();
+        }
+
+        private DataTemplate CreatePaymentFormTemplate()
+        {
+            // The factory runs once per item, so every tile gets its own Label and Frame. The
+            // resources are looked up again each time rather than captured once.
+            return new DataTemplate(() =>
+            {
+                var label = new Label
+                {
+                    Margin = new Thickness(2),
+                    Style = (Style)FindResource("TextBlockSmallWhiteStyle")
+                };
+                // Binds to the item's Name and passes it through the title-case converter.
+                label.SetBinding(Label.TextProperty, new Binding(nameof(PaymentFormModel.Name), converter: (IValueConverter)FindResource("ToTitleCaseConverter")));
+
+                return new Frame
+                {
+                    Padding = new Thickness(1),
+                    BackgroundColor = (Color)FindResource("BlueDefault"),
+                    CornerRadius = 5f,
+                    HeightRequest = 50d,
+                    Content = label
+                };
+            });
+        }
+
+        /// <summary>
+        /// Looks in the page's own resources first, then falls back to the application resources. A
+        /// key missing from both makes the application indexer throw KeyNotFoundException.
+        /// </summary>
+        private object FindResource(string key)
+        {
+            if (Resources != null && Resources.TryGetValue(key, out var value))
+                return value;
+            return Application.Current.Resources[key];
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using Draberix.Solus.Pdv.Application.ViewModels;
+using Draberix.Solus.Pdv.Application.ViewModels.Models;
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class CartPage : MvxContentPage<CartViewModel>
+    {
+        public CartPage()
+            : base()
+        {
+            InitializeComponent();
+            // Hides the bar even when an outer NavigationPage hosts this page.
+            NavigationPage.SetHasNavigationBar(this, false);
+        }
+
+        /// <summary>
+        /// Does nothing if no sale is selected or the selection is not a SaleModel.
+        /// </summary>
+        private void Trashcan_Clicked(object sender, System.EventArgs e)
+        {
+            (TelerikListView.SelectedItem as SaleModel)?.ShowRemoveSaleSwitch();
+        }
+    }
+}

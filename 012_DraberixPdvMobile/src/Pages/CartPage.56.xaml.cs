@@ -1,0 +1,53 @@
+using System;
+using telerikPrimitives = Telerik.XamarinForms.Primitives;
+using telerikInput = Telerik.XamarinForms.Input;
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using Draberix.Solus.Pdv.Application.ViewModels;
+using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class CartPage : MvxContentPage<CartViewModel>
+    {
+        private void OnLoadMore(object sender, EventArgs e)
+        {
+            // Integer division rounds down, so 60 items gives 2, then 3 after the increment.
+            var totalItens = (ViewModel.cart.Count / 25);
+            totalItens++;
+
+            // With 60 items and MoreItens at 0 this is 75; each earlier call adds 25 more through
+            // MoreItens.
+            var setEleventCount = totalItens * 25;
+            setEleventCount += ViewModel.MoreItens;
+
+            // Load-more is hidden only on an exact match with the cart size.
+            if (setEleventCount == ViewModel.cart.Count)
+            {
+                ViewModel.ShowLoadMore = false;
+            }
+            else
+            {
+                ViewModel.MoreItens = ViewModel.MoreItens + 25;
+
+                foreach (var item in ViewModel.cart)
+                {
+                    item.VisibleItem = false;
+                }
+
+                // Every item is hidden first and then only a leading run is shown; Math.Min keeps
+                // the index inside the cart.
+                var visibleCount = Math.Min(setEleventCount, ViewModel.cart.Count);
+                for (int i = 0; i < visibleCount; i++)
+                {
+                    ViewModel.cart[i].VisibleItem = true;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using Draberix.Pdv.Mobile.Adapters;
+using Draberix.Solus.Pdv.Application.ViewModels;
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Telerik.XamarinForms.Primitives;
+using Xamarin.Forms.Xaml;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class CartPage : MvxContentPage<CartViewModel>
+    {
+    }
+}

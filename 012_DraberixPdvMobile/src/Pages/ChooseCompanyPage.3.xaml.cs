@@ -1,0 +1,14 @@
+using Draberix.Solus.Pdv.Application.ViewModels;
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Draberix.Pdv.Mobile.Pages
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage = false)]
+    public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
+    {
+    }
+}
