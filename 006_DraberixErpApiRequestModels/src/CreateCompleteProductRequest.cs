@@ -1,4 +1,3 @@
-using Draberix.Erp.Core.Validations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using Draberix.Erp.Api.QueryModels;
-using Draberix.Erp.Core.Enums;
 
 namespace Draberix.Erp.Api.RequestModels
 {

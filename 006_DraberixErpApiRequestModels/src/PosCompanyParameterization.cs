@@ -1,5 +1,3 @@
-using Draberix.Erp.Core.Models;
-using Draberix.Erp.Core.Enumerators;
 
 namespace Draberix.Erp.Api.RequestModels
 {

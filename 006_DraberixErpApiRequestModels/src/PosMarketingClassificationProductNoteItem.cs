@@ -1,5 +1,3 @@
-using Draberix.Erp.Core.Enumerators;
-using Draberix.Erp.Core.Models;
 
 namespace Draberix.Erp.Api.RequestModels
 {

@@ -1,5 +1,3 @@
-using Draberix.Erp.Core.Enumerators;
-using Draberix.Erp.Core.Models;
 using System.ComponentModel.DataAnnotations;
 
 namespace Draberix.Erp.Api.RequestModels

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
-using Draberix.Erp.Core.Validations;
-using Draberix.Erp.Core.Exceptions;
 
 
 namespace Draberix.Erp.Api.RequestModels

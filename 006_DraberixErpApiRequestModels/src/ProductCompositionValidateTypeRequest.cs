@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-using Draberix.Erp.Core.Validations;
-using Draberix.Erp.Core.Exceptions;
 
 
 namespace Draberix.Erp.Api.RequestModels

@@ -1,4 +1,3 @@
-using Draberix.Erp.Core.Models;
 
 namespace Draberix.Erp.Api.RequestModels
 {

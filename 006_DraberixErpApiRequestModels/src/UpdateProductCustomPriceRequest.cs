@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using Draberix.Erp.Core.Validations;
 
 namespace Draberix.Erp.Api.RequestModels
 {

@@ -66,9 +66,9 @@ namespace Draberix.Erp.Core.Extensions.Draberix.Core.Extensions
                         var convertCall = Expression.Condition(
                             Expression.Equal(valTypeParam, Expression.Constant(DBNull.Value)),
                             Expression.Default(p.PropertyType),
-                            Expression.Call(typeof(GenericExtensions), nameof(ConvertToType),
+                            Expression.Convert(Expression.Call(typeof(GenericExtensions), nameof(ConvertToType),
                                 new[] { p.PropertyType == typeof(double) ? typeof(decimal) : p.PropertyType },
-                                valTypeParam));
+                                valTypeParam), p.PropertyType));
 
                         var assignmentToProperty = Expression.Assign(Expression.Property(desiredInstanceTypeParam, p), convertCall);
                         var lambda = Expression.Lambda<Action<T, object>>(assignmentToProperty, desiredInstanceTypeParam, valTypeParam).Compile();
@@ -94,6 +94,14 @@ namespace Draberix.Erp.Core.Extensions.Draberix.Core.Extensions
             });
         }
 
+        /// <summary>
+        /// List form of MapTo that ConvertToType reaches by name for enumerable values.
+        /// </summary>
+        public static List<TTarget> MapToListOf<TTarget, TSource>(IEnumerable<TSource> source, params string[] toIgnore)
+        {
+            return source.Select(row => row.MapTo<TTarget>(toIgnore)).ToList();
+        }
+
         public static T ConvertToType<T>(object value)
         {
             // A value already of type T is returned unchanged.
@@ -109,7 +117,7 @@ namespace Draberix.Erp.Core.Extensions.Draberix.Core.Extensions
                         .Invoke(value, new[] { value, new string[] { } })
                     : (T)typeof(GenericExtensions)
                         .GetMethod(nameof(MapTo))?
-                        .MakeGenericMethod(typeof(T), value.GetType())
+                        .MakeGenericMethod(typeof(T))
                         .Invoke(value, new[] { value, new string[] { } });
 
             // Convert.ChangeType uses the current culture when converting strings.

@@ -1,0 +1,21 @@
+using System;
+using Draberix.Erp.Core.Queries;
+using MongoDB.Bson.Serialization.Attributes;
+
+namespace Draberix.Erp.Api.QueryModels
+{
+    [BsonIgnoreExtraElements]
+    public class PriceFamilyQueryModel : IQueryModel
+    {
+        public Guid Id { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastModifiedOn { get; set; }
+        public string LastModifiedBy { get; set; }
+        public DateTime CreatedOn { get; set; }
+        public string IntegrationId { get; set; }
+        public int CompanyId { get; set; }
+        public string CompanyName { get; set; }
+        public string Name { get; set; }
+        public bool IsActive { get; set; }
+    }
+}

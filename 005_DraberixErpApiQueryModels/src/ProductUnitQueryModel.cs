@@ -1,0 +1,23 @@
+using System;
+using Draberix.Erp.Core.Queries;
+using MongoDB.Bson.Serialization.Attributes;
+
+namespace Draberix.Erp.Api.QueryModels
+{
+    [BsonIgnoreExtraElements]
+    public class ProductUnitQueryModel : IQueryModel
+    {
+        public Guid Id { get; set; }
+        public string CreatedBy { get; set; }
+        public DateTime? LastModifiedOn { get; set; }
+        public string LastModifiedBy { get; set; }
+        public DateTime CreatedOn { get; set; }
+        public string IntegrationId { get; set; }
+        public int CompanyId { get; set; }
+        public string CompanyName { get; set; }
+        public string Name { get; set; }
+        public string Acronym { get; set; }
+        public bool CanBeFractioned { get; set; }
+        public bool IsActive { get; set; }
+    }
+}
