@@ -16,5 +16,13 @@ namespace Draberix.Payment.Application.Enums
         /// </summary>
         ReverseDebt = 211,
         ReverseCredit = 210,
+
+        Debit = 5,
+        Pix = 6,
+        PixRefund = 7,
+        PixFullCancel = 8,
+        PixPartialCancel = 9,
+        TefAdministratation = 10,
+        ConsultFiscalTax = 11,
     }
 }

@@ -103,7 +103,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                 FoldersStructure(true);
                 result = CheckDlls();
 
-                // Code 1 means CliSitef32I.dll was found in the current folder. Without it,
+                // Code 1 means CliSiTef32I.dll was found in the current folder. Without it,
                 // nothing is configured and the result reports the missing library.
                 if (result.ReturnMessage.Code == 1)
                 {
@@ -296,7 +296,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                 {
                     result = new PaymentResult();
 
-                    _stringHelper.DateTimeStringFormat(taxDateTime, ref taxDate);
+                    _stringHelper.DateTimeStringFormat(taxDateTime, out taxDate);
 
                     var taxDateBytes = System.Text.Encoding.ASCII.GetBytes(taxDate);
                     var operationOrderBytes = System.Text.Encoding.ASCII.GetBytes(operationOrderCode);
@@ -388,7 +388,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             var currentFolder = Directory.GetCurrentDirectory();
             var result = new PaymentResult();
 
-            currentFolder += "\\CliSitef32I.dll";
+            currentFolder = Path.Combine(currentFolder, "CliSiTef32I.dll");
 
             try
             {
@@ -443,7 +443,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
         private void LoadCliSiTefIni()
         {
-            var currentPathCliSiTef = Directory.GetCurrentDirectory() + "\\CliSitef.ini";
+            var currentPathCliSiTef = Path.Combine(Directory.GetCurrentDirectory(), "CliSitef.ini");
 
             if (File.Exists(currentPathCliSiTef))
             {
@@ -551,7 +551,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
                 if (result.ReturnMessage.Code == 1)
                 {
-                    _stringHelper.DateTimeStringFormat(taxDateTime, ref publicTaxDate, ref publicTaxTime);
+                    _stringHelper.DateTimeStringFormat(taxDateTime, out publicTaxDate, out publicTaxTime);
 
                     var taxDateBytes = System.Text.Encoding.ASCII.GetBytes(publicTaxDate);
                     var taxTimeBytes = System.Text.Encoding.ASCII.GetBytes(publicTaxTime);
@@ -561,7 +561,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                     var returnMethodExecution = CliSiTef32I.FinalizaFuncaoSiTefInterativo((short)(isCancel ? 0 : 1),
                                                                                           operationOrderBytes,
                                                                                           taxDateBytes,
-                                                                                          taxTimeBytes);
+                                                                                          taxTimeBytes,
+                                                                                          System.Text.Encoding.ASCII.GetBytes("\0"));
                 }
             }
             catch (Exception ex)
@@ -817,7 +818,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             bufferPosValue = System.Text.Encoding.ASCII.GetBytes(transactionAmount.ToString("N2"));
             numberOrder = System.Text.Encoding.ASCII.GetBytes(operationOrderCode);
 
-            _stringHelper.DateTimeStringFormat(taxDateTime.Value, ref publicTaxDate, ref publicTaxTime);
+            _stringHelper.DateTimeStringFormat(taxDateTime.Value, out publicTaxDate, out publicTaxTime);
 
             publicTaxDateBytes = System.Text.Encoding.ASCII.GetBytes(publicTaxDate);
             publicTaxTimeBytes = System.Text.Encoding.ASCII.GetBytes(publicTaxTime);
@@ -1057,6 +1058,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                             if (PaymentsTefConfiguration.GetFieldTefYesOrNo != null)
                             {
                                 OldMessageToOperator = _transactions.TextByStore;
+                                _currentAnsweredQuestion = null;
                                 PaymentsTefConfiguration.GetFieldTefYesOrNo(_transactions.TextByStore);
 
                                 if (_transactions.TextByStore.ToLower().Contains("retire"))
@@ -1098,8 +1100,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                             // counts as backing out.
                             if (resultContinueTransaction == 10000)
                             {
-                                PaymentsTefConfiguration.OptionsMenuTef(_menuTitle, _transactions.TextByStore);
                                 _currentAnsweredQuestion = null;
+                                PaymentsTefConfiguration.OptionsMenuTef(_menuTitle, _transactions.TextByStore);
 
                                 await WaitTaskReturn(ConditionReturnWaitTask);
 
