@@ -4,6 +4,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile
 {
+    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class FormsApp : Application
     {
         public FormsApp()

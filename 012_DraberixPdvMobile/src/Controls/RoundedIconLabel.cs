@@ -129,5 +129,14 @@ namespace Draberix.Pdv.Mobile.Controls
             get => (bool)GetValue(DataPointerOverEffectProperty);
             set => SetValue(DataPointerOverEffectProperty, value);
         }
+
+        /// <summary>
+        /// Opacity of the label's background, kept in step with OpacityBackground.
+        /// </summary>
+        public float OpacityLabel
+        {
+            get => (float)Opacity;
+            set => Opacity = value;
+        }
     }
 }

@@ -25,5 +25,17 @@ namespace Draberix.Pdv.Mobile.Controls
                 StylePressedAction = value;
             }
         }  
+
+        /// <summary>
+        /// Style given to the cell's view when the cell is tapped.
+        /// </summary>
+        private Style StylePressedAction { get; set; }
+
+        protected override void OnTapped()
+        {
+            base.OnTapped();
+            if (StylePressedAction != null && View != null)
+                View.Style = StylePressedAction;
+        }
     }
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Globalization;
-using Draberix.Pdv.Mobile.Controls;
+using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms;
 
 namespace Draberix.Pdv.Mobile.Converters

@@ -11,6 +11,12 @@ namespace Draberix.Pdv.Mobile.Pages
 	{
 		private const string FontAwesomeLight = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light";
 
+		private Entry TxtFilterCompany;
+		private CollectionView CollectionFilterCompanies;
+		private CollectionView CollectionListCompanies;
+		private CollectionView ListPos;
+		private Grid GridNoPos;
+
 		/// <summary>
 		/// Overlays are added in order: error, notice, then loading. The loading indicator
 		/// therefore stays on top of both.

@@ -8,19 +8,20 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
         private sealed partial class di
         {
+            internal object[] parentValues;
+            internal ChooseCompanyPage root;
+
             internal object LoadDataTemplate()
             {
                 // page is null when no ChooseCompanyPage is among parentValues. The collection is
                 // then null too, which leaves the tap command unbound and passes a null parameter
                 // to the color converter.
                 var page = parentValues.OfType<ChooseCompanyPage>().FirstOrDefault();
-                var collectionFilterCompanies = page?.FindByName<object>("CollectionFilterCompanies");
+                var collectionFilterCompanies = page?.CollectionFilterCompanies;
 
                 var grid = new Grid();
                 grid.Margin = new Thickness(1d);

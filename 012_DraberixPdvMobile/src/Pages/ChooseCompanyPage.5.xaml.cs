@@ -7,17 +7,8 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-	[XamlCompilation(XamlCompilationOptions.Compile)]
-	[MvxContentPagePresentation(WrapInNavigationPage = false)]
 	public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
 	{
-		public ChooseCompanyPage()
-		{
-			InitializeComponent();
-
-			lstCompany.ItemTemplate = new DataTemplate(CreateCompanyCell);
-		}
-
 		private ViewCell CreateCompanyCell()
 		{
 			var name = new Label();

@@ -6,21 +6,18 @@ using Draberix.Solus.Pdv.Application.ViewModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
         /// <summary>
         /// Builds each company row in code. The four labels hold the short code, a dash separator,
         /// the name and an arrow icon; a tap on any part of the row confirms that company.
         /// </summary>
-        public ChooseCompanyPage()
+        private sealed class dj
         {
-            InitializeComponent();
+            internal object[] parentValues;
+            internal ChooseCompanyPage root;
 
-            this.Title = "Escolha a Empresa";
-
-            CollectionListCompanies.ItemTemplate = new DataTemplate(() =>
+            internal object LoadDataTemplate()
             {
                 Grid grid = new Grid()
                 {
@@ -41,7 +38,7 @@ namespace Draberix.Pdv.Mobile.Pages
                 // The converter receives the list itself as parameter, so the colour follows the
                 // item's position in CollectionListCompanies rather than any property of the
                 // company.
-                grid.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".", converter: (IValueConverter)this.Resources["IndexToColorConverterGrid"], converterParameter: CollectionListCompanies));
+                grid.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".", converter: root.GetResource<IValueConverter>("IndexToColorConverterGrid"), converterParameter: root.CollectionListCompanies));
 
                 // Star widths are shared out in proportion: of 5.8 stars in total, the name gets
                 // 5/5.8, about 86% of the row.
@@ -53,7 +50,7 @@ namespace Draberix.Pdv.Mobile.Pages
                 TapGestureRecognizer tapGestureRecognizer = new TapGestureRecognizer();
                 // The template's BindingContext is the company, so the command is taken from the
                 // list's BindingContext, the page view model.
-                tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.ConfirmCompanyCommand", source: CollectionListCompanies));
+                tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandProperty, new Binding("BindingContext.ConfirmCompanyCommand", source: root.CollectionListCompanies));
                 // "." passes the tapped company object itself to ConfirmCompanyCommand.
                 tapGestureRecognizer.SetBinding(TapGestureRecognizer.CommandParameterProperty, new Binding("."));
                 grid.GestureRecognizers.Add(tapGestureRecognizer);
@@ -61,27 +58,27 @@ namespace Draberix.Pdv.Mobile.Pages
                 // Children are addressed by index, so this block depends on the order of the four
                 // labels created above.
                 grid.Children[0].SetValue(Grid.ColumnProperty, 0);
-                grid.Children[0].Style = (Style)this.Resources["TextBlockBlackStyle"];
+                grid.Children[0].Style = root.GetResource<Style>("TextBlockBlackStyle");
                 grid.Children[0].SetBinding(Label.TextProperty, new Binding("SimplifiedId"));
                 grid.Children[1].SetValue(Grid.ColumnProperty, 1);
                 grid.Children[1].SetValue(View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
-                grid.Children[1].Style = (Style)this.Resources["TextBlockBlackStyle"];
+                grid.Children[1].Style = root.GetResource<Style>("TextBlockBlackStyle");
                 grid.Children[1].SetValue(Label.TextProperty, "-");
                 grid.Children[2].SetValue(Grid.ColumnProperty, 2);
                 grid.Children[2].SetValue(View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
                 // Long names are cut at the end so they stay in one line within the fixed 50
                 // height.
                 grid.Children[2].SetValue(Label.LineBreakModeProperty, LineBreakMode.TailTruncation);
-                grid.Children[2].Style = (Style)this.Resources["TextBlockBlackStyle"];
+                grid.Children[2].Style = root.GetResource<Style>("TextBlockBlackStyle");
                 grid.Children[2].SetBinding(Label.TextProperty, new Binding("Name", BindingMode.OneWay));
                 grid.Children[3].SetValue(Grid.ColumnProperty, 3);
                 grid.Children[3].SetValue(Label.FontFamilyProperty, "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light");
                 grid.Children[3].SetValue(View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
-                grid.Children[3].Style = (Style)this.Resources["TextBoxIconStyle"];
+                grid.Children[3].Style = root.GetResource<Style>("TextBoxIconStyle");
                 grid.Children[3].SetValue(Label.TextProperty, "\uf105");
 
                 return grid;
-            });
+            }
         }
     }
 }

@@ -8,8 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
         public static BindableProperty SelectedIndexProperty { get; private set; }
@@ -19,6 +17,18 @@ namespace Draberix.Pdv.Mobile.Pages
             // "SelectedIndex". The default is 0, and every change runs the change callback.
             SelectedIndexProperty = 
 				Xamarin.Forms.BindableProperty.Create(propertyName: "SelectedIndex", returnType: typeof(int), declaringType: typeof(global::Draberix.Pdv.Mobile.Pages.ChooseCompanyPage), defaultValue: default(int), propertyChanged: new global::Xamarin.Forms.BindableProperty.BindingPropertyChangedDelegate(PropertyChangedfda1e482d47a448eac0b660bacac3c09));
+        }
+
+        /// <summary>
+        /// Selects the company at the new index in the company list; an index outside the list
+        /// selects nothing.
+        /// </summary>
+        private static void PropertyChangedfda1e482d47a448eac0b660bacac3c09(BindableObject bindable, object oldValue, object newValue)
+        {
+            var page = (ChooseCompanyPage)bindable;
+            var companies = page.CollectionListCompanies?.ItemsSource as System.Collections.IList;
+            var index = (int)newValue;
+            page.CollectionListCompanies?.SetValue(SelectableItemsView.SelectedItemProperty, companies != null && index >= 0 && index < companies.Count ? companies[index] : null);
         }
 
         private static DataTemplate CreateCompanyItemTemplate()

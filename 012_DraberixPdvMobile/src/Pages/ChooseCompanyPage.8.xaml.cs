@@ -7,6 +7,14 @@ namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
+        private sealed class dk
+        {
+            internal object[] parentValues;
+            internal ChooseCompanyPage root;
+
+            internal object LoadDataTemplate() => root.LoadDataTemplate();
+        }
+
         /// <summary>
         /// Builds a new row view each time it is called. The bindings are resolved against each
         /// item's BindingContext.
@@ -22,7 +30,7 @@ namespace Draberix.Pdv.Mobile.Pages
             // parameter so the converter can work out the item's position in the list. The stripe
             // colour comes from that position, not from any field of the item.
             grid.SetBinding(VisualElement.BackgroundColorProperty, new Binding(".",
-                converter: (IValueConverter)Application.Current.Resources["IndexToColorConverterGrid"],
+                converter: GetResource<IValueConverter>("IndexToColorConverterGrid"),
                 converterParameter: ListPos));
             // Fixed widths of 85, 10 and 30 units, with the name column taking the remaining
             // space. For example, on a 360-unit row the name gets 235 units.
@@ -40,7 +48,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
             Label codeLabel = new Label
             {
-                Style = (Style)Application.Current.Resources["TextBlockBlackStyle"],
+                Style = GetResource<Style>("TextBlockBlackStyle"),
             };
             Grid.SetColumn(codeLabel, 0);
             codeLabel.SetBinding(Label.TextProperty, new Binding("IntCode"));
@@ -49,7 +57,7 @@ namespace Draberix.Pdv.Mobile.Pages
             Label separatorLabel = new Label
             {
                 HorizontalOptions = LayoutOptions.StartAndExpand,
-                Style = (Style)Application.Current.Resources["TextBlockBlackStyle"],
+                Style = GetResource<Style>("TextBlockBlackStyle"),
                 Text = "-"
             };
             Grid.SetColumn(separatorLabel, 1);
@@ -60,7 +68,7 @@ namespace Draberix.Pdv.Mobile.Pages
             Label nameLabel = new Label
             {
                 HorizontalOptions = LayoutOptions.FillAndExpand,
-                Style = (Style)Application.Current.Resources["TextBlockBlackStyle"],
+                Style = GetResource<Style>("TextBlockBlackStyle"),
                 LineBreakMode = LineBreakMode.TailTruncation
             };
             Grid.SetColumn(nameLabel, 2);
@@ -71,7 +79,7 @@ namespace Draberix.Pdv.Mobile.Pages
             {
                 FontFamily = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light",
                 HorizontalOptions = LayoutOptions.StartAndExpand,
-                Style = (Style)Application.Current.Resources["TextBlockBlackStyle"],
+                Style = GetResource<Style>("TextBlockBlackStyle"),
                 Text = "\uF105"
             };
             Grid.SetColumn(arrowLabel, 3);

@@ -18,6 +18,8 @@ namespace Draberix.Pdv.Mobile.Pages
         public ChooseCompanyPage()
         {
             this.InitializeComponent();
+
+            this.Title = "Escolha a Empresa";
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ namespace Draberix.Pdv.Mobile.Presenters
                 // Assumes the main page is a MasterDetailPage whose Detail is a NavigationPage;
                 // any other layout throws on the casts.
                 var realCurrent = ((NavigationPage)(((MasterDetailPage)Application.Current.MainPage).Detail));
-                var currentPage = Application.Current.MainPage.Navigation.NavigationStack[realCurrent.Navigation.NavigationStack.Count - 1];
+                var currentPage = realCurrent.Navigation.NavigationStack[realCurrent.Navigation.NavigationStack.Count - 1];
 
                 if (currentPage != null)
                     await realCurrent.PopAsync();
