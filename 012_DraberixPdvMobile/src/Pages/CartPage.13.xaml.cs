@@ -1,5 +1,4 @@
 using Draberix.Pdv.Mobile.Pages;
-using Draberix.Pdv.Mobile.Utils;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 using MvvmCross.Forms.Presenters.Attributes;
@@ -10,8 +9,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
     }

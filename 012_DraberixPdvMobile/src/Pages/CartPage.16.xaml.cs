@@ -6,8 +6,6 @@ using Xamarin.Forms;
 using DataTemplate = Xamarin.Forms.DataTemplate;
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
     }

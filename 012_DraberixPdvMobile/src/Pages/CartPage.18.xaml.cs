@@ -1,6 +1,5 @@
 using Draberix.Pdv.Mobile.Converters;
 using Draberix.Pdv.Mobile.Controls;
-using Draberix.Solus.Pdv.Core.Helpers;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
@@ -132,7 +131,7 @@ namespace Draberix.Pdv.Mobile.Pages
             }
         }
 
-        private sealed partial class CartTemplateLoader
+        private sealed partial class MarketingClassificationTemplate
         {
             internal object[] parentValues;
             internal CartPage root;

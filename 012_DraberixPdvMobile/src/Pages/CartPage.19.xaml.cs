@@ -10,8 +10,19 @@ using Xamarin.Forms.Internals;
 namespace Draberix.Pdv.Mobile.Pages{
     public partial class CartPage: MvxContentPage<CartViewModel>
     {
+        /// <summary>
+        /// A product tile was tapped: its product opens as the cart's new line.
+        /// </summary>
+        private async void Button_OnReleased(object sender, EventArgs e)
+        {
+            await ViewModel.ProdutoSelect((CartItemModel)((Button)sender).CommandParameter);
+        }
+
         private sealed partial class bx
         {
+            internal object[] parentValues;
+            internal CartPage root;
+
             internal object LoadDataTemplate()
             {
                 Grid itemGrid = new Grid();
@@ -35,7 +46,7 @@ namespace Draberix.Pdv.Mobile.Pages{
 
                 Frame nameFrame = new Frame();
                 nameFrame.SetValue(Grid.RowProperty, 0);
-                nameFrame.SetValue(Layout.PaddingProperty, new Thickness(5d));
+                nameFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(5d));
                 BindingExtension nameFrameColorBinding = new BindingExtension();
                 nameFrameColorBinding.Path = "BackGroundColor";
                 nameFrameColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(bkx, bky, new[] { new Tuple<Func<CartItemModel, object>, string>(bkz, "BackGroundColor") });
@@ -75,7 +86,7 @@ namespace Draberix.Pdv.Mobile.Pages{
 
                 Frame imageFrame = new Frame();
                 imageFrame.SetValue(Grid.RowProperty, 0);
-                imageFrame.SetValue(Layout.PaddingProperty, new Thickness(0d));
+                imageFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0d));
                 BindingExtension imageFrameColorBinding = new BindingExtension();
                 imageFrameColorBinding.Path = "BackGroundColor";
                 imageFrameColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(bli, blj, new[] { new Tuple<Func<CartItemModel, object>, string>(blk, "BackGroundColor") });
@@ -108,7 +119,7 @@ namespace Draberix.Pdv.Mobile.Pages{
 
                 Grid overlayGrid = new Grid();
                 overlayGrid.SetValue(View.MarginProperty, new Thickness(0d));
-                overlayGrid.SetValue(Layout.PaddingProperty, new Thickness(0d));
+                overlayGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0d));
                 BindingExtension overlayColorBinding = new BindingExtension();
                 overlayColorBinding.Path = "BackGroundColor";
                 overlayColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(blq, blr, new[] { new Tuple<Func<CartItemModel, object>, string>(bls, "BackGroundColor") });
@@ -122,7 +133,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 overlayGrid.SetValue(View.VerticalOptionsProperty, LayoutOptions.End);
                 StackLayout overlayStack = new StackLayout();
                 overlayStack.SetValue(View.MarginProperty, new Thickness(0d));
-                overlayStack.SetValue(Layout.PaddingProperty, new Thickness(0d));
+                overlayStack.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0d));
                 overlayStack.SetValue(VisualElement.OpacityProperty, 0.5d);
                 overlayGrid.Children.Add(overlayStack);
                 Label overlayLabel = new Label();
@@ -141,7 +152,7 @@ namespace Draberix.Pdv.Mobile.Pages{
 
                 Grid priceGrid = new Grid();
                 priceGrid.SetValue(Grid.RowProperty, 1);
-                priceGrid.SetValue(Layout.PaddingProperty, new Thickness(5d));
+                priceGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(5d));
                 priceGrid.SetValue(VisualElement.BackgroundColorProperty, Color.Transparent);
                 Label priceLabel = new Label();
                 priceLabel.SetValue(VisualElement.BackgroundColorProperty, Color.Transparent);
@@ -201,6 +212,39 @@ namespace Draberix.Pdv.Mobile.Pages{
                 services.Add(typeof(IXmlLineInfoProvider), new XmlLineInfoProvider(new XmlLineInfo(line, position)));
                 return ((IMarkupExtension)resource).ProvideValue(services);
             }
+
+            // Typed accessors of the CartItemModel paths the tile binds: getters give the value and
+            // whether the path could be followed, setters write it back, handlers give the object
+            // whose change refreshes the binding.
+            private static (string, bool) bkx(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void bky(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object bkz(CartItemModel item) => item;
+            private static (bool, bool) bla(CartItemModel item) => item == null ? default((bool, bool)) : (item.ImageOk, true);
+            private static object blb(CartItemModel item) => item;
+            private static (string, bool) blc(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void bld(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object ble(CartItemModel item) => item;
+            private static (string, bool) blf(CartItemModel item) => item == null ? default((string, bool)) : (item.ShortName, true);
+            private static void blg(CartItemModel item, string value) { if (item != null) item.ShortName = value; }
+            private static object blh(CartItemModel item) => item;
+            private static (string, bool) bli(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void blj(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object blk(CartItemModel item) => item;
+            private static (bool, bool) bll(CartItemModel item) => item == null ? default((bool, bool)) : (item.ImageOk, true);
+            private static object blm(CartItemModel item) => item;
+            private static (string, bool) bln(CartItemModel item) => item == null ? default((string, bool)) : (item.ImageUrl, true);
+            private static void blo(CartItemModel item, string value) { if (item != null) item.ImageUrl = value; }
+            private static object blp(CartItemModel item) => item;
+            private static (string, bool) blq(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void blr(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object bls(CartItemModel item) => item;
+            private static (string, bool) blt(CartItemModel item) => item == null ? default((string, bool)) : (item.ShortName, true);
+            private static void blu(CartItemModel item, string value) { if (item != null) item.ShortName = value; }
+            private static object blv(CartItemModel item) => item;
+            private static (double?, bool) blw(CartItemModel item) => item == null ? default((double?, bool)) : (item.SellPrice, true);
+            private static void blx(CartItemModel item, double? value) { if (item != null) item.SellPrice = value; }
+            private static object bly(CartItemModel item) => item;
+            private static (CartItemModel, bool) blz(CartItemModel item) => (item, true);
         }
     }
 }

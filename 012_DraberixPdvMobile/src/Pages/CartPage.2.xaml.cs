@@ -1,6 +1,4 @@
-using Draberix.Pdv.Mobile.Extensions;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.Comandas;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using System;
@@ -9,8 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
 

@@ -1,5 +1,4 @@
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.Repositories.Services;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
@@ -9,8 +8,6 @@ using Draberix.Solus.Pdv.Application;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-	[XamlCompilation(XamlCompilationOptions.Compile)]
 	public partial class CartPage : MvxContentPage<CartViewModel>
 	{
     }

@@ -1,33 +1,37 @@
 namespace Draberix.Pdv.Mobile.Pages
 {
     using System.Runtime.CompilerServices;
+    using System.Threading.Tasks;
     using Draberix.Pdv.Mobile.Controls;
     using Draberix.Solus.Pdv.Application.ViewModels;
     using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
-    using Draberix.Solus.Pdv.Core.Domain.Print;
-    using Draberix.Solus.Pdv.Core.Enum.Print;
-    using Draberix.Solus.Pdv.Core.Helpers;
     using MvvmCross.Forms.Presenters.Attributes;
     using Telerik.XamarinForms.Primitives;
     using Xamarin.Forms;
     using Xamarin.Forms.Internals;
     using Xamarin.Forms.Xaml;
 
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage 
     {
-        public CartPage()
+        /// <summary>
+        /// The view model is attached after the constructor ran: what the page takes from it once
+        /// is taken now.
+        /// </summary>
+        private Task OnAttachedAsync()
         {
-            this.InitializeComponent();
-            // Two handlers run on every BindingContextChanged: this one, then OnAppearing.
-            BindingContextChanged += (sender, args) =>
+            if (this.ViewModel != null)
             {
-                OnAttachedAsync();
-            };
-
-            this.BindingContextChanged += (sender, e) => OnAppearing();
+                CustomEntryText1.Text = this.ViewModel.MensagemPadrao;
+                BtnAddMoeda.Text = this.ViewModel.BtnAddMoedaDescription;
+                ResumoOrder.BindingContext = new Models.ViewModels.CartViewModel(this.ViewModel);
+            }
+            return Task.CompletedTask;
         }
+
+        /// <summary>
+        /// An operator is signed in.
+        /// </summary>
+        private bool IsDealerAuthorized => this.ViewModel?.OperationState.Operator != null;
 
         private void OrderCheckMapViewStatus_OnReleased(object sender, System.EventArgs e)
         {
@@ -39,7 +43,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// Fades the page to 75% opacity and back over 200 ms in total as tap feedback; the command
         /// runs only after both fades finish, and even when the tap is not authorized.
         /// </summary>
-        private async void ButtonOrderCheckMap_OnReleased(object sender, System.EventArgs e)
+        private async void ButtonOrderCheckMap_OnReleasedFade(object sender, System.EventArgs e)
         {
             await this.FadeTo(0.75, 100);
             await this.FadeTo(1, 100);

@@ -6,15 +6,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreatePaymentItemTemplate()
         {
             // The factory runs once per row, so every row gets its own controls.
@@ -79,17 +72,6 @@ namespace Draberix.Pdv.Mobile.Pages
                     Content = item
                 };
             });
-        }
-
-        /// <summary>
-        /// Page resources are checked first, then application resources; a key missing from both
-        /// makes the application dictionary's indexer throw.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Xamarin.Forms.Application.Current.Resources[key];
         }
     }
 }

@@ -3,7 +3,7 @@ namespace Draberix.Pdv.Mobile.Pages {
 
     public partial class CartPage : global::MvvmCross.Forms.Views.MvxContentPage<global::Draberix.Solus.Pdv.Application.ViewModels.CartViewModel> {
 
-        private object LoadDataTemplate() {
+        private object LoadPaymentGroupDataTemplate() {
             var frame = new Frame {
                 Padding = new Thickness(1.0),
                 BackgroundColor = (Color)LookupStaticResource("BlueDefault"),
@@ -36,6 +36,13 @@ namespace Draberix.Pdv.Mobile.Pages {
 
             frame.Content = stackLayout;
             return frame;
+        }
+
+        /// <summary>
+        /// A payment group was tapped: its value is typed next.
+        /// </summary>
+        private void TapGestureRecognizer_Payment_OnTapped(object sender, System.EventArgs e) {
+            Dispatcher.BeginInvokeOnMainThread(() => PaymentTextBox.Focus());
         }
 
         /// <summary>

@@ -4,8 +4,6 @@ using Draberix.Solus.Pdv.Application.ViewModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvvmCross.Forms.Presenters.Attributes.MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvvmCross.Forms.Views.MvxContentPage<CartViewModel>
     {
         /// <summary>
@@ -54,19 +52,6 @@ namespace Draberix.Pdv.Mobile.Pages
                 frame.Content = stack;
                 return frame;
             });
-        }
-
-        /// <summary>
-        /// Page resources take precedence over application resources; returns null when neither has
-        /// the key, which makes the casts above fail for value types like Color.
-        /// </summary>
-        private object FindStaticResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

@@ -9,15 +9,9 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile), MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
-        private DataTemplate CreatePaymentFormTemplate()
+        private DataTemplate CreatePaymentFormTemplateInline()
         {
             // The factory runs once per item, so every tile gets its own Label and Frame. The
             // resources are looked up again each time rather than captured once.
@@ -40,17 +34,6 @@ namespace Draberix.Pdv.Mobile.Pages
                     Content = label
                 };
             });
-        }
-
-        /// <summary>
-        /// Looks in the page's own resources first, then falls back to the application resources. A
-        /// key missing from both makes the application indexer throw KeyNotFoundException.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
         }
     }
 }

@@ -56,7 +56,7 @@ namespace Draberix.Pdv.Mobile.Pages
 			{
 				Label label = new Label();
 				Frame frame = new Frame();
-				frame.SetValue(Layout.PaddingProperty, new Thickness(1.0));
+				frame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(1.0));
 				// The cast to Color throws if the resource under this key holds some other type.
 				frame.BackgroundColor = (Color)CartPage.FindStaticResource("BlueDefault", this.parentValues, frame);
 				frame.SetValue(Frame.CornerRadiusProperty, 5f);
@@ -84,7 +84,7 @@ namespace Draberix.Pdv.Mobile.Pages
 				Label label = new Label();
 				Grid grid = new Grid();
 				Frame frame = new Frame();
-				frame.SetValue(Layout.PaddingProperty, new Thickness(1.0));
+				frame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(1.0));
 				BindingBase bindingBase = new Binding("Color", BindingMode.OneWay);
 				// The background follows the bound item's Color, so every note type tile can show
 				// a different color.
@@ -102,7 +102,7 @@ namespace Draberix.Pdv.Mobile.Pages
 			}
 		}
 
-		private sealed partial class DataTemplateHost
+		private sealed partial class PaymentTermTemplate
 		{
 			internal object[] parentValues;
 

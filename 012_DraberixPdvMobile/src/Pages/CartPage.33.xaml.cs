@@ -6,7 +6,7 @@ namespace Draberix.Pdv.Mobile.Pages
 {
 	public partial class CartPage : MvxContentPage<CartViewModel>
 	{
-		private DataTemplate CreateProductNoteTemplate()
+		private DataTemplate CreateProductNoteTemplateTwoWay()
 		{
 			return new DataTemplate(() =>
 			{
@@ -53,18 +53,6 @@ namespace Draberix.Pdv.Mobile.Pages
 				frame.Content = contentGrid;
 				return frame;
 			});
-		}
-
-		private object FindResource(string key)
-		{
-			if (Resources != null && Resources.TryGetValue(key, out var value))
-			{
-				return value;
-			}
-			// Falls back to the application-wide dictionary when the page's own resources lack the
-			// key; that indexer throws if the key is missing there too, so every key used in the
-			// template must exist in one of the two.
-			return global::Xamarin.Forms.Application.Current.Resources[key];
 		}
 	}
 }

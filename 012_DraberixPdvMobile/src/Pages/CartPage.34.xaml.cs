@@ -6,7 +6,7 @@ namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        private DataTemplate CreateProductNoteTypeTemplate()
+        private DataTemplate CreateProductNoteTypeTemplateInline()
         {
             // The factory runs once per list entry, so every entry gets its own frame, grid and
             // label.

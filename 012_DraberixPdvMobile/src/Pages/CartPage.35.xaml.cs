@@ -8,15 +8,13 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         /// <summary>
         /// Builds the card for one product note; every binding path is relative to the ProductNote
         /// set as the item's BindingContext.
         /// </summary>
-        private DataTemplate CreateProductNoteTemplate()
+        private DataTemplate CreateProductNoteTemplateNameof()
         {
             return new DataTemplate(() =>
             {

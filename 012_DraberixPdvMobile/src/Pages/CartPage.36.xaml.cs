@@ -7,8 +7,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         public async Task ShowSnackBar(string text)
@@ -64,21 +62,6 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 return stepLayout;
             });
-        }
-
-        /// <summary>
-        /// Page resources win over application resources with the same key; null means neither has
-        /// it.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources.TryGetValue(key, out var value))
-                return value;
-
-            if (Application.Current != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-
-            return null;
         }
     }
 }

@@ -13,15 +13,8 @@ using Telerik.XamarinForms.DataControls;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
         private void listViewCartItems_ItemTapped(object sender, TapEventArgs e)
         {
             // Taps open editors only while picking is allowed; otherwise they are ignored.

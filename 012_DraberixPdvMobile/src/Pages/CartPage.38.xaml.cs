@@ -179,17 +179,5 @@ namespace Draberix.Pdv.Mobile.Pages
                 return itemCombo;
             });
         }
-
-        /// <summary>
-        /// The page's own resources are looked up first and the application's resources serve as a
-        /// fallback; a key found in neither throws from the application dictionary.
-        /// </summary>
-        private object FindTemplateResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-
-            return Application.Current.Resources[key];
-        }
     }
 }

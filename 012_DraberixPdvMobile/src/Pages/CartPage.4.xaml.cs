@@ -7,8 +7,6 @@ namespace Draberix.Pdv.Mobile.Pages
     using MvvmCross.Forms.Views;
     using Telerik.XamarinForms.Primitives;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage
         : MvxContentPage<CartViewModel>
     {
@@ -71,18 +69,6 @@ namespace Draberix.Pdv.Mobile.Pages
             hyperlink2.SetBinding(VisualElement.IsVisibleProperty, nameof(CartViewModel.OrderCheckLinkIsEnable));
             hyperlink2.SetBinding(Label.TextProperty, nameof(CartViewModel.OrderCheckLink));
             hyperlink1.SetBinding(Label.TextProperty, nameof(CartViewModel.OrderCheckLabel));
-        }
-
-        /// <summary>
-        /// Binds by property name against the page's BindingContext, which the MvvmCross base page
-        /// sets to the CartViewModel. No view-model instance is needed here.
-        /// </summary>
-        public CartPage()
-        {
-            InitializeComponent();
-            // Must come after InitializeComponent. The named controls are created there and would
-            // still be null before it.
-            SetBindings();
         }
     }
 }

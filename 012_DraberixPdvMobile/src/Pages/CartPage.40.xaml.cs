@@ -10,6 +10,9 @@ namespace Draberix.Pdv.Mobile.Pages
     {
         private sealed partial class ComboCartItemTemplate
         {
+            internal object[] parentValues;
+            internal CartPage root;
+
             internal object LoadDataTemplate()
             {
                 var cell = new ExtendedViewCell();
@@ -22,7 +25,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 var frame = new Frame();
                 frame.SetValue(View.MarginProperty, new Thickness(2d));
-                frame.SetValue(Layout.PaddingProperty, new Thickness(1d));
+                frame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(1d));
                 frame.SetValue(VisualElement.BackgroundColorProperty, Color.White);
                 frame.SetValue(Frame.CornerRadiusProperty, 5f);
 

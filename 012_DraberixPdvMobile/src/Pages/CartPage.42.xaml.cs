@@ -8,16 +8,13 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-  [MvxContentPagePresentation(WrapInNavigationPage = false)]
-  [XamlCompilation(XamlCompilationOptions.Compile)]
   public partial class CartPage : MvxContentPage<CartViewModel>
   {
-    public CartPage()
+    /// <summary>
+    /// Nothing needs preparing before the page's elements are built.
+    /// </summary>
+    private void Initialize()
     {
-      // Initialize runs before InitializeComponent so it is done before the XAML elements are
-      // created.
-      Initialize();
-      this.InitializeComponent();
     }
 
     private DataTemplate CreateAlterComboStepItemTemplate()
@@ -97,19 +94,6 @@ namespace Draberix.Pdv.Mobile.Pages
 
         return grid;
       });
-    }
-
-    /// <summary>
-    /// Looks in the page's resources first, then the application's; returns null when neither has
-    /// the key, and the casts at the call sites then yield null styles or converters.
-    /// </summary>
-    private object FindResource(string key)
-    {
-      if (Resources != null && Resources.TryGetValue(key, out var value))
-        return value;
-      if (Xamarin.Forms.Application.Current != null && Xamarin.Forms.Application.Current.Resources.TryGetValue(key, out value))
-        return value;
-      return null;
     }
   }
 }

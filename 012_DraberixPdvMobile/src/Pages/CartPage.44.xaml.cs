@@ -5,26 +5,13 @@ using Draberix.Pdv.Mobile.Helpers;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using MvvmCross.Plugin.Visibility;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-            btnCloseOrder.Clicked += (x, args) =>
-            {
-                // Each press flips the payment panel, so one button both opens and closes it.
-                stackPayment.IsVisible = !stackPayment.IsVisible;
-            };
-        }
-        
         protected override void OnAppearing()
         {
             base.OnAppearing();
@@ -33,7 +20,7 @@ namespace Draberix.Pdv.Mobile.Pages
             lstCartItem.TableBackgroundImage = ImageHelper.FromResource("Draberix.Pdv.Mobile.Resources.pdv_cupom_central_fundo_NAOAPAGAR.png", typeof(AppNavigationPage).Assembly);
         }
 
-        protected override void OnLayoutChanged()
+        private void OnLayoutChanged()
         {
             // Layout can fire before the page has a size; skipping non-positive dimensions keeps
             // the list from being sized to zero.
@@ -45,7 +32,6 @@ namespace Draberix.Pdv.Mobile.Pages
             // The list is fixed at 650 wide and then scaled to 0.8, so it renders about 520 wide
             // while its height matches the page.
             lstCartItem.Scale = 0.8;
-            base.OnLayoutChanged();
         }
 
         private DataTemplate CreateComboStepItemTemplate()

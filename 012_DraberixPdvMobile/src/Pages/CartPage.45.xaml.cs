@@ -7,15 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Builds the card used for each product note: a grey label showing the note type's name,
         /// inside a rounded white-bordered frame whose background follows the note's Color. Both

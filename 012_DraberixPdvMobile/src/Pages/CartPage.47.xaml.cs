@@ -8,16 +8,9 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
-        private DataTemplate CreateSaleTemplate()
+        private DataTemplate CreateSaleGridTemplate()
         {
             // The factory runs once per row, so every row gets its own grid, labels and state
             // group. Groups are built inside it rather than shared between rows.
@@ -76,17 +69,6 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 return grid;
             });
-        }
-
-        /// <summary>
-        /// Looks in the page's own resources first, then falls back to the application's. The
-        /// fallback indexer throws if the key exists in neither.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Application.Current.Resources[key];
         }
     }
 }

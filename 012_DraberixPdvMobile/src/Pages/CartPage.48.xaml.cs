@@ -7,18 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-            : base()
-        {
-            InitializeComponent();
-            // Hides the bar even when an outer NavigationPage hosts this page.
-            NavigationPage.SetHasNavigationBar(this, false);
-        }
-
         /// <summary>
         /// Does nothing if no sale is selected or the selection is not a SaleModel.
         /// </summary>

@@ -6,15 +6,8 @@ namespace Draberix.Pdv.Mobile.Pages
     using Xamarin.Forms;
     using Xamarin.Forms.Xaml;
 
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentationAttribute(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
         private DataTemplate CreateSaleTemplate()
         {
             // The factory runs once per item, so each card gets its own labels and its own state
@@ -76,22 +69,6 @@ namespace Draberix.Pdv.Mobile.Pages
             // out.
             label.SetBinding(Label.TextColorProperty, new Binding("CanceledItemColor", BindingMode.OneWay));
             return label;
-        }
-
-        /// <summary>
-        /// Page resources win over application resources. A missing key yields null, so the style
-        /// or highlight colour is simply not applied.
-        /// </summary>
-        private object FindResource(string key)
-        {
-            object value;
-            if (Resources != null && Resources.TryGetValue(key, out value))
-                return value;
-
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-
-            return null;
         }
     }
 }

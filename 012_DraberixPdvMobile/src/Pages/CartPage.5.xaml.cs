@@ -6,14 +6,7 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            // Builds the controls declared in the XAML; named elements stay null until this runs.
-            InitializeComponent();
-        }
     }
 }

@@ -2,7 +2,6 @@ using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application;
-using Microsoft.Extensions.DependencyInjection;
 using Xamarin.Forms;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 

@@ -10,6 +10,9 @@ namespace Draberix.Pdv.Mobile.Pages
     {
         private sealed partial class cy
         {
+            internal object[] parentValues;
+            internal CartPage root;
+
             /// <summary>
             /// Builds one order-tab card for the list's item template. Every binding path is
             /// relative to the item's BindingContext, an OrderCheckMapModel, so renaming its

@@ -1,4 +1,5 @@
 using Draberix.Pdv.Mobile.MvvmCrossBindings.Converters;
+using Draberix.Solus.Pdv.Application.Models;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
 using MvvmCross.Binding.BindingContext;
@@ -6,19 +7,45 @@ using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using MvvmCross.ViewModels;
 using System.Linq;
-using Telerik.XamarinForms.Primitives.Expander;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentationAttribute(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         public CartPage()
+            : base()
         {
+            // Initialize runs before InitializeComponent so it is done before the XAML elements are
+            // created.
+            Initialize();
             this.InitializeComponent();
+            // Must come after InitializeComponent. The named controls are created there and would
+            // still be null before it.
+            SetBindings();
+            // Runs after InitializeComponent because that call creates DigitQuantityHead. The
+            // setting is read only once here, so a later change takes effect only when a new page
+            // is built.
+            DigitQuantityHead.IsVisible = Variables.CurrentParameters.KCA_CONTROLA_QTD_TIPO_LIVRE;
+            // Two handlers run on every BindingContextChanged: this one, then OnAppearing.
+            BindingContextChanged += (sender, args) =>
+            {
+                OnAttachedAsync();
+            };
+
+            this.BindingContextChanged += (sender, e) => OnAppearing();
+            btnCloseOrder.Clicked += (x, args) =>
+            {
+                // Each press flips the payment panel, so one button both opens and closes it.
+                stackPayment.IsVisible = !stackPayment.IsVisible;
+            };
+            // Hides the bar even when an outer NavigationPage hosts this page.
+            NavigationPage.SetHasNavigationBar(this, false);
+            LayoutChanged += (sender, e) => OnLayoutChanged();
+            Appearing += OnAppearing;
+            SetTemplates();
+            SetAdaptedHandlers();
 
             this.CustomIconButtonControl.Padding = new Thickness(0, 0, 0, 0);
             DisplayCardFormControl.IsVisible = false;
@@ -60,6 +87,74 @@ namespace Draberix.Pdv.Mobile.Pages
             }
             #endregion
 
+        }
+
+        /// <summary>
+        /// A new order check starts by asking for its code.
+        /// </summary>
+        private void AddNewItem()
+        {
+            ViewModel.DigitCodeCommand.Execute();
+        }
+
+        /// <summary>
+        /// Gives each list the row template built in code for it; the template classes find the
+        /// page's named elements and resources through parentValues.
+        /// </summary>
+        private void SetTemplates()
+        {
+            ListMarketingClassification.ItemTemplate = new DataTemplate(new MarketingClassificationTemplate { parentValues = new object[] { ListMarketingClassification, this }, root = this }.LoadDataTemplate);
+            ListProducts.ItemTemplate = new DataTemplate(new bx { parentValues = new object[] { ListProducts, this }, root = this }.LoadDataTemplate);
+            ListCart.ItemTemplate = new DataTemplate(new CartItemTemplate { parentValues = new object[] { ListCart, this }, root = this }.LoadDataTemplate);
+            ListComboCart.ItemTemplate = new DataTemplate(new ComboCartItemTemplate { parentValues = new object[] { ListComboCart, this }, root = this }.LoadDataTemplate);
+            ListOrderCheckLinked.ItemTemplate = new DataTemplate(new cy { parentValues = new object[] { ListOrderCheckLinked, this }, root = this }.LoadDataTemplate);
+            OrderCheckDestinationCollection.ItemTemplate = new DataTemplate(new OrderCheckDestinationTemplate { parentValues = new object[] { OrderCheckDestinationCollection, this }, root = this }.LoadDataTemplate);
+            ListOrderCheckSource.ItemTemplate = new DataTemplate(new de { parentValues = new object[] { ListOrderCheckSource, this }, root = this }.LoadDataTemplate);
+            ListServiceCharges.ItemTemplate = new DataTemplate(new dh { parentValues = new object[] { ListServiceCharges, this }, root = this }.LoadDataTemplate);
+            ListReportedPaymentForms.ItemTemplate = new DataTemplate(new PaymentFormTemplate { parentValues = new object[] { ListReportedPaymentForms, this }, root = this }.LoadDataTemplate);
+            ListPaymentTerms.ItemTemplate = new DataTemplate(new PaymentTermTemplate { parentValues = new object[] { ListPaymentTerms, this }, root = this }.LoadDataTemplate);
+            PaymentGroupList.ItemTemplate = new DataTemplate(LoadPaymentGroupDataTemplate);
+            ListPaymentForms.ItemTemplate = CreatePaymentFormTemplate();
+            ListPayments.ItemTemplate = CreatePaymentItemTemplate();
+            ListMoneyChangeSuggestions.ItemTemplate = CreatePaymentTypedValueTemplate();
+            ListProductNotes.ItemTemplate = CreateProductNoteTemplate();
+            itemWithObservationType.ItemTemplate = CreateProductNoteTypeTemplate();
+            ListComboSteps.ItemTemplate = CreateComboStepTemplate();
+            ListProductsComboStep.ItemTemplate = LoadDataTemplate();
+            ListAlterComboStep.ItemTemplate = CreateAlterComboStepItemTemplate();
+            ListAlterStepComboCart.ItemTemplate = CreateComboStepItemTemplate();
+            TelerikListView.ItemTemplate = CreateSaleTemplate();
+            CollectionRemotePrintList.ItemTemplate = CreateRemotePrinterItemTemplate();
+            ListOrders.ItemTemplate = new DataTemplate(CreateOrderCheckCell);
+            ListOrderCheckItemsSource.ItemTemplate = CreateOrderCheckItemTemplate();
+            ListOrderCheckItemsDestination.ItemTemplate = CreateOrderCheckDestinationItemTemplate();
+            ListOrderCheckItemValues.ItemTemplate = CreateCartItemTemplate();
+            CollectionCartItemsOrdercheckMap.ItemTemplate = new DataTemplate(CreateCartItemView);
+        }
+
+        /// <summary>
+        /// The handlers whose event arguments are those of controls the page shows with other
+        /// lists, given the arguments built from these lists' own events.
+        /// </summary>
+        private void SetAdaptedHandlers()
+        {
+            listViewCartItems.ItemTapped += (sender, e) => listViewCartItems_ItemTapped(sender, new Models.TapEventArgs { Data = e.Item });
+            LVOrderCheck.SelectionChanged += (sender, e) => XkListView_SelectionChanged(sender, new Telerik.XamarinForms.Primitives.ListView.ListViewSelectionChangedEventArgs
+            {
+                AddedItems = e.CurrentSelection.Except(e.PreviousSelection).ToList(),
+                RemovedItems = e.PreviousSelection.Except(e.CurrentSelection).ToList()
+            });
+            PaymentLegend.SelectionChanged += (sender, e) => OnSelectionChanged(sender, new Telerik.XamarinForms.DataControls.LegendSelectionChangedEventArgs
+            {
+                SelectedDataPoint = new Telerik.XamarinForms.DataControls.LegendDataPoint { DataItem = e.CurrentSelection.FirstOrDefault(), IsSelected = true }
+            });
+            Picker.SelectedIndexChanged += (sender, e) =>
+            {
+                var changing = new Telerik.XamarinForms.DataControls.Primitives.SelectionChangingEventArgs();
+                Picker_SelectionChanging(sender, changing);
+                if (!changing.Cancel && Picker.SelectedItem != null)
+                    ViewModel.GoToComboStepCommand.Execute(Picker.SelectedItem);
+            };
         }
 
         private void XkListView_SelectionChanged(object sender, Telerik.XamarinForms.Primitives.ListView.ListViewSelectionChangedEventArgs e)

@@ -6,17 +6,10 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
         // Row template of the order check list
-        private ViewCell CreateOrderCheckCell()
+        private ViewCell CreateOrderCheckCellRounded()
         {
             // Fixed 55 height; rows taller than this would be clipped inside the frame.
             var frame = new Frame
@@ -101,17 +94,6 @@ namespace Draberix.Pdv.Mobile.Pages
             frame.Content = item;
 
             return new ViewCell { View = frame };
-        }
-
-        private object FindResource(string key)
-        {
-            // Page resources take precedence over application resources; a missing key yields
-            // null, and the cast of that to Color then throws.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            if (Application.Current?.Resources != null && Application.Current.Resources.TryGetValue(key, out value))
-                return value;
-            return null;
         }
     }
 }

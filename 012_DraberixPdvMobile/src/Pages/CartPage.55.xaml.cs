@@ -7,24 +7,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
-    [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
-        private object FindResource(string key)
-        {
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            // Falls back to app-wide resources; an unknown key there throws rather than returning
-            // null.
-            return Application.Current.Resources[key];
-        }
-
         private ViewCell CreateOrderCheckCell()
         {
             var cell = new ViewCell();

@@ -11,8 +11,6 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         private void OnLoadMore(object sender, EventArgs e)

@@ -5,8 +5,6 @@ using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms.Internals;
 using Xamarin.Essentials;
-using Draberix.Solus.Pdv.Core.Bll;
-using Draberix.Solus.Pdv.Core.Helpers;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Draberix.Pdv.Mobile.Controls;
 using Telerik.XamarinForms.Primitives;
@@ -17,8 +15,6 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-	[XamlCompilation (XamlCompilationOptions.Compile)]
-	[MvxContentPagePresentation (WrapInNavigationPage = false)]
 	public partial class CartPage : MvxContentPage<CartViewModel>
 	{
 		private object GetTemplateResource (string key)

@@ -6,8 +6,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage: MvxContentPage<CartViewModel>
     {
         /// <summary>
@@ -76,17 +74,6 @@ namespace Draberix.Pdv.Mobile.Pages
             });
         }
 
-        private object FindResource(string key)
-        {
-            // Page resources take precedence; otherwise the lookup falls through to application
-            // resources, where a missing key throws.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-            {
-                return value;
-            }
-
-            return Xamarin.Forms.Application.Current.Resources[key];
-        }
     }
 
 }

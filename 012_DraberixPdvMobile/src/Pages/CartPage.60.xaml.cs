@@ -11,6 +11,9 @@ namespace Draberix.Pdv.Mobile.Pages
     {
         private sealed partial class OrderCheckDestinationTemplate
         {
+            internal object[] parentValues;
+            internal CartPage root;
+
             internal object LoadDataTemplate()
             {
                 var dragGesture = new DragGestureRecognizer();
@@ -75,9 +78,8 @@ namespace Draberix.Pdv.Mobile.Pages
                 // closer to the card wins over an outer one with the same key.
                 foreach (var ancestor in ancestors.Concat(parentValues))
                 {
-                    // IsResourcesCreated is checked first so an element without its own dictionary
-                    // is skipped rather than made to create an empty one.
-                    if (ancestor is IResourcesProvider provider && provider.IsResourcesCreated
+                    // Only visual elements hold resources; any other ancestor is skipped.
+                    if (ancestor is VisualElement provider && provider.Resources != null
                         && provider.Resources.TryGetValue(key, out var value))
                         return value;
                 }

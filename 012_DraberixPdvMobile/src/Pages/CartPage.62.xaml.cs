@@ -9,6 +9,9 @@ namespace Draberix.Pdv.Mobile.Pages
     {
         private sealed partial class de
         {
+            internal object[] parentValues;
+            internal CartPage root;
+
             internal object LoadDataTemplate()
             {
                 var stack = new StackLayout();
@@ -74,8 +77,8 @@ namespace Draberix.Pdv.Mobile.Pages
                 // a null parentValues falls straight through to the application resources.
                 foreach (var value in parentValues ?? new object[0])
                 {
-                    if (value is IResourcesProvider provider
-                        && provider.IsResourcesCreated
+                    if (value is VisualElement provider
+                        && provider.Resources != null
                         && provider.Resources.TryGetValue(key, out var resource))
                         return resource;
                 }

@@ -4,15 +4,11 @@ using MvvmCross.Forms.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.Constants;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
 using Xamarin.Essentials;
-using Draberix.Sft.Csi.Domain.Auxiliares;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         /// <summary>

@@ -9,19 +9,8 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        /// <summary>
-        /// Built in code rather than XAML; InitializeComponent must run first so page resources and
-        /// named elements exist before any row view is created.
-        /// </summary>
-        public CartPage()
-        {
-            InitializeComponent();
-        }
-
         /// <summary>
         /// Looks in the page's own resources first, then falls back to the application dictionary;
         /// a key missing from both throws from the application indexer, and a wrong type throws on

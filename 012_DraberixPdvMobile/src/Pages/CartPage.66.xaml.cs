@@ -2,7 +2,6 @@ using MvvmCross;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Core.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
@@ -12,8 +11,6 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         private DataTemplate CreateRemotePrinterItemTemplate()
@@ -55,15 +52,6 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 return grid;
             });
-        }
-
-        private object FindResource(string key)
-        {
-            // Page resources take precedence. A key missing here and in the application resources
-            // makes the indexer throw.
-            if (Resources != null && Resources.TryGetValue(key, out var value))
-                return value;
-            return Xamarin.Forms.Application.Current.Resources[key];
         }
     }
 }

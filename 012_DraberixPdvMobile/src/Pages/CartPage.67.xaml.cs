@@ -6,6 +6,9 @@ namespace Draberix.Pdv.Mobile.Pages {
 		
 		private sealed partial class dh {
 			
+			internal object[] parentValues;
+			internal CartPage root;
+
 			internal object LoadDataTemplate() {
 				Grid grid = new Grid();
 				grid.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(2, GridUnitType.Star) });

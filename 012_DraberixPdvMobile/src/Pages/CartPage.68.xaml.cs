@@ -1,7 +1,5 @@
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Draberix.Pdv.Mobile.Extensions;
-using Draberix.Pdv.Mobile.Behaviors;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Telerik.XamarinForms.Input;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
@@ -10,8 +8,6 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-    [XamlCompilation(XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentation(WrapInNavigationPage = false)]
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
         

@@ -8,8 +8,6 @@ using Draberix.Solus.Pdv.Application.ViewModels.Models;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
-   [MvxContentPagePresentation(WrapInNavigationPage = false)]
-   [XamlCompilation(XamlCompilationOptions.Compile)]
    public partial class CartPage : MvxContentPage<CartViewModel>
    {
       private void OnAppearing(object sender, System.EventArgs e)

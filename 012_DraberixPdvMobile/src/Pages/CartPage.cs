@@ -9,6 +9,9 @@ namespace Draberix.Pdv.Mobile.Pages {
 
 		private sealed partial class CartItemTemplate {
 
+			internal object[] parentValues;
+			internal CartPage root;
+
 			/// <summary>
 			/// Builds one cart row as a view cell; the binding context of each row is the cart
 			/// item, so plain paths bind to item properties.

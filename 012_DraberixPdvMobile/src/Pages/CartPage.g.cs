@@ -8,6 +8,9 @@ namespace Draberix.Pdv.Mobile.Pages {
 
         private sealed partial class PaymentFormTemplate {
 
+            internal object[] parentValues;
+            internal CartPage root;
+
             internal object LoadDataTemplate() {
                 var columnAmount = new ColumnDefinition();
                 var columnCash = new ColumnDefinition();

@@ -4,7 +4,6 @@ namespace Draberix.Pdv.Mobile.Pages {
     using MvvmCross.Forms.Views;
     
     
-    [Xamarin.Forms.Xaml.XamlFilePathAttribute("Pages\\CartPage.xaml")]
     [Xamarin.Forms.Xaml.XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
     [MvxContentPagePresentationAttribute(WrapInNavigationPage=false)]
     public partial class CartPage : MvvmCross.Forms.Views.MvxContentPage<Draberix.Solus.Pdv.Application.ViewModels.CartViewModel> {

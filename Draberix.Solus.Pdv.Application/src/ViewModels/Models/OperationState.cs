@@ -1,4 +1,7 @@
+using System.Collections.Generic;
 using Draberix.Erp.Api.RequestModels;
+using Draberix.Solus.Pdv.Application.ApplicationModel.Cardapio;
+using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 using MvvmCross.ViewModels;
 
 namespace Draberix.Solus.Pdv.Application.ViewModels.Models
@@ -30,5 +33,10 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models
         /// The operator signed in at the point of sale.
         /// </summary>
         public PosCollaboratorResponse Operator { get; set; }
+
+        public OperationStateStatus Status { get; set; }
+        public OrderCheckModel CurrentOrderCheck { get; set; }
+        public List<TaxaServicoOrderViewModel> ServiceCharges { get; set; }
+        public int NfCeContingencySalesCount { get; set; }
     }
 }

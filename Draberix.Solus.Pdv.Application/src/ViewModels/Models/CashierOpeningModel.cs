@@ -1,0 +1,11 @@
+namespace Draberix.Solus.Pdv.Application.ViewModels.Models
+{
+    /// <summary>
+    /// The open cashier: how its receipts are sequenced (1 sequencing, 2 POS password, 3 shift
+    /// password, 4 table control, 5 none, 6 typed record, 7 alphanumeric).
+    /// </summary>
+    public class CashierOpeningModel
+    {
+        public int ReceiptSequencingTypeID { get; set; }
+    }
+}
