@@ -7,6 +7,8 @@ namespace Draberix.Balance.Application.Enums
     {
         Bluetooth,
         Serial,
-        Usb
+        Usb,
+        Toledo,
+        Electronic
     }
 }

@@ -1,0 +1,12 @@
+namespace Draberix.Printer.Application.Enums
+{
+    /// <summary>
+    /// Alignment of a printed line.
+    /// </summary>
+    public enum PositionPrinterText
+    {
+        Left,
+        Center,
+        Right
+    }
+}
