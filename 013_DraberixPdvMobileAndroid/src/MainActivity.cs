@@ -47,6 +47,12 @@ namespace Draberix.Pdv.Mobile.Android
             // bundled-CA check below.
             ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
 
+            // Connection and WriteEndpoint are never assigned in this class, so this first chooser
+            // gets null values. The receiver replaces it with its own registration once the device
+            // opens.
+            var printerChooser = new PrinterChooser(Connection, WriteEndpoint, this, this.ApplicationContext);
+            Mvx.IoCProvider.RegisterSingleton<IPrinterChooser>(printerChooser);
+
             _usbManager = (UsbManager)GetSystemService(UsbService);
 
             if (_usbManager != null && _usbManager.DeviceList != null)
@@ -85,17 +91,11 @@ namespace Draberix.Pdv.Mobile.Android
                 }
             }
 
-            // Connection and WriteEndpoint are never assigned in this class, so this first chooser
-            // gets null values. The receiver replaces it with its own registration once the device
-            // opens.
-            var printerChooser = new PrinterChooser(Connection, WriteEndpoint, this, this.ApplicationContext);
-            Mvx.IoCProvider.RegisterSingleton<IPrinterChooser>(printerChooser);
-
             var balanceDevice = new BalanceChooser(this.ApplicationContext);
             Mvx.IoCProvider.RegisterSingleton<IBalanceChooser>(balanceDevice);
 
             // Must come before base.OnCreate for the splash screen to attach.
-            SplashScreen.InstallSplashScreen(this);
+            global::AndroidX.Core.SplashScreen.SplashScreen.InstallSplashScreen(this);
             base.OnCreate(bundle);
         }
 

@@ -145,11 +145,26 @@ namespace Xamarin.Forms.Platform.Android
 
         public static int ToolbarResource { get; set; }
 
-        /// <summary>Makes the application the running one (Application.Current); it starts with the activity.</summary>
+        /// <summary>
+        /// Makes the application the running one (Application.Current); it starts with the
+        /// activity. The page on screen gets its Appearing, and the one it replaces its
+        /// Disappearing, whenever the main page changes.
+        /// </summary>
         protected void LoadApplication(Xamarin.Forms.Application application)
         {
             _application = application ?? throw new ArgumentNullException(nameof(application));
             Xamarin.Forms.Application.SetCurrentApplication(application);
+            application.PropertyChanging += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Xamarin.Forms.Application.MainPage))
+                    application.MainPage?.SendDisappearing();
+            };
+            application.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == nameof(Xamarin.Forms.Application.MainPage))
+                    application.MainPage?.SendAppearing();
+            };
+            application.MainPage?.SendAppearing();
         }
 
         protected override void OnStart()

@@ -54,7 +54,16 @@ namespace Android.Hardware.Usb
                 request.Intent.Send(new Intent((string)null).PutExtra(ExtraDevice, device).PutExtra(ExtraPermissionGranted, granted));
         }
 
-        public UsbDeviceConnection OpenDevice(UsbDevice device) => new UsbDeviceConnection(device);
+        /// <summary>The connections the app opened, each keeping what was written to it.</summary>
+        public IList<UsbDeviceConnection> Connections { get; } = new List<UsbDeviceConnection>();
+
+        public UsbDeviceConnection OpenDevice(UsbDevice device)
+        {
+            var connection = new UsbDeviceConnection(device);
+            lock (Connections)
+                Connections.Add(connection);
+            return connection;
+        }
     }
 
     public sealed class UsbDevice : Java.Lang.Object, IParcelable

@@ -9,6 +9,7 @@ using System.Text.Json;
 using Draberix.Erp.Api.RequestModels;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
+using Microsoft.Extensions.DependencyInjection;
 
 namespace ErpApi
 {
@@ -23,6 +24,7 @@ namespace ErpApi
             var builder = WebApplication.CreateBuilder(args);
             var seedPath = builder.Configuration["seed"] ?? Path.Combine(AppContext.BaseDirectory, "seed.json");
             var seed = JsonSerializer.Deserialize<Seed>(File.ReadAllText(seedPath), new JsonSerializerOptions(JsonSerializerDefaults.Web));
+            builder.Services.AddSingleton(seed);
             var app = builder.Build();
             var tokens = new HashSet<string>();
 
