@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Draberix.Pdv.Mobile.Controls.ExtendedEntry), typeof(Draberix.Pdv.Mobile.Android.ExtendedEntryRenderer))]
+
 namespace Draberix.Pdv.Mobile.Android
 {
     using global::Android.Content;

@@ -1,3 +1,5 @@
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Draberix.Pdv.Mobile.Controls.ExtendedViewCell), typeof(Draberix.Pdv.Mobile.Android.ExtendedViewCellRenderer))]
+
 namespace Draberix.Pdv.Mobile.Android
 {
     using System.ComponentModel;

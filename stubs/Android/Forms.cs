@@ -27,7 +27,17 @@ namespace Xamarin.Forms
         {
             Device.PlatformServices = new AndroidPlatformServices(activity);
             DependencyService.Register<ISystemResourcesProvider, ResourcesProvider>();
+            Registrar.RegisterAll(new[] { typeof(ExportRendererAttribute) });
             IsInitialized = true;
+        }
+    }
+
+    /// <summary>Names the renderer the platform uses for a type of element or cell.</summary>
+    [AttributeUsage(AttributeTargets.Assembly, AllowMultiple = true)]
+    public sealed class ExportRendererAttribute : HandlerAttribute
+    {
+        public ExportRendererAttribute(Type handler, Type target) : base(handler, target)
+        {
         }
     }
 }
@@ -174,6 +184,58 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
+    public interface IVisualElementRenderer : IRegisterable
+    {
+        void SetElement(VisualElement element);
+    }
+
+    public static class Platform
+    {
+        /// <summary>The renderer registered for the element's type, given the element; null when none is.</summary>
+        public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, AContext context)
+        {
+            var renderer = Registrar.Registered.GetHandlerForObject<IVisualElementRenderer>(element, context);
+            renderer?.SetElement(element);
+            return renderer;
+        }
+    }
+
+    /// <summary>
+    /// A list on screen: a native view for each row, from the renderer registered for the row's
+    /// cell; when the selected item changes, the cells of the rows it leaves and reaches get their
+    /// IsSelected change.
+    /// </summary>
+    public class ListViewRenderer
+    {
+        private static readonly MethodInfo RaisePropertyChanged = typeof(BindableObject).GetMethod("OnPropertyChanged", BindingFlags.NonPublic | BindingFlags.Instance);
+        private readonly AContext _context;
+        private ListView _listView;
+
+        public ListViewRenderer(AContext context)
+        {
+            _context = context;
+        }
+
+        public System.Collections.Generic.List<AView> Rows { get; } = new System.Collections.Generic.List<AView>();
+
+        public void SetElement(ListView listView)
+        {
+            _listView = listView;
+            foreach (Cell cell in listView.TemplatedItems)
+                Rows.Add((Registrar.Registered.GetHandlerForObject<ViewCellRenderer>(cell) ?? new ViewCellRenderer()).GetCell(cell, null, null, _context));
+            listView.PropertyChanging += (sender, e) => Select(e.PropertyName);
+            listView.PropertyChanged += (sender, e) => Select(e.PropertyName);
+        }
+
+        private void Select(string propertyName)
+        {
+            if (propertyName != nameof(ListView.SelectedItem) || _listView.SelectedItem == null)
+                return;
+            var index = _listView.TemplatedItems.GetGlobalIndexOfItem(_listView.SelectedItem);
+            RaisePropertyChanged.Invoke(_listView.TemplatedItems[index], new object[] { "IsSelected" });
+        }
+    }
+
     public class ElementChangedEventArgs<TElement> : EventArgs where TElement : Element
     {
         public ElementChangedEventArgs(TElement oldElement, TElement newElement)
@@ -195,7 +257,7 @@ namespace Xamarin.Forms.Platform.Android
     }
 
     /// <summary>Renders an Entry as a FormsEditText that shows the entry's text and placeholder.</summary>
-    public class EntryRenderer : global::Android.Views.ViewGroup
+    public class EntryRenderer : global::Android.Views.ViewGroup, IVisualElementRenderer
     {
         public EntryRenderer(AContext context) : base(context)
         {
@@ -225,7 +287,7 @@ namespace Xamarin.Forms.Platform.Android
     }
 
     /// <summary>Gives a cell its native view and passes the cell's property changes on.</summary>
-    public class ViewCellRenderer
+    public class ViewCellRenderer : IRegisterable
     {
         public AView GetCell(Cell item, AView convertView, global::Android.Views.ViewGroup parent, AContext context)
         {
