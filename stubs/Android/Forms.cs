@@ -97,7 +97,7 @@ namespace Xamarin.Forms.Platform.Android
             return response.IsSuccessStatusCode ? await response.Content.ReadAsStreamAsync(cancellationToken) : null;
         }
 
-        public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException("This host has no isolated storage.");
+        public IIsolatedStorageFile GetUserStoreForApplication() => new IsolatedStorageFile();
 
         /// <summary>Android hands the address to the browser; the host keeps it in the application's OpenedUris.</summary>
         public void OpenUriAction(Uri uri)

@@ -94,6 +94,15 @@ namespace AndroidHost
 
             for (var current = element; current != null; current = current.Parent)
             {
+                // A button without text laid over a tile (its last child) takes the touches of what
+                // it covers, as the topmost view does on the device.
+                if (current.Parent is Layout<View> tile && tile.Children.LastOrDefault() is Button cover && cover != current && cover.IsVisible && string.IsNullOrEmpty(cover.Text))
+                {
+                    cover.SendPressed();
+                    cover.SendReleased();
+                    cover.SendClicked();
+                    return;
+                }
                 if (current is View view && view.GestureRecognizers.OfType<TapGestureRecognizer>().Any())
                 {
                     foreach (var tap in view.GestureRecognizers.OfType<TapGestureRecognizer>())

@@ -337,6 +337,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 if (value == null)
                     return;
                 value.IsChosen = !value.IsChosen;
+                UpdateLine(ItemCartModelSelected);
                 RaisePropertyChanged();
             }
         }
