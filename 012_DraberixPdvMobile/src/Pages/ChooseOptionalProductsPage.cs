@@ -14,9 +14,17 @@ namespace Draberix.Pdv.Mobile.Pages
         {
             var title = new Label();
             title.SetBinding(Label.TextProperty, "Step.Name");
-            var products = new ListView { ItemTemplate = new DataTemplate(typeof(TextCell)) };
-            products.ItemTemplate.SetBinding(TextCell.TextProperty, nameof(CartItemModel.ProductName));
-            products.ItemTemplate.SetBinding(TextCell.DetailProperty, new Binding(nameof(CartItemModel.SellPrice), stringFormat: "{0:C}"));
+            var products = new ListView
+            {
+                ItemTemplate = new DataTemplate(() =>
+                {
+                    var name = new Label();
+                    name.SetBinding(Label.TextProperty, nameof(CartItemModel.ProductName));
+                    var price = new Label();
+                    price.SetBinding(Label.TextProperty, new Binding(nameof(CartItemModel.SellPrice), stringFormat: "{0:C}"));
+                    return new ViewCell { View = new StackLayout { Orientation = StackOrientation.Horizontal, Children = { name, price } } };
+                })
+            };
             products.SetBinding(ListView.ItemsSourceProperty, nameof(OptionalProductListViewModel.Items));
             products.ItemTapped += async (sender, e) =>
             {

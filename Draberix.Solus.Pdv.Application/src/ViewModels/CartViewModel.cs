@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Linq;
@@ -29,7 +30,9 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         private static readonly Color OptionalNoteColor = Color.FromHex("#4267B2");
 
         private readonly PosCache _cache;
+        private readonly Dictionary<Guid, ProductComboStep[]> _stepsByProduct = new Dictionary<Guid, ProductComboStep[]>();
         private int _lastItemId;
+        private ObservableCollection<MarketingClassificationModel> _marketingClassifications = new ObservableCollection<MarketingClassificationModel>();
         private ObservableCollection<CartItemModel> _products = new ObservableCollection<CartItemModel>();
         private CartModel _itemCartModelSelected;
         private string _typedValue;
@@ -45,6 +48,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         private bool _addRemoveItemCart;
         private bool _comboGrid;
         private bool _comboIsSelected;
+        private CustomObservableCollection<ProductComboStep> _comboSteps = new CustomObservableCollection<ProductComboStep>();
         private ProductComboStep _currentProductComboStep;
         private double _totalValue;
         private double _totalDiscount;
@@ -115,7 +119,11 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
 
         #region Products
 
-        public ObservableCollection<MarketingClassificationModel> MarketingClassifications { get; private set; } = new ObservableCollection<MarketingClassificationModel>();
+        public ObservableCollection<MarketingClassificationModel> MarketingClassifications
+        {
+            get => _marketingClassifications;
+            private set => SetProperty(ref _marketingClassifications, value);
+        }
 
         /// <summary>
         /// The products of the marketing classification last chosen.
@@ -497,7 +505,11 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             }
         }
 
-        public CustomObservableCollection<ProductComboStep> ComboSteps { get; private set; } = new CustomObservableCollection<ProductComboStep>();
+        public CustomObservableCollection<ProductComboStep> ComboSteps
+        {
+            get => _comboSteps;
+            private set => SetProperty(ref _comboSteps, value);
+        }
 
         /// <summary>
         /// The items chosen so far in the steps of the combo being added.
@@ -542,9 +554,22 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         public IMvxCommand AddItemToAlterComboCart { get; }
         public IMvxCommand RemoveFromAlterStepComboCartCommand { get; }
 
+        /// <summary>
+        /// The steps of a combo product, the same ones each time, so that the items chosen in a
+        /// combo line still belong to its steps when the line is opened again.
+        /// </summary>
         private ProductComboStep[] StepsOf(PosProductResponse product)
         {
-            var combo = _cache.ProductCombos.FirstOrDefault(c => c.ProductId == product?.Id);
+            if (product == null)
+                return new ProductComboStep[0];
+            if (!_stepsByProduct.TryGetValue(product.Id, out var steps))
+                _stepsByProduct[product.Id] = steps = NewStepsOf(product);
+            return steps;
+        }
+
+        private ProductComboStep[] NewStepsOf(PosProductResponse product)
+        {
+            var combo = _cache.ProductCombos.FirstOrDefault(c => c.ProductId == product.Id);
             return (combo?.Steps ?? Enumerable.Empty<PosProductComboResponse.PosProductComboStep>())
                 .OrderBy(s => s.Position)
                 .Select(s =>
