@@ -9,6 +9,8 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Text;
 using System.Threading;
+using System.Globalization;
+using Android.Bluetooth;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using AndroidApplication = Android.App.Application;
@@ -29,6 +31,16 @@ namespace AndroidHost
         public Page Page => Xamarin.Forms.Application.Current?.MainPage;
 
         /// <summary>
+        /// The Bluetooth scale paired with the device; each weighing queues a frame on its socket.
+        /// </summary>
+        public BluetoothDevice Scale { get; private set; }
+
+        /// <summary>
+        /// The Bluetooth receipt printer paired with the device; its socket keeps what it printed.
+        /// </summary>
+        public BluetoothDevice Printer { get; private set; }
+
+        /// <summary>
         /// Launches the activity marked MainLauncher in the app's Android assembly on a fresh device,
         /// after prepare has plugged in what the device carries.
         /// </summary>
@@ -36,6 +48,11 @@ namespace AndroidHost
         {
             Device = new AndroidApplication();
             AndroidApplication.Context = Device;
+            BluetoothAdapter.DefaultAdapter = new BluetoothAdapter();
+            Scale = new BluetoothDevice("Toledo Prix");
+            Printer = new BluetoothDevice("IMPRESSORA CAIXA", MajorDeviceClass.Imaging);
+            BluetoothAdapter.DefaultAdapter.BondedDevices.Add(Scale);
+            BluetoothAdapter.DefaultAdapter.BondedDevices.Add(Printer);
             prepare?.Invoke(Device);
             var launcher = typeof(Draberix.Pdv.Mobile.Android.MainActivity).Assembly.GetTypes()
                 .Single(t => t.GetCustomAttribute<Android.App.ActivityAttribute>()?.MainLauncher == true);
@@ -44,8 +61,8 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// Runs one command: show | tap TARGET | type TARGET = TEXT | wait TEXT. A target is an
-        /// element's name, a button's or label's text, or an entry's placeholder.
+        /// Runs one command: show | tap TARGET | type TARGET = TEXT | wait TEXT | weigh KG | printed.
+        /// A target is an element's name, a button's or label's text, or an entry's placeholder.
         /// </summary>
         public string Run(string command)
         {
@@ -65,15 +82,49 @@ namespace AndroidHost
                         throw new ArgumentException("type TARGET = TEXT");
                     Type(argument.Substring(0, equals).Trim(), argument.Substring(equals + 1).Trim());
                     break;
+                case "weigh":
+                    Weigh(decimal.Parse(argument.Replace(',', '.'), CultureInfo.InvariantCulture));
+                    return $"the scale reads {argument} kg";
+                case "printed":
+                    return Printed();
                 case "wait":
                     if (!WaitFor(argument, TimeSpan.FromSeconds(15)))
                         throw new TimeoutException($"'{argument}' did not show");
                     break;
                 default:
-                    throw new ArgumentException("commands: show, tap TARGET, type TARGET = TEXT, wait TEXT, quit");
+                    throw new ArgumentException("commands: show, tap TARGET, type TARGET = TEXT, wait TEXT, weigh KG, printed, quit");
             }
             WaitIdle();
             return Render();
+        }
+
+        /// <summary>
+        /// The scale sends its next reading: STX, the weight in grams as five digits, ETX.
+        /// </summary>
+        public void Weigh(decimal kilograms) =>
+            Scale.Socket.Frames.Enqueue(Encoding.ASCII.GetBytes("\u0002" + ((int)(kilograms * 1000)).ToString("D5") + "\u0003"));
+
+        /// <summary>
+        /// What the printer received, as the text on its paper: ESC/POS commands left out.
+        /// </summary>
+        public string Printed()
+        {
+            var text = new StringBuilder();
+            var bytes = Printer.Socket.Written;
+            for (var i = 0; i < bytes.Length; i++)
+            {
+                if (bytes[i] == 0x1B || bytes[i] == 0x1D)
+                    i += bytes[i + 1] == 0x6B || bytes[i + 1] == 0x28 ? SkipBlock(bytes, i) : 2;
+                else if (bytes[i] == '\n' || bytes[i] >= 0x20)
+                    text.Append((char)bytes[i]);
+            }
+            return text.ToString();
+        }
+
+        private static int SkipBlock(byte[] bytes, int at)
+        {
+            var end = Array.IndexOf(bytes, (byte)'\n', at);
+            return (end < 0 ? bytes.Length : end) - at - 1;
         }
 
         public void Tap(string target)
