@@ -13,7 +13,7 @@ using Microsoft.Extensions.DependencyInjection;
 
 namespace ErpApi
 {
-    public static class ErpApiServer
+    public static partial class ErpApiServer
     {
         /// <summary>
         /// Builds the server for the address given with --urls; the seed file is --seed, or
@@ -91,10 +91,19 @@ namespace ErpApi
                 return Results.Ok();
             });
 
+            MapSales(app, seed);
+            MapCashier(app, seed);
+            MapOrderChecks(app, seed);
             return app;
         }
 
-        private static IResult Find<T>(Seed seed, Guid companyId, Func<SeedCompany, T> select)
+        static partial void MapSales(WebApplication app, Seed seed);
+
+        static partial void MapCashier(WebApplication app, Seed seed);
+
+        static partial void MapOrderChecks(WebApplication app, Seed seed);
+
+        internal static IResult Find<T>(Seed seed, Guid companyId, Func<SeedCompany, T> select)
         {
             var company = seed.Companies.FirstOrDefault(c => c.Id == companyId);
             return company == null ? Results.Text("Empresa não encontrada.", statusCode: StatusCodes.Status404NotFound) : Results.Ok(select(company));
@@ -103,7 +112,7 @@ namespace ErpApi
         /// <summary>
         /// A posted request is checked with its data annotations; the refusal lists the messages.
         /// </summary>
-        private static IResult Validate(object request)
+        internal static IResult Validate(object request)
         {
             var errors = new List<ValidationResult>();
             return Validator.TryValidateObject(request, new ValidationContext(request), errors, true)

@@ -4,7 +4,7 @@ using Draberix.Erp.Api.RequestModels;
 
 namespace ErpApi
 {
-    public class Seed
+    public partial class Seed
     {
         public Account Account { get; set; }
         public List<SeedCompany> Companies { get; set; } = new List<SeedCompany>();
@@ -19,7 +19,7 @@ namespace ErpApi
     /// <summary>
     /// A company with everything its points of sale load.
     /// </summary>
-    public class SeedCompany : PosCompanyDetailResponse
+    public partial class SeedCompany : PosCompanyDetailResponse
     {
         public bool IsActive { get; set; }
         public List<PosPointOfSaleResponse> PointsOfSale { get; set; } = new List<PosPointOfSaleResponse>();

@@ -9,7 +9,7 @@ namespace Draberix.Solus.Pdv.Application.Services
     /// <summary>
     /// The ERP API calls of the point of sale. Each throws ErpApiException when refused.
     /// </summary>
-    public interface IErpApiService
+    public partial interface IErpApiService
     {
         /// <summary>
         /// Signs the administrator in; later calls carry the token.

@@ -16,7 +16,7 @@ namespace Draberix.Solus.Pdv.Infrastructure.Mobile.Services
     /// The ERP API over HTTP and JSON. A request is checked with its data annotations before it is
     /// sent; a refusal or an unreachable API becomes an ErpApiException with the text to show.
     /// </summary>
-    public class ErpApiService : IErpApiService
+    public partial class ErpApiService : IErpApiService
     {
         private readonly HttpClient _client;
 
