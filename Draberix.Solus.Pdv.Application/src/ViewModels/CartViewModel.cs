@@ -211,10 +211,10 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             {
                 BalanceModel = new BalanceModel { Name = pos.WeightBalanceModelName }
             });
-            if (result?.Code == 1)
+            if (result?.Code == 1 && result.WeightValue > 0)
                 TypedValue = ((double)result.WeightValue).ToString("0.###", CultureInfo.CurrentCulture);
             else
-                ShowAlert($"Falha na leitura da balança: {result?.Message} Digite a quantidade.");
+                ShowAlert($"Falha na leitura da balança: {(result?.Code == 1 ? "nenhum peso lido." : result?.Message)} Digite a quantidade.");
         }
 
         /// <summary>

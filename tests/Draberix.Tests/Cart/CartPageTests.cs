@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Reflection;
-using Android.Bluetooth;
 using Draberix.Tests.App;
 using Xamarin.Forms;
 using Xunit;
@@ -10,17 +9,6 @@ namespace Draberix.Tests.Cart
     [Collection("Android host")]
     public class CartPageTests
     {
-        /// <summary>
-        /// Pairs the point of sale's scale ("Toledo Prix"), which sends the given weight frame.
-        /// </summary>
-        private static void PairScale(string reading)
-        {
-            var scale = new BluetoothDevice("Toledo Prix");
-            scale.Socket.Frames.Enqueue(new byte[] { 0x02 }.Concat(System.Text.Encoding.ASCII.GetBytes(reading)).Append((byte)0x03).ToArray());
-            BluetoothAdapter.DefaultAdapter = new BluetoothAdapter();
-            BluetoothAdapter.DefaultAdapter.BondedDevices.Add(scale);
-        }
-
         private static string ToCart(AppSession session)
         {
             session.ToOperatorLogin();
@@ -47,8 +35,9 @@ namespace Draberix.Tests.Cart
         [Fact]
         public void Lines_are_added_weighed_noted_changed_and_removed_and_the_total_follows()
         {
-            using var session = new AppSession(_ => PairScale("00750"));
+            using var session = new AppSession();
             ToCart(session);
+            session.Run("weigh 0,750");
 
             var screen = session.Run("tap Bebidas", "tap Cafe Expresso", "tap Gelado");
             Assert.Contains("GELADO", screen);
@@ -75,11 +64,12 @@ namespace Draberix.Tests.Cart
         [Fact]
         public void A_failed_scale_reading_leaves_the_weight_to_be_typed_and_says_why()
         {
-            using var session = new AppSession(_ => BluetoothAdapter.DefaultAdapter = new BluetoothAdapter());
+            using var session = new AppSession();
             ToCart(session);
+            session.Host.Scale.Socket.RefuseConnection = true;
 
             var screen = session.Run("type Código do produto = 7890000000004", "tap Buscar");
-            Assert.Contains("Falha na leitura da balança: Leitura sem valor", screen);
+            Assert.Contains("Falha na leitura da balança: Dispositivo BlueTooth não respondeu à conexão!", screen);
             Assert.Contains("[Quantidade: ]", screen);
             screen = session.Run("tap OK", "type Quantidade = 1,5", "tap Adicionar");
             Assert.Contains("1,50 X     R$ 39,90", screen);
