@@ -7,8 +7,14 @@ namespace Draberix.Solus.Pdv.Application.Services
     /// </summary>
     public class ErpApiException : Exception
     {
-        public ErpApiException(string message) : base(message)
+        public ErpApiException(string message, bool isUnreachable = false) : base(message)
         {
+            IsUnreachable = isUnreachable;
         }
+
+        /// <summary>
+        /// True when the API could not be reached at all, false when it answered with a refusal.
+        /// </summary>
+        public bool IsUnreachable { get; }
     }
 }

@@ -41,17 +41,5 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         public bool IsOrderCenterEnabled { get; set; }
         public bool IsDefaultScreenOrderCenter { get; set; }
         public string ToggleButtonIcon { get; set; }
-
-        #region Operator permission
-
-        public bool OperatorPermissionIsVisible { get; set; }
-        public string Username { get; set; }
-        public string Password { get; set; }
-        public bool InvalidLogin { get; set; }
-        public string LoginFailMessage { get; set; }
-        public IMvxCommand OperatorLoginCommand { get; } = new MvxCommand(() => { });
-        public IMvxCommand GoBackOperatorCommand { get; } = new MvxCommand(() => { });
-
-        #endregion
     }
 }

@@ -10,9 +10,11 @@ using Draberix.Erp.Api.RequestModels;
 using Draberix.Solus.Pdv.Application.ApplicationModel.Cardapio;
 using Draberix.Solus.Pdv.Application.Balance;
 using Draberix.Solus.Pdv.Application.Models;
+using Draberix.Solus.Pdv.Application.Services;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using MvvmCross;
 using MvvmCross.Commands;
+using MvvmCross.Navigation;
 using Xamarin.Forms;
 
 namespace Draberix.Solus.Pdv.Application.ViewModels
@@ -30,6 +32,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         private static readonly Color OptionalNoteColor = Color.FromHex("#4267B2");
 
         private readonly PosCache _cache;
+        private readonly IErpApiService _api;
+        private readonly IMvxNavigationService _navigation;
         private readonly Dictionary<Guid, ProductComboStep[]> _stepsByProduct = new Dictionary<Guid, ProductComboStep[]>();
         private int _lastItemId;
         private ObservableCollection<MarketingClassificationModel> _marketingClassifications = new ObservableCollection<MarketingClassificationModel>();
@@ -60,10 +64,12 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         private int _moreItens;
         private bool _showLoadMore;
 
-        public CartViewModel(OperationState operationState, PosCache cache)
+        public CartViewModel(OperationState operationState, PosCache cache, IErpApiService api, IMvxNavigationService navigation)
         {
             OperationState = operationState;
             _cache = cache;
+            _api = api;
+            _navigation = navigation;
             GoToMarketingClassificationCommand = new MvxCommand<MarketingClassificationModel>(ShowProducts);
             GoBackProductsCommand = new MvxAsyncCommand(() =>
             {
@@ -104,7 +110,18 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 UpdateLine(ItemCartModelSelected);
             });
             CloseAlertCommand = new MvxCommand(() => AlertMessageIsVisible = false);
+            OperatorLoginCommand = new MvxAsyncCommand(OperatorLogin);
+            GoBackOperatorCommand = new MvxCommand(() => OperatorPermissionIsVisible = false);
+            InitializePayment();
+            InitializeCashier();
+            InitializeOrderCheck();
         }
+
+        partial void InitializePayment();
+
+        partial void InitializeCashier();
+
+        partial void InitializeOrderCheck();
 
         public OperationState OperationState { get; }
 

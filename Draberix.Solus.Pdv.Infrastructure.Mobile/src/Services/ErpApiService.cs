@@ -78,7 +78,7 @@ namespace Draberix.Solus.Pdv.Infrastructure.Mobile.Services
             }
             catch (Exception exception) when (exception is HttpRequestException || exception is TaskCanceledException)
             {
-                throw new ErpApiException("Não foi possível conectar ao servidor.");
+                throw new ErpApiException("Não foi possível conectar ao servidor.", true);
             }
 
             if (!response.IsSuccessStatusCode)
