@@ -61,7 +61,8 @@ namespace AndroidHost
         }
 
         /// <summary>
-        /// Runs one command: show | tap TARGET | type TARGET = TEXT | wait TEXT | weigh KG | printed.
+        /// Runs one command: show | tap TARGET | type TARGET = TEXT | drag SOURCE to TARGET | wait TEXT |
+        /// weigh KG | printed.
         /// A target is an element's name, a button's or label's text, or an entry's placeholder.
         /// </summary>
         public string Run(string command)
@@ -82,6 +83,12 @@ namespace AndroidHost
                         throw new ArgumentException("type TARGET = TEXT");
                     Type(argument.Substring(0, equals).Trim(), argument.Substring(equals + 1).Trim());
                     break;
+                case "drag":
+                    var to = argument.IndexOf(" to ", StringComparison.Ordinal);
+                    if (to < 0)
+                        throw new ArgumentException("drag SOURCE to TARGET");
+                    Drag(argument.Substring(0, to).Trim(), argument.Substring(to + 4).Trim());
+                    break;
                 case "weigh":
                     Weigh(decimal.Parse(argument.Replace(',', '.'), CultureInfo.InvariantCulture));
                     return $"the scale reads {argument} kg";
@@ -92,7 +99,7 @@ namespace AndroidHost
                         throw new TimeoutException($"'{argument}' did not show");
                     break;
                 default:
-                    throw new ArgumentException("commands: show, tap TARGET, type TARGET = TEXT, wait TEXT, weigh KG, printed, quit");
+                    throw new ArgumentException("commands: show, tap TARGET, type TARGET = TEXT, drag SOURCE to TARGET, wait TEXT, weigh KG, printed, quit");
             }
             WaitIdle();
             return Render();
@@ -172,6 +179,24 @@ namespace AndroidHost
                 }
             }
             throw new ArgumentException($"'{target}' can't be tapped");
+        }
+
+        /// <summary>
+        /// A long press on the source starts its drag; lifting the finger on the target drops it.
+        /// </summary>
+        public void Drag(string source, string target)
+        {
+            var (from, drag) = Gesture<DragGestureRecognizer>(source);
+            var (_, drop) = Gesture<DropGestureRecognizer>(target);
+            _ = drop.SendDrop(new DropEventArgs(drag.SendDragStarting(from).Data.View));
+        }
+
+        private (View View, T Gesture) Gesture<T>(string target) where T : GestureRecognizer
+        {
+            for (Element current = Find(target); current != null; current = current.Parent)
+                if (current is View view && view.GestureRecognizers.OfType<T>().FirstOrDefault() is T gesture)
+                    return (view, gesture);
+            throw new ArgumentException($"'{target}' can't be dragged or dropped on");
         }
 
         public void Type(string target, string text)

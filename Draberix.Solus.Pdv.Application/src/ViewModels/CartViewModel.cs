@@ -288,11 +288,12 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         }
 
         /// <summary>
-        /// Confirms what was typed: the quantity of the open line, or else the code of a product.
+        /// Confirms what was typed: a check's code on the numeric keyboard, the quantity of the open
+        /// line, or else the code of a product.
         /// </summary>
         public IMvxAsyncCommand ConfirmOperationCommand { get; }
 
-        private Task ConfirmOperation() => DigitQuantityItemCart ? ConfirmAddOrRemoveItem() : SelectTypedProduct();
+        private Task ConfirmOperation() => DigitCodeIsVisible ? ConfirmOrderCheckCode() : DigitQuantityItemCart ? ConfirmAddOrRemoveItem() : SelectTypedProduct();
 
         #endregion
 
@@ -432,7 +433,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
 
         /// <summary>
         /// Adds the open line to the cart, or changes it when it is already there, with the typed
-        /// quantity and price, the chosen notes, the observation and the combo's items.
+        /// quantity and price, the chosen notes, the observation and the combo's items; while a check
+        /// is open, the cart's lines then go to it.
         /// </summary>
         private Task ConfirmAddOrRemoveItem()
         {
@@ -488,7 +490,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             AddOrRemoveItemOk = true;
             AddRemoveItemCart = true;
             MessagingCenter.Send(this, "BackToRelearchProduct", line.ProductName);
-            return Task.CompletedTask;
+            return LaunchToOrderCheck();
         }
 
         private void CloseItem()

@@ -1,3 +1,5 @@
+using System;
+
 namespace Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels
 {
     /// <summary>
@@ -5,6 +7,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels
     /// </summary>
     public class OrderCheckItemModel
     {
+        public Guid Id { get; set; }
         public string ProductShortName { get; set; }
         public double TotalValue { get; set; }
         public bool IsCombo { get; set; }
