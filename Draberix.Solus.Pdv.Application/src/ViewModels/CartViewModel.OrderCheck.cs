@@ -601,8 +601,6 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             OrderCheckLink = codes.Count > 1 ? "+ " + string.Join(", ", codes.Skip(1).Select(c => c.ToString("D4"))) : null;
             OrderCheckHeadCount = check?.HeadCount ?? 0;
             Refill(OrderCheckLines, check == null ? new List<CartModel>() : LinesOf(check, false));
-            OperationState.ServiceCharges = ServiceChargesOf(codes.SelectMany(c => LinesOf(_openOrderChecks[c], true)).ToList());
-            OperationState.RaisePropertyChanged(nameof(OperationState.ServiceCharges));
         }
 
         /// <summary>
@@ -738,7 +736,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         public Task FillSelectedOrderChecksItems(bool isMultiple, bool printList) => TryOrderCheck(() => FillSelected(isMultiple, printList));
 
         /// <summary>
-        /// The checks' items and their service charge go to payment.
+        /// The checks' items go to payment, with their service charge in OperationState.
         /// </summary>
         public Task FillServiceCharges(bool isMultiple) => TryOrderCheck(async () =>
         {

@@ -39,15 +39,17 @@ namespace Draberix.Tests.Cart
             Assert.Equal(new[] { "CAFE EXPRESSO" }, Check(session, 1).Items.Select(i => i.ProductName));
             Assert.Equal(5, Check(session, 1).TotalValue);
 
+            var elsewhere = new OrderCheckHistoryQueryModel.OrderCheckHistoryItem { ProductName = "SUCO DE LARANJA", Quantity = 1, SellValue = 8, TotalValue = 8 };
+            Check(session, 1).Items = Check(session, 1).Items.Append(elsewhere).ToList();
             screen = session.Run("tap Opções da comanda", "tap Consultar comanda");
             Assert.Contains("1-Cafe Expresso", screen);
-            Assert.Contains("10%", screen);
+            Assert.Contains("2-Suco De Laranja", screen);
             session.Run("tap Opções da comanda", "tap Emitir conta da comanda");
             var printed = session.Host.Printed();
             Assert.Contains("CONTA - COMANDA 0001", printed);
             Assert.Contains("1 x CAFE EXPRESSO R$ 5,00", printed);
             Assert.Contains("Taxa de serviço (10%): R$ 0,50", printed);
-            Assert.Contains("Total: R$ 5,50", printed);
+            Assert.Contains("Total: R$ 13,50", printed);
         }
 
         [Fact]
