@@ -169,12 +169,12 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             ConfirmOperationEnabled = !string.IsNullOrEmpty(TypedValue);
             if (code <= 0)
                 return Task.CompletedTask;
+            if (MultipleOrdersSelectIsVisible && !typingTable)
+                return OnOrderCheck(code, AddToSelection);
+            DigitTitle = null;
             if (typingTable)
                 return OnOrderCheck(CurrentCode, check => ChangeTable(check, code));
-            if (MultipleOrdersSelectIsVisible)
-                return OnOrderCheck(code, AddToSelection);
             OrderCheckAction = OrderCheckAction.Connect;
-            DigitTitle = null;
             switch (action)
             {
                 case OrderCheckAction.GeneratePassword:
@@ -439,13 +439,14 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         private async Task Launch()
         {
             var lines = cart.Where(l => l.IsActive && !_closingLines.Contains(l)).ToList();
+            var code = CurrentCode;
             if (lines.Count == 0)
                 return;
             await LoadOrderChecks();
-            _openOrderChecks.TryGetValue(CurrentCode, out var check);
+            _openOrderChecks.TryGetValue(code, out var check);
             if (check == null || check.IsBlocked)
             {
-                ShowAlert(check == null ? $"A comanda {CurrentCode:D4} não está aberta." : $"A comanda {CurrentCode:D4} está bloqueada.");
+                ShowAlert(check == null ? $"A comanda {code:D4} não está aberta." : $"A comanda {code:D4} está bloqueada.");
                 return;
             }
 
@@ -519,7 +520,6 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
 
         private async Task ChangeTable(OrderCheck check, int table)
         {
-            DigitTitle = null;
             check.TableNumber = table;
             await SaveOrderCheck(check);
             ShowCurrent();
@@ -533,7 +533,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         }
 
         /// <summary>
-        /// Prints a pickup password for the check, the next of this point of sale.
+        /// Prints a pickup password for the check: the next one since the cart opened.
         /// </summary>
         private Task GeneratePassword(OrderCheck check) => PrintOrderCheckText(new[]
         {
