@@ -65,11 +65,7 @@ namespace Draberix.Solus.Pdv.Infrastructure.Mobile.Services
         private async Task<T> Send<T>(HttpMethod method, string path, object body = null)
         {
             if (body != null)
-            {
-                var errors = new List<ValidationResult>();
-                if (!Validator.TryValidateObject(body, new ValidationContext(body), errors, true))
-                    throw new ErpApiException(string.Join(" ", errors.Select(e => e.ErrorMessage)));
-            }
+                Validate(body);
 
             HttpResponseMessage response;
             try
@@ -84,6 +80,13 @@ namespace Draberix.Solus.Pdv.Infrastructure.Mobile.Services
             if (!response.IsSuccessStatusCode)
                 throw new ErpApiException(await response.Content.ReadAsStringAsync());
             return response.Content.Headers.ContentLength == 0 ? default : await response.Content.ReadFromJsonAsync<T>();
+        }
+
+        private static void Validate(object body)
+        {
+            var errors = new List<ValidationResult>();
+            if (!Validator.TryValidateObject(body, new ValidationContext(body), errors, true))
+                throw new ErpApiException(string.Join(" ", errors.Select(e => e.ErrorMessage)));
         }
     }
 }
