@@ -88,6 +88,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             ConfirmAddOrRemoveItemCommand = new MvxAsyncCommand(ConfirmAddOrRemoveItem);
             GoBackCommand = new MvxAsyncCommand(() =>
             {
+                if (ItemCartModelSelected == null)
+                    GoBackInPayment();
                 CloseItem();
                 return Task.CompletedTask;
             });
@@ -258,7 +260,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         #region Typed value
 
         /// <summary>
-        /// What the numeric keyboard types: a product's code, or the quantity of the open line.
+        /// What the numeric keyboard types: a product's code, the quantity of the open line, a value
+        /// of the payment or the seller's PIN.
         /// </summary>
         public string TypedValue
         {
@@ -269,6 +272,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                     return;
                 ConfirmOperationEnabled = !string.IsNullOrEmpty(value);
                 RaisePropertyChanged(nameof(BackspaceEnabled));
+                TypedValueChanged();
             }
         }
 
@@ -277,7 +281,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         public IMvxCommand BackspaceCommand { get; }
         public IMvxCommand ClearCommand { get; }
         public bool AddNumberEnabled => true;
-        public bool AddCommaEnabled => DigitQuantityItemCart && ItemCartModelSelected?.ProductUnitCanBeFractioned == true;
+        public bool AddCommaEnabled => (DigitQuantityItemCart && ItemCartModelSelected?.ProductUnitCanBeFractioned == true) || PaymentEditIsVisible || ApplyDiscount;
         public bool BackspaceEnabled => !string.IsNullOrEmpty(TypedValue);
         public string ConfirmButtonText => "Confirmar";
 
@@ -288,11 +292,12 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         }
 
         /// <summary>
-        /// Confirms what was typed: the quantity of the open line, or else the code of a product.
+        /// Confirms what was typed: the quantity of the open line, a value of the payment, or else
+        /// the code of a product.
         /// </summary>
         public IMvxAsyncCommand ConfirmOperationCommand { get; }
 
-        private Task ConfirmOperation() => DigitQuantityItemCart ? ConfirmAddOrRemoveItem() : SelectTypedProduct();
+        private Task ConfirmOperation() => DigitQuantityItemCart ? ConfirmAddOrRemoveItem() : TypesForPayment ? ConfirmPaymentTypedValue() : SelectTypedProduct();
 
         #endregion
 

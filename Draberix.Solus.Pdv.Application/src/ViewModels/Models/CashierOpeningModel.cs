@@ -1,3 +1,5 @@
+using System;
+
 namespace Draberix.Solus.Pdv.Application.ViewModels.Models
 {
     /// <summary>
@@ -6,6 +8,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models
     /// </summary>
     public class CashierOpeningModel
     {
+        public Guid Id { get; set; }
         public int ReceiptSequencingTypeID { get; set; }
     }
 }
