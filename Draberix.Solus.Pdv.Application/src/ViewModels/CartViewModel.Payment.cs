@@ -136,7 +136,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                     return;
                 PaymentChosen = true;
                 SelectPaymentTerm = null;
-                PaymentTermChosen = false;
+                PaymentTermChosen = PaymentTermEditIsVisible = false;
                 ChoosePaymentTermIsVisible = value.Terms?.Any() == true;
                 if (ChoosePaymentTermIsVisible)
                     SetInput(null);
@@ -156,6 +156,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 if (!SetProperty(ref _selectPaymentTerm, value) || value == null)
                     return;
                 PaymentTermChosen = true;
+                PaymentTermEditIsVisible = false;
                 ChoosePaymentTermIsVisible = false;
                 StartValueInput();
             }
@@ -192,10 +193,21 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             }
         }
 
+        /// <summary>
+        /// Changing the term of the chosen form asks its terms again.
+        /// </summary>
         public bool PaymentTermEditIsVisible
         {
             get => _paymentTermEditIsVisible;
-            set => SetProperty(ref _paymentTermEditIsVisible, value);
+            set
+            {
+                if (!SetProperty(ref _paymentTermEditIsVisible, value) || !value || SelectPaymentForm?.Terms?.Any() != true)
+                    return;
+                SelectPaymentTerm = null;
+                PaymentTermChosen = false;
+                ChoosePaymentTermIsVisible = true;
+                SetInput(null);
+            }
         }
 
         public bool ChoosePaymentTermIsVisible
