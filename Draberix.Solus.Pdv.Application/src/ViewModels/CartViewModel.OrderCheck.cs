@@ -34,6 +34,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
     public partial class CartViewModel
     {
         private const string OpenStatus = "Aberta";
+        private const string ClosedStatus = "Fechada";
         private const string CanceledStatus = "Cancelada";
         private const string TransferredStatus = "Transferida";
 
@@ -766,12 +767,15 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             foreach (var line in _closingLines)
                 cart.Remove(line);
             _closingOrderChecks = checks;
-            _closingLines = checks.SelectMany(c => LinesOf(c, true)).ToList();
-            foreach (var line in _closingLines)
-            {
-                line.ItemId = ++_lastItemId;
-                cart.Add(line);
-            }
+            _closingLines = new List<CartModel>();
+            foreach (var check in checks)
+                foreach (var line in LinesOf(check, true))
+                {
+                    line.ItemId = ++_lastItemId;
+                    line.OrderCheckHistoryId = check.Id;
+                    _closingLines.Add(line);
+                    cart.Add(line);
+                }
 
             UpdateTotals();
         }
@@ -783,6 +787,38 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             OperationState.ServiceCharges = ServiceChargesOf(_closingLines);
             OperationState.RaisePropertyChanged(nameof(OperationState.ServiceCharges));
             GoToPaymentCommand.Execute();
+        }
+
+        /// <summary>
+        /// The heads of the checks being paid, none when the sale pays no check.
+        /// </summary>
+        private int? ClosingHeadCount() => _closingOrderChecks.Count == 0 ? (int?)null : _closingOrderChecks.Sum(c => c.HeadCount);
+
+        /// <summary>
+        /// The sale paid the checks closed into the cart: they close, with their time of stay.
+        /// </summary>
+        private void CloseOrderChecksPaid()
+        {
+            var paid = _closingOrderChecks.Select(c => c.Id).ToList();
+            _closingOrderChecks = new List<OrderCheck>();
+            _closingLines = new List<CartModel>();
+            if (paid.Count == 0)
+                return;
+            MultipleOrdersSelectIsVisible = false;
+            _ = TryOrderCheck(async () =>
+            {
+                await LoadOrderChecks();
+                foreach (var check in _openOrderChecks.Values.Where(c => paid.Contains(c.Id)).ToList())
+                {
+                    var stay = DateTime.Now - check.OrderCheckOpeningDate;
+                    check.Status = ClosedStatus;
+                    check.OrderCheckClosingDate = DateTime.Now;
+                    check.TimeOfStay = $"{(int)stay.TotalHours:00}:{stay.Minutes:00}";
+                    await SaveOrderCheck(check);
+                }
+
+                ShowCurrent();
+            });
         }
 
         private static List<TaxaServicoOrderViewModel> ServiceChargesOf(List<CartModel> lines)

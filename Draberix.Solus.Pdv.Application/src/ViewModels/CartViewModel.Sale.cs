@@ -100,6 +100,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 TotalValue = SaleTotal,
                 PaidValue = Math.Round(FormasPagamento.Sum(p => p.Valor), 2),
                 ChangeValue = ChangeValue,
+                HeadCount = ClosingHeadCount(),
                 MovementDate = now,
                 EmissionDate = now,
                 Observation = observation.Length == 0 ? null : observation,
@@ -109,6 +110,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                     ProductId = l.ProductId,
                     ProductBarCode = l.Product?.MainBarcode,
                     MarketingClassificationId = l.Product?.MarketingClassificationId ?? Guid.Empty,
+                    OrderCheckHistoryId = l.OrderCheckHistoryId,
                     Quantity = l.Quantity,
                     CostValue = l.Product?.MainPrice?.Cost,
                     SellValue = l.SellValue,
@@ -190,6 +192,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         /// </summary>
         private void CompleteSale(PosSaleRequest sale)
         {
+            CloseOrderChecksPaid();
             cart.Clear();
             _lastItemId = 0;
             UpdateTotals();

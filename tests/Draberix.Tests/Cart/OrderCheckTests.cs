@@ -2,7 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Draberix.Erp.Api.QueryModels;
+using Draberix.Solus.Pdv.Application.ViewModels;
+using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Draberix.Tests.App;
+using MvvmCross.Forms.Views;
 using Xunit;
 
 namespace Draberix.Tests.Cart
@@ -123,6 +126,34 @@ namespace Draberix.Tests.Cart
             session.Run("type colaborador = joao", "type Senha = 1234", "tap Confirmar#2");
             Assert.Equal("Cancelada", Check(session, 3).Status);
             Assert.Equal("Cancelada por joao", Check(session, 3).CancellationJustification);
+        }
+
+        [Fact]
+        public void Two_checks_closed_together_are_paid_as_one_sale_with_their_service_charge()
+        {
+            using var session = new AppSession();
+            ToCart(session);
+            Open(session, 1);
+            Add(session, "7890000000001");
+            Open(session, 2);
+            Add(session, "7890000000003");
+            // Closing asks for an open cashier in fiscal mode, which the cashier issue opens from the menu.
+            var cart = ((MvxContentPage<CartViewModel>)session.Host.Page).ViewModel;
+            cart.CurrentCashierOpening = new CashierOpeningModel { Id = Guid.NewGuid() };
+            cart.MenuToFiscalModeIsEnable = true;
+
+            session.Run("tap Opções do mapa", "tap Fechamento múltiplo", "tap 00001");
+            var screen = session.Run("tap Opções da comanda", "tap Fechar comanda");
+            Assert.Contains("Total da venda: R$ 10,45", screen);
+            session.Run("tap Dinheiro", "tap 2", "tap 0", "tap Confirmar");
+            screen = session.Run("tap Confirmar pagamento");
+
+            Assert.Contains("Venda concluída. Troco: R$ 9,55", screen);
+            var sale = Assert.Single(session.Data.Companies[0].Sales);
+            Assert.Equal((0.95, 10.45), (sale.AdditionValue, sale.TotalValue));
+            Assert.Equal(new Guid?[] { Check(session, 2).Id, Check(session, 1).Id }, sale.Items.Select(i => i.OrderCheckHistoryId));
+            Assert.All(Checks(session), c => Assert.Equal("Fechada", c.Status));
+            Assert.DoesNotContain("Aberta", screen);
         }
 
         [Fact]

@@ -91,5 +91,10 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models
         public bool IsActive { get; set; } = true;
         public DateTime OrderCheckItemTime { get; set; }
         public string SellerLogin { get; set; }
+
+        /// <summary>
+        /// The order check the line is paid for, when it came from one.
+        /// </summary>
+        public Guid? OrderCheckHistoryId { get; set; }
     }
 }
