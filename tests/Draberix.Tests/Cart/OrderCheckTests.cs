@@ -23,6 +23,18 @@ namespace Draberix.Tests.Cart
 
         private static string Add(AppSession session, string barcode) => session.Run($"type Código do produto = {barcode}", "tap Buscar", "tap Adicionar");
 
+        /// <summary>
+        /// Check 1 gets a coffee, then check 2, left open, a cheese bread.
+        /// </summary>
+        private static void CoffeeOnOneCheeseBreadOnTwo(AppSession session)
+        {
+            ToCart(session);
+            Open(session, 1);
+            Add(session, "7890000000001");
+            Open(session, 2);
+            Add(session, "7890000000003");
+        }
+
         private static List<OrderCheckHistoryQueryModel> Checks(AppSession session) => session.Data.Companies[0].OrderChecks;
 
         private static OrderCheckHistoryQueryModel Check(AppSession session, int code) => Checks(session).Single(c => c.OrderCheckCode == code);
@@ -79,14 +91,10 @@ namespace Draberix.Tests.Cart
         public void An_item_and_then_the_whole_check_go_to_another_check_by_dragging()
         {
             using var session = new AppSession();
-            ToCart(session);
-            Open(session, 1);
-            Add(session, "7890000000001");
-            Open(session, 2);
-            Add(session, "7890000000003");
+            CoffeeOnOneCheeseBreadOnTwo(session);
 
             session.Run("tap Opções da comanda", "tap Transferir comanda", "drag 0001 to Comanda de destino");
-            var screen = session.Run("drag Pao de queijo to Itens de destino");
+            session.Run("drag Pao de queijo to Itens de destino");
             Assert.Equal(new[] { "CAFE EXPRESSO", "PAO DE QUEIJO" }, Check(session, 1).Items.Select(i => i.ProductName));
             Assert.Equal(9.5, Check(session, 1).TotalValue);
             Assert.Equal(2, Check(session, 1).Items.Last().TransferInfo.OrderCheckOriginCode);
@@ -132,11 +140,7 @@ namespace Draberix.Tests.Cart
         public void Two_checks_closed_together_are_paid_as_one_sale_with_their_service_charge()
         {
             using var session = new AppSession();
-            ToCart(session);
-            Open(session, 1);
-            Add(session, "7890000000001");
-            Open(session, 2);
-            Add(session, "7890000000003");
+            CoffeeOnOneCheeseBreadOnTwo(session);
             // Closing asks for an open cashier in fiscal mode, which the cashier issue opens from the menu.
             var cart = ((MvxContentPage<CartViewModel>)session.Host.Page).ViewModel;
             cart.CurrentCashierOpening = new CashierOpeningModel { Id = Guid.NewGuid() };
