@@ -36,8 +36,9 @@ namespace ErpApi
 
         /// <summary>
         /// Why the company refuses the sale, or null: it must be active, the point of sale its own
-        /// and bound, the operator one who sells, the movement type, products and payment forms its
-        /// own, and the payments must add up to the paid value and cover the total.
+        /// and bound, the cashier one it opened, the operator one who sells, the movement type,
+        /// products and payment forms its own, and the payments must add up to the paid value and
+        /// cover the total.
         /// </summary>
         private static string Refusal(SeedCompany company, PosSaleRequest sale)
         {
@@ -48,6 +49,8 @@ namespace ErpApi
                 return "Empresa inativa.";
             if (pos == null || !pos.IsPosBinded)
                 return "O POS não está vinculado a este dispositivo.";
+            if (company.CashierOpenings.All(o => o.CashierOpeningId != sale.CashierOpeningId))
+                return "Caixa não encontrado.";
             if (sale.OperatorId != null && !company.Collaborators.Any(c => c.Id == sale.OperatorId && c.CanSell))
                 return "Operador sem permissão para vender.";
             if (company.MovementTypes.All(m => m.Id != sale.MovementTypeId))

@@ -405,6 +405,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             PaymentEditIsVisible = value;
             ApplyDiscount = discount;
             _typingConsumerCpf = consumerCpf;
+            SetCashierInput(CashierInput.None);
             PaymentInputTitle = title;
             TypedValue = string.Empty;
             CanExecuteConfirmOperationCommand();
@@ -721,6 +722,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 SetInput(null);
                 PaymentIsVisible = false;
             }
+            else if (TypesForCashier)
+                CancelCashierInput();
         }
 
         #endregion

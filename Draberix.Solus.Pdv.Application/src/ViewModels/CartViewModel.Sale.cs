@@ -64,7 +64,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 return;
             }
 
-            await SendSale(BuildSale());
+            await IfCashierIsOpen(() => SendSale(BuildSale()));
         }
 
         /// <summary>
@@ -102,6 +102,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 ChangeValue = ChangeValue,
                 MovementDate = now,
                 EmissionDate = now,
+                IsOrder = _orderMode,
                 Observation = observation.Length == 0 ? null : observation,
                 Items = lines.Select(l => new PosSaleRequest.SaleItem
                 {
@@ -123,10 +124,9 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         }
 
         /// <summary>
-        /// The cashier opening a sale belongs to: the open one, else a new id. The rule that a sale
-        /// needs an open cashier belongs here.
+        /// The cashier opening a sale belongs to: the open one, which a sale needs.
         /// </summary>
-        private Guid CashierOpeningIdForSale() => CurrentCashierOpening?.Id ?? Guid.NewGuid();
+        private Guid CashierOpeningIdForSale() => CurrentCashierOpening.Id;
 
         /// <summary>
         /// Sends the sale; once the API keeps it, its receipt is printed.
@@ -151,18 +151,21 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             if (failure == null)
                 await PrintReceipt(sale);
             else if (failure.IsUnreachable)
-                SaleApiUnreachable(sale, failure);
+                await SaleApiUnreachable(sale, failure);
             else
                 ShowOptions("Venda não concluída", failure.Message, () => SendSale(sale), () => Task.CompletedTask);
         }
 
         /// <summary>
-        /// The ERP API could not be reached at all: for now, try again or give up (the payment stays
-        /// as it was). The cashier issue keeps the sale here as a pending sale.
+        /// The ERP API could not be reached at all: the sale is kept as a pending sale, to be sent
+        /// again from the menu, and is completed with its receipt.
         /// </summary>
-        private void SaleApiUnreachable(PosSaleRequest sale, ErpApiException exception)
+        private async Task SaleApiUnreachable(PosSaleRequest sale, ErpApiException exception)
         {
-            ShowOptions("Venda não concluída", exception.Message, () => SendSale(sale), () => Task.CompletedTask);
+            KeepPending(sale);
+            await PrintReceipt(sale);
+            if (!OptionScreenIsVisible)
+                ShowAlert($"{exception.Message} A venda ficou pendente: reprocesse as vendas quando o servidor voltar.");
         }
 
         /// <summary>
@@ -186,10 +189,12 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         }
 
         /// <summary>
-        /// The sale is done: the cart and the payment start empty for the next sale.
+        /// The sale is done: it joins the sales of the open cashier, and the cart and the payment
+        /// start empty for the next sale.
         /// </summary>
         private void CompleteSale(PosSaleRequest sale)
         {
+            CurrentCashierOpening.Sales.Add(sale);
             cart.Clear();
             _lastItemId = 0;
             UpdateTotals();

@@ -261,7 +261,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
 
         /// <summary>
         /// What the numeric keyboard types: a product's code, the quantity of the open line, a value
-        /// of the payment or the seller's PIN.
+        /// of the payment or of the cashier, or the seller's PIN.
         /// </summary>
         public string TypedValue
         {
@@ -281,7 +281,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         public IMvxCommand BackspaceCommand { get; }
         public IMvxCommand ClearCommand { get; }
         public bool AddNumberEnabled => true;
-        public bool AddCommaEnabled => (DigitQuantityItemCart && ItemCartModelSelected?.ProductUnitCanBeFractioned == true) || PaymentEditIsVisible || ApplyDiscount;
+        public bool AddCommaEnabled => (DigitQuantityItemCart && ItemCartModelSelected?.ProductUnitCanBeFractioned == true) || PaymentEditIsVisible || ApplyDiscount || TypesForCashier;
         public bool BackspaceEnabled => !string.IsNullOrEmpty(TypedValue);
         public string ConfirmButtonText => "Confirmar";
 
@@ -292,12 +292,13 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         }
 
         /// <summary>
-        /// Confirms what was typed: the quantity of the open line, a value of the payment, or else
-        /// the code of a product.
+        /// Confirms what was typed: the quantity of the open line, a value of the payment or of the
+        /// cashier, or else the code of a product.
         /// </summary>
         public IMvxAsyncCommand ConfirmOperationCommand { get; }
 
-        private Task ConfirmOperation() => DigitQuantityItemCart ? ConfirmAddOrRemoveItem() : TypesForPayment ? ConfirmPaymentTypedValue() : SelectTypedProduct();
+        private Task ConfirmOperation() => DigitQuantityItemCart ? ConfirmAddOrRemoveItem() : TypesForPayment ? ConfirmPaymentTypedValue()
+            : TypesForCashier ? ConfirmCashierTypedValue() : SelectTypedProduct();
 
         #endregion
 

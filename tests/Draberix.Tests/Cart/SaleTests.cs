@@ -10,12 +10,14 @@ namespace Draberix.Tests.Cart
         private const string Coffee = "7890000000001", CheeseBread = "7890000000003";
 
         /// <summary>
-        /// Signs the operator in, adds the products by their codes and opens the payment.
+        /// Signs the operator in, opens the cashier, adds the products by their codes and opens the
+        /// payment.
         /// </summary>
         private static string ToPayment(AppSession session, string login, string password, params string[] products)
         {
             session.ToOperatorLogin();
             session.Run($"type Digite o login do colaborador = {login}", $"type Digite a senha do colaborador = {password}", "tap Entrar");
+            session.Run("tap Opções", "tap Abrir caixa", "tap 0", "tap Confirmar", "tap OK");
             foreach (var code in products)
                 session.Run($"type Código do produto = {code}", "tap Buscar", "tap Adicionar");
             return session.Run("tap Pagar");

@@ -8,12 +8,13 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models
 {
     /// <summary>
     /// What the point of sale is working with, shared by every page: the signed-in account, the
-    /// chosen company and point of sale, the operator.
+    /// chosen company and point of sale, the operator, the open cashier and the pending sales.
     /// </summary>
     public class OperationState : MvxNotifyPropertyChanged
     {
         private PosCompanyResponse _company;
         private PosPointOfSaleResponse _pos;
+        private int _nfCeContingencySalesCount;
 
         public string AdministratorEmail { get; set; }
 
@@ -37,6 +38,24 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models
         public OperationStateStatus Status { get; set; }
         public OrderCheckModel CurrentOrderCheck { get; set; }
         public List<TaxaServicoOrderViewModel> ServiceCharges { get; set; }
-        public int NfCeContingencySalesCount { get; set; }
+
+        /// <summary>
+        /// How many sales are pending.
+        /// </summary>
+        public int NfCeContingencySalesCount
+        {
+            get => _nfCeContingencySalesCount;
+            set => SetProperty(ref _nfCeContingencySalesCount, value);
+        }
+
+        /// <summary>
+        /// The sales kept while the ERP API could not be reached, to be sent again.
+        /// </summary>
+        public List<PosSaleRequest> PendingSales { get; } = new List<PosSaleRequest>();
+
+        /// <summary>
+        /// The cashier open at the point of sale, or null.
+        /// </summary>
+        public CashierOpeningModel CashierOpening { get; set; }
     }
 }

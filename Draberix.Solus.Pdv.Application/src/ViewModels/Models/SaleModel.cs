@@ -1,4 +1,5 @@
 using System;
+using Draberix.Erp.Api.RequestModels;
 using MvvmCross.ViewModels;
 using Xamarin.Forms;
 
@@ -15,6 +16,11 @@ namespace Draberix.Solus.Pdv.Application.ViewModels.Models
         public DateTime EmissionDate { get; set; }
         public double TotalValue { get; set; }
         public Color CanceledItemColor { get; set; } = Color.Black;
+
+        /// <summary>
+        /// The sale as it was sent.
+        /// </summary>
+        public PosSaleRequest Sale { get; set; }
 
         public bool RemoveSaleSwitchIsVisible
         {
