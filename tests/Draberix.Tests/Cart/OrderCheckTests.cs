@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Draberix.Erp.Api.QueryModels;
-using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Draberix.Tests.App;
-using MvvmCross.Forms.Views;
 using Xunit;
 
 namespace Draberix.Tests.Cart
@@ -140,11 +137,9 @@ namespace Draberix.Tests.Cart
         public void Two_checks_closed_together_are_paid_as_one_sale_with_their_service_charge()
         {
             using var session = new AppSession();
+            session.Data.Companies[0].PointsOfSale[0].IsNfceInstalled = true;
             CoffeeOnOneCheeseBreadOnTwo(session);
-            // Closing asks for an open cashier in fiscal mode, which the cashier issue opens from the menu.
-            var cart = ((MvxContentPage<CartViewModel>)session.Host.Page).ViewModel;
-            cart.CurrentCashierOpening = new CashierOpeningModel { Id = Guid.NewGuid() };
-            cart.MenuToFiscalModeIsEnable = true;
+            session.Run("tap Opções", "tap Abrir caixa", "tap 0", "tap Confirmar", "tap OK");
 
             session.Run("tap Opções do mapa", "tap Fechamento múltiplo", "tap 00001");
             var screen = session.Run("tap Opções da comanda", "tap Fechar comanda");
