@@ -718,6 +718,9 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                 return;
             if (ItemCartModelSelected == line)
                 CloseItem();
+            // The service charge of closed checks goes with the last of their lines.
+            if (!cart.Any(l => l.OrderCheckHistoryId != null))
+                OperationState.ServiceCharges = null;
             UpdateTotals();
             AddRemoveItemCart = true;
         }
