@@ -1,4 +1,5 @@
 using Telerik.XamarinForms.Primitives;
+using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -11,7 +12,7 @@ namespace Draberix.Pdv.Mobile
         {
             // Loads XAML resources first; pages created afterwards can resolve them.
             InitializeComponent();
-            MainPage = new MainPage();
+            MainPage = new MainPage { BindingContext = new MainViewModel() };
         }           
     }
 }
