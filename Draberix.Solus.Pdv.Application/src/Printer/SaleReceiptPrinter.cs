@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using Draberix.Erp.Api.RequestModels;
 using Draberix.Printer.Application.Enums;
 using Draberix.Printer.Application.Models;
+using Draberix.Printer.Application.Services;
 using Draberix.Solus.Pdv.Application.Models;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 
@@ -40,11 +41,10 @@ namespace Draberix.Solus.Pdv.Application.Printer
             var pos = _state.Pos;
             if (pos == null || !pos.IsPrinterInstalled)
                 return true;
-            var printer = _cache.Printers.FirstOrDefault(p => p.Id == pos.PrinterId);
-            if (_chooser == null || printer == null || !Enum.TryParse(printer.PrinterTypeName, true, out PrinterType type))
+            var device = PosPrinter();
+            if (device == null)
                 return false;
 
-            var device = _chooser.ChoosePrinter(type);
             var lines = Lines(sale).ToList();
             foreach (var line in lines)
                 if (!await device.Print(line))
@@ -52,6 +52,18 @@ namespace Draberix.Solus.Pdv.Application.Printer
             var texts = lines.Select(l => l.Text).ToList();
             device.Guilhotine(3, ref texts);
             return true;
+        }
+
+        /// <summary>
+        /// The driver of the point of sale's printer; null when it has none installed, or its
+        /// printer is unknown or of an unknown type.
+        /// </summary>
+        public IPrinterDevice PosPrinter()
+        {
+            var printer = _cache.Printers.FirstOrDefault(p => p.Id == _state.Pos?.PrinterId);
+            if (_state.Pos?.IsPrinterInstalled != true || _chooser == null || printer == null || !Enum.TryParse(printer.PrinterTypeName, true, out PrinterType type))
+                return null;
+            return _chooser.ChoosePrinter(type);
         }
 
         private IEnumerable<ObjectPrinter> Lines(PosSaleRequest sale)

@@ -3,10 +3,8 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Draberix.Erp.Api.RequestModels;
-using Draberix.Solus.Pdv.Application.Printer;
 using Draberix.Solus.Pdv.Application.Services;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
-using MvvmCross;
 using MvvmCross.Commands;
 using Xamarin.Forms;
 
@@ -418,9 +416,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         private async Task Reprint(PosSaleRequest sale)
         {
             CloseSales();
-            var chooser = Mvx.IoCProvider != null && Mvx.IoCProvider.CanResolve<IPrinterChooser>() ? Mvx.IoCProvider.Resolve<IPrinterChooser>() : null;
             IsLoading = true;
-            var printed = await new SaleReceiptPrinter(chooser, _cache, OperationState).Print(sale);
+            var printed = await ReceiptPrinter().Print(sale);
             IsLoading = false;
             if (printed)
                 ShowAlert("Comprovante reimpresso.");

@@ -9,12 +9,10 @@ using Draberix.Erp.Api.RequestModels;
 using Draberix.Printer.Application.Enums;
 using Draberix.Printer.Application.Models;
 using Draberix.Solus.Pdv.Application.ApplicationModel.Cardapio;
-using Draberix.Solus.Pdv.Application.Printer;
 using Draberix.Solus.Pdv.Application.ViewModels.Enums;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
-using MvvmCross;
 using MvvmCross.Commands;
 using Xamarin.Forms;
 using OrderCheck = Draberix.Erp.Api.QueryModels.OrderCheckHistoryQueryModel;
@@ -706,23 +704,20 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         /// </summary>
         private async Task<bool> PrintOrderCheckText(IEnumerable<ObjectPrinter> text)
         {
-            var pos = OperationState.Pos;
-            var configured = _cache.Printers.FirstOrDefault(p => p.Id == pos?.PrinterId);
-            var chooser = Mvx.IoCProvider != null && Mvx.IoCProvider.CanResolve<IPrinterChooser>() ? Mvx.IoCProvider.Resolve<IPrinterChooser>() : null;
-            if (pos?.IsPrinterInstalled != true || configured == null || chooser == null || !Enum.TryParse(configured.PrinterTypeName, true, out PrinterType type))
+            var printer = ReceiptPrinter().PosPrinter();
+            if (printer == null)
             {
                 ShowAlert("Nenhuma impressora configurada neste ponto de venda.");
                 return false;
             }
 
-            var printer = chooser.ChoosePrinter(type);
             var printed = true;
             foreach (var line in text)
                 printed = await printer.Print(line) && printed;
             var cut = new List<string>();
             printer.Guilhotine(3, ref cut);
             if (!printed)
-                ShowAlert($"A impressora {configured.Name} não respondeu.");
+                ShowAlert("A impressora não respondeu.");
             return printed;
         }
 

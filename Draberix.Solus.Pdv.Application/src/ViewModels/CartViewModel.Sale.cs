@@ -176,9 +176,8 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
         /// </summary>
         private async Task PrintReceipt(PosSaleRequest sale)
         {
-            var chooser = Mvx.IoCProvider != null && Mvx.IoCProvider.CanResolve<IPrinterChooser>() ? Mvx.IoCProvider.Resolve<IPrinterChooser>() : null;
             IsLoading = true;
-            var printed = await new SaleReceiptPrinter(chooser, _cache, OperationState).Print(sale);
+            var printed = await ReceiptPrinter().Print(sale);
             IsLoading = false;
             if (printed)
                 CompleteSale(sale);
@@ -188,6 +187,15 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
                     CompleteSale(sale);
                     return Task.CompletedTask;
                 });
+        }
+
+        /// <summary>
+        /// The receipt printer on the printer chooser MainActivity registered, when it did.
+        /// </summary>
+        private SaleReceiptPrinter ReceiptPrinter()
+        {
+            var chooser = Mvx.IoCProvider != null && Mvx.IoCProvider.CanResolve<IPrinterChooser>() ? Mvx.IoCProvider.Resolve<IPrinterChooser>() : null;
+            return new SaleReceiptPrinter(chooser, _cache, OperationState);
         }
 
         /// <summary>
