@@ -519,6 +519,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                 case PaymentType.Debit: function = 3; break;
                 case PaymentType.Pix: function = 4; break;
                 case PaymentType.PixRefund: function = 130; break;
+                case PaymentType.ConsultFiscalTax: function = 130; break;
                 case PaymentType.PixFullCancel: function = 211; break;
                 case PaymentType.PixPartialCancel: function = 210; break;
             }
@@ -658,6 +659,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
                         if (!message.ToLower().Contains("senha"))
                         {
+                            CliSiTef32I.EscreveMensagemPinPad(messageBuffer);
                         }
                     }
                 }

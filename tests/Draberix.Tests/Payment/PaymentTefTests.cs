@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Autofac;
@@ -20,6 +21,10 @@ namespace Draberix.Tests.Payment
         private readonly PaymentConfiguration _configuration;
         private readonly IPaymentTefBaseService _tef;
         private string _cardNumber = "4111111111111111";
+        private string _nsu;
+        private readonly Queue<string> _menuAnswers = new Queue<string>();
+        private readonly List<string> _messages = new List<string>();
+        private readonly List<string> _reprinted = new List<string>();
 
         public PaymentTefTests()
         {
@@ -29,9 +34,12 @@ namespace Draberix.Tests.Payment
                 StoreCode = 123,
                 PosCode = "PDV001",
                 PinPadPort = 1,
-                OptionsMenuTef = (title, options) => _tef.SendAnswerToQuestion("1"),
-                GetFieldTef = prompt => _tef.SendAnswerToQuestion(_cardNumber),
+                MessagesFromTef = _messages.Add,
+                MessagesFromTefWithAcknowledge = message => { _messages.Add(message); _tef.SendAnswerToQuestion("OK"); },
+                OptionsMenuTef = (title, options) => _tef.SendAnswerToQuestion(_menuAnswers.Count > 0 ? _menuAnswers.Dequeue() : "1"),
+                GetFieldTef = prompt => _tef.SendAnswerToQuestion(prompt.Contains("NSU") ? _nsu : _cardNumber),
                 GetFieldTefYesOrNo = prompt => _tef.SendAnswerToQuestion("S"),
+                RePrintBillTef = bill => { _reprinted.Add(bill); return true; },
             };
             var builder = new ContainerBuilder();
             builder.RegisterModule<Draberix.Payment.Infrastructure.InfrastructureModule>();
@@ -100,6 +108,124 @@ namespace Draberix.Tests.Payment
 
             Assert.False(_tef.GetCurrentTransaction().Approved);
             Assert.Equal("", _tef.GetCurrentTransaction().BillOfSaleClientCopy);
+        }
+    
+        [Theory]
+        [InlineData("127.0.0.1", true)]
+        [InlineData("192.0.2.10", false)]
+        public async Task The_connection_check_tells_whether_the_SiTef_server_answers(string address, bool available)
+        {
+            _configuration.IpAddress = address;
+            await _tef.ConfigureTef();
+
+            var check = await _tef.CheckPaymentTefConnection();
+
+            Assert.Equal(available, _tef.IsTefServerAvailable);
+            Assert.Equal(available ? 1 : -12, check.ReturnMessage.Code);
+        }
+
+        [Fact]
+        public async Task A_pix_charge_shows_its_code_and_is_approved_with_receipts()
+        {
+            await _tef.ConfigureTef();
+
+            var charge = await _tef.StartPayment(PaymentType.Pix, 25m, "4720", DateTime.Now, "7", true);
+
+            var transaction = _tef.GetCurrentTransaction();
+            Assert.Equal(1, charge.ReturnMessage.Code);
+            Assert.True(transaction.Approved);
+            Assert.Equal("Pix", transaction.PaymentOption);
+            Assert.Contains(_messages, message => message.StartsWith("Pix copia e cola: 000201"));
+            Assert.Contains("PIX", transaction.BillOfSaleClientCopy);
+            Assert.Contains("R$ 25,00", transaction.BillOfSaleStoreCopy);
+        }
+
+        [Fact]
+        public async Task A_sale_is_cancelled_by_its_NSU_and_an_unknown_NSU_is_refused()
+        {
+            await _tef.ConfigureTef();
+            await _tef.StartPayment(PaymentType.Credit, 40m, "4730", DateTime.Now, "7", true);
+            _nsu = _tef.GetCurrentTransaction().TefUniqueSequentialNumber;
+
+            await _tef.StartPayment(PaymentType.PixPartialCancel, 0m, "4731", DateTime.Now, "7", true);
+
+            Assert.True(_tef.GetCurrentTransaction().Approved);
+            Assert.Contains($"CANCELAMENTO CREDITO", _tef.GetCurrentTransaction().BillOfSaleClientCopy);
+            Assert.Contains($"NSU ORIGINAL {_nsu}", _tef.GetCurrentTransaction().BillOfSaleStoreCopy);
+
+            _nsu = "999999";
+            await _tef.StartPayment(PaymentType.PixPartialCancel, 0m, "4732", DateTime.Now, "7", true);
+
+            Assert.False(_tef.GetCurrentTransaction().Approved);
+            Assert.Contains("Transacao negada: NSU desconhecido", _messages);
+        }
+
+        [Fact]
+        public async Task The_consult_tells_an_approved_coupon_from_an_unknown_one()
+        {
+            var taxDate = DateTime.Now;
+            await _tef.ConfigureTef();
+            await _tef.StartPayment(PaymentType.Credit, 15m, "4740", taxDate, "7", true);
+            var nsu = _tef.GetCurrentTransaction().TefUniqueSequentialNumber;
+
+            await _tef.ConsulTaxDocument("4740", taxDate);
+            await _tef.ConsulTaxDocument("4741", taxDate);
+
+            Assert.Contains($"Cupom 4740: transacao aprovada, NSU {nsu}, R$ 15,00", _messages);
+            Assert.Contains("Cupom 4741: nenhuma transacao", _messages);
+        }
+
+        [Fact]
+        public async Task The_card_menu_leads_to_a_debit_sale()
+        {
+            _menuAnswers.Enqueue("2");
+            await _tef.ConfigureTef();
+
+            var sale = await _tef.ManagementMenuCardTransactions("4750", 30m);
+
+            var transaction = _tef.GetCurrentTransaction();
+            Assert.Equal(1, sale.ReturnMessage.Code);
+            Assert.True(transaction.Approved);
+            Assert.Equal("Debit", transaction.PaymentOption);
+            Assert.Contains("DEBITO VISA A VISTA", transaction.BillOfSaleClientCopy);
+            Assert.Contains("R$ 30,00", transaction.BillOfSaleClientCopy);
+        }
+
+        [Fact]
+        public async Task The_administrative_menu_reprints_the_last_receipts()
+        {
+            await _tef.ConfigureTef();
+            await _tef.StartPayment(PaymentType.Credit, 18m, "4760", DateTime.Now, "7", true);
+            var sale = _tef.GetCurrentTransaction();
+            var receipts = new[] { sale.BillOfSaleStoreCopy, sale.BillOfSaleClientCopy };
+            _menuAnswers.Enqueue("3");
+
+            await _tef.ManagementMenuTransactions("4761");
+
+            Assert.Equal(receipts, _reprinted);
+        }
+
+        [Fact]
+        public async Task The_pin_pad_tables_load()
+        {
+            await _tef.ConfigureTef();
+
+            var load = await _tef.LoadPinPadTables();
+
+            Assert.Equal(1, load.ReturnMessage.Code);
+            Assert.True(_tef.GetCurrentTransaction().Approved);
+            Assert.Contains("Carregando tabelas no PinPad", _messages);
+        }
+
+        [Fact]
+        public async Task A_pin_pad_message_reaches_the_pin_pad_unless_it_is_about_the_password()
+        {
+            await _tef.ConfigureTef();
+
+            await _tef.WritePinPadMessage("Insira ou passe o cartão");
+            await _tef.WritePinPadMessage("Digite a senha");
+
+            Assert.Equal("Insira ou passe o cartao\n", File.ReadAllText("PinPad.txt"));
         }
     }
 }
