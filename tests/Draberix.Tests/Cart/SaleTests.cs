@@ -39,8 +39,13 @@ namespace Draberix.Tests.Cart
             Assert.Contains("Restante: R$ 4,50", session.Run("tap Confirmar"));
             session.Run("tap Dinheiro");
             Type(session, "20");
-            Assert.Contains("Troco: R$ 15,50", session.Run("tap Confirmar"));
-            var screen = session.Run("tap Confirmar pagamento");
+            var screen = session.Run("tap Confirmar");
+            Assert.Contains("Troco: R$ 15,50", screen);
+            Assert.Contains("Pago: R$ 25,00", screen);
+            Assert.Contains("Pago: R$ 5,00", session.Run("tap [F2ED]#4"));
+            session.Run("tap Cartoes", "tap Dinheiro");
+            Type(session, "20");
+            screen = session.Run("tap Confirmar", "tap Confirmar pagamento");
 
             Assert.Contains("Venda concluída. Troco: R$ 15,50", screen);
             Assert.Contains("Total: R$ 0,00", screen);

@@ -14,6 +14,7 @@ namespace Draberix.Pdv.Mobile.Models.ViewModels
         public CartViewModel(Solus.Pdv.Application.ViewModels.CartViewModel cart)
         {
             Cart = cart;
+            Cart.FormasPagamento.CollectionChanged += (sender, e) => OrderCalculation();
         }
 
         public Solus.Pdv.Application.ViewModels.CartViewModel Cart { get; }
