@@ -150,7 +150,7 @@ namespace Draberix.Tests.Payment
             await _tef.StartPayment(PaymentType.PixPartialCancel, 0m, "4731", DateTime.Now, "7", true);
 
             Assert.True(_tef.GetCurrentTransaction().Approved);
-            Assert.Contains($"CANCELAMENTO CREDITO", _tef.GetCurrentTransaction().BillOfSaleClientCopy);
+            Assert.Contains("CANCELAMENTO CREDITO", _tef.GetCurrentTransaction().BillOfSaleClientCopy);
             Assert.Contains($"NSU ORIGINAL {_nsu}", _tef.GetCurrentTransaction().BillOfSaleStoreCopy);
 
             _nsu = "999999";
