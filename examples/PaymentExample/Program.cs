@@ -20,8 +20,6 @@ namespace PaymentExample
         public static async Task<int> Main(string[] args)
         {
             var amount = decimal.Parse(args.Length > 0 ? args[0] : "12.50", CultureInfo.InvariantCulture);
-            // The service looks for CliSiTef32I.dll and CliSitef.ini in the current folder.
-            Directory.SetCurrentDirectory(AppContext.BaseDirectory);
 
             var configuration = new PaymentConfiguration
             {

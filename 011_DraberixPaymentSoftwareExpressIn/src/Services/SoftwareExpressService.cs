@@ -43,6 +43,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
         private bool _cancelConfirmEvent;
 
         private static string _bestLibraryPath;
+        private static readonly Stack<string> _previousPaths = new Stack<string>();
 
         public SoftwareExpressService(IStringHelper stringHelper,
                                       IIniFilesHelper iniFilesHelper,
@@ -98,12 +99,14 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                              $"2={PaymentsTefConfiguration.SoftwareHouseCnpj}];" +
                              $"[ValorIncluiTaxa=1]"; 
 
+            _bestLibraryPath = PaymentsTefConfiguration.BaseDirectory;
+
             try
             {
                 FoldersStructure(true);
                 result = CheckDlls();
 
-                // Code 1 means CliSiTef32I.dll was found in the current folder. Without it,
+                // Code 1 means CliSiTef32I.dll was found in the configured BaseDirectory. Without it,
                 // nothing is configured and the result reports the missing library.
                 if (result.ReturnMessage.Code == 1)
                 {
@@ -477,6 +480,17 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
         public static void FoldersStructure(bool useDllPath)
         {
+            // Each call into the library runs in the configured BaseDirectory, and returns to the
+            // folder that was current before; calls made during a transaction nest.
+            if (useDllPath)
+            {
+                _previousPaths.Push(Directory.GetCurrentDirectory());
+                Directory.SetCurrentDirectory(_bestLibraryPath);
+            }
+            else
+            {
+                Directory.SetCurrentDirectory(_previousPaths.Pop());
+            }
         }
 
         public async Task<PaymentResult> ManagementMenuTransactions(string operationOrderCode)

@@ -11,9 +11,17 @@ using Xunit;
 namespace Draberix.Tests.Payment
 {
     /// <summary>
+    /// The stand-in's state is one per process, and the service changes the process's current
+    /// folder: these tests run in one collection, apart from the others.
+    /// </summary>
+    [CollectionDefinition("CliSiTef", DisableParallelization = true)]
+    public class CliSiTefCollection
+    {
+    }
+
+    /// <summary>
     /// Runs the service as a caller joins it (the two Autofac modules) against the CliSiTef
-    /// stand-in, which the build puts beside the tests: the current folder is the output folder.
-    /// The stand-in's state is one per process, so these tests share one collection.
+    /// stand-in, which the build puts beside the tests: BaseDirectory is the output folder.
     /// </summary>
     [Collection("CliSiTef")]
     public class PaymentTefTests
@@ -34,6 +42,7 @@ namespace Draberix.Tests.Payment
                 StoreCode = 123,
                 PosCode = "PDV001",
                 PinPadPort = 1,
+                BaseDirectory = AppContext.BaseDirectory,
                 MessagesFromTef = _messages.Add,
                 MessagesFromTefWithAcknowledge = message => { _messages.Add(message); _tef.SendAnswerToQuestion("OK"); },
                 OptionsMenuTef = (title, options) => _tef.SendAnswerToQuestion(_menuAnswers.Count > 0 ? _menuAnswers.Dequeue() : "1"),
@@ -49,20 +58,38 @@ namespace Draberix.Tests.Payment
         }
 
         [Fact]
-        public async Task Configures_tef_reads_version_and_pin_pad()
+        public async Task Configures_tef_in_its_base_directory_reads_version_and_pin_pad()
         {
-            Assert.Equal(1, (await _tef.ConfigureTef()).ReturnMessage.Code);
-            Assert.Equal(1, (await _tef.GetTefVersion()).ReturnMessage.Code);
-            Assert.StartsWith("CliSitef Versão 1.0", _tef.TefVersion);
-            Assert.Equal(1, (await _tef.GetPinPadInfo()).ReturnMessage.Code);
-            Assert.Equal("PDV001", _tef.PinPadConfiguration.SerialNumber);
-            Assert.Equal(1, (await _tef.CheckPinPad()).ReturnMessage.Code);
+            var started = Directory.GetCurrentDirectory();
+            var other = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+            try
+            {
+                Directory.SetCurrentDirectory(other);
+
+                Assert.Equal(1, (await _tef.ConfigureTef()).ReturnMessage.Code);
+                Assert.Equal(other, Directory.GetCurrentDirectory());
+                Assert.Equal(1, (await _tef.GetTefVersion()).ReturnMessage.Code);
+                Assert.StartsWith("CliSitef Versão 1.0", _tef.TefVersion);
+                Assert.Equal(1, (await _tef.GetPinPadInfo()).ReturnMessage.Code);
+                Assert.Equal("PDV001", _tef.PinPadConfiguration.SerialNumber);
+                Assert.Equal(1, (await _tef.CheckPinPad()).ReturnMessage.Code);
+
+                _configuration.BaseDirectory = other;
+                Assert.Equal(28, (await _tef.ConfigureTef()).ReturnMessage.Code);
+                Assert.Equal(other, Directory.GetCurrentDirectory());
+            }
+            finally
+            {
+                Directory.SetCurrentDirectory(started);
+                Directory.Delete(other, true);
+            }
         }
 
         [Fact]
         public async Task Empty_address_and_port_are_read_from_CliSitef_ini()
         {
-            File.WriteAllText("CliSitef.ini", "[SiTef]\r\nEnderecoIP=127.0.0.1\r\n[PinPadCompartilhado]\r\nPorta=3\r\n");
+            var ini = Path.Combine(AppContext.BaseDirectory, "CliSitef.ini");
+            File.WriteAllText(ini, "[SiTef]\r\nEnderecoIP=127.0.0.1\r\n[PinPadCompartilhado]\r\nPorta=3\r\n");
             _configuration.IpAddress = null;
             _configuration.PinPadPort = 0;
             try
@@ -70,11 +97,11 @@ namespace Draberix.Tests.Payment
                 Assert.Equal(1, (await _tef.ConfigureTef()).ReturnMessage.Code);
                 Assert.Equal("127.0.0.1", _configuration.IpAddress);
                 Assert.Equal(3, _configuration.PinPadPort);
-                Assert.Contains("[Geral]", File.ReadAllText("CliSitef.ini"));
+                Assert.Contains("[Geral]", File.ReadAllText(ini));
             }
             finally
             {
-                File.Delete("CliSitef.ini");
+                File.Delete(ini);
             }
         }
 
@@ -225,7 +252,7 @@ namespace Draberix.Tests.Payment
             await _tef.WritePinPadMessage("Insira ou passe o cartão");
             await _tef.WritePinPadMessage("Digite a senha");
 
-            Assert.Equal("Insira ou passe o cartao\n", File.ReadAllText("PinPad.txt"));
+            Assert.Equal("Insira ou passe o cartao\n", File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "PinPad.txt")));
         }
     }
 }
