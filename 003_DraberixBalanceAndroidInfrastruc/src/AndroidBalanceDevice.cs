@@ -66,16 +66,16 @@ namespace Draberix.Balance.Android.Infrastructure
                                 {
                                     if (bluetoothSocket.InputStream != null)
                                     {
-                                        Task.Delay(TimeOutLimit);
-
                                         int r = 0;
                                         if (bluetoothSocket.InputStream.CanRead)
                                         {
-                                            r = bluetoothSocket.InputStream.Read(buffer);
-                                            result = Encoding.ASCII.GetString(buffer);
-                                            // If the decoded buffer is shorter than six
-                                            // characters, Substring throws. The catch below then
-                                            // counts that attempt as a timeout.
+                                            // A read that brings nothing within the time limit
+                                            // throws, and so does Substring when the bytes read
+                                            // decode to fewer than six characters. The catch below
+                                            // then counts that attempt as a timeout.
+                                            Task<int> read = bluetoothSocket.InputStream.ReadAsync(buffer, 0, buffer.Length);
+                                            r = Task.WhenAny(read, Task.Delay(TimeOutLimit)).Result == read ? read.Result : throw new TimeoutException();
+                                            result = Encoding.ASCII.GetString(buffer, 0, r);
                                             result = result.Substring(1, 5); //Captura os 5 char do peso que engloba o intervalo de 100Kg
                                         }
                                         else
@@ -134,7 +134,7 @@ namespace Draberix.Balance.Android.Infrastructure
 
                     // Every path without a reading maps the last result text to an error code and
                     // message, and the weight is forced to zero.
-                    if (balanceResult.Code != 1)
+                    if (balanceResult.WeightValue == 0.0M)
                     {
                         balanceResult.Code = balanceResult.GetErrorMessages(result);
                         balanceResult.Message = balanceResult.MessageReturn(balanceResult.Code);

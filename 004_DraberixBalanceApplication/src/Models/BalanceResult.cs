@@ -43,8 +43,8 @@ namespace Draberix.Balance.Application.Models
 
         /// <summary>
         /// A null message throws from ToUpper. ToUpper uses the current culture, so matching may
-        /// depend on it. Any text not listed maps to 1 (success), so an ordinary weight reading
-        /// counts as success.
+        /// depend on it. It is only asked when no weight was read, so any text not listed, such as a
+        /// zero weight, maps to 15 (a reading without value).
         /// </summary>
         public int GetErrorMessages(string message)
         {
@@ -64,7 +64,7 @@ namespace Draberix.Balance.Application.Models
                 case "ZERO": return 17;
                 case "TRASH": return 18;
                 case "SERIAL_CONNECTION_ERROR": return 19;
-                default: return 1;
+                default: return 15;
             }
         }
     }

@@ -33,8 +33,11 @@ namespace Draberix.Erp.Core.DataAnnotations
 
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
-            // The value is expected to be non-null. It is parsed with the current culture, and
+            // A null value passes, as with the other validation attributes. Any other value is parsed with the current culture, and
             // text such as "abc" gets the not-numeric message.
+            if (value == null)
+                return null;
+
             if (!double.TryParse(value.ToString(), out var currentDecimal))
                 return new ValidationResult(string.Format(CultureInfo.CurrentCulture, "{0} is not a numeric value.", validationContext.DisplayName));
 
@@ -42,7 +45,7 @@ namespace Draberix.Erp.Core.DataAnnotations
             if (AllowEquality && currentDecimal == _greaterThan)
                 return null;
 
-            return currentDecimal <= _greaterThan ? new ValidationResult(string.Format(CultureInfo.CurrentCulture, GreaterThanErrorMessage, validationContext.DisplayName, _greaterThan)) : null;
+            return currentDecimal <= _greaterThan ? new ValidationResult(string.Format(CultureInfo.CurrentCulture, ErrorMessageString, validationContext.DisplayName, _greaterThan)) : null;
         }
     }
 }

@@ -33,8 +33,11 @@ namespace Draberix.Erp.Core.DataAnnotations
 
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
-            // The value is expected to be non-null. It is parsed with the current culture, and
+            // A null value passes, as with the other validation attributes. Any other value is parsed with the current culture, and
             // non-numeric text gets its own message.
+            if (value == null)
+                return null;
+
             if (double.TryParse(value.ToString(), out var currentDecimal) == false)
                 return new ValidationResult(string.Format(CultureInfo.CurrentCulture, "{0} is not a numeric value.", validationContext.DisplayName));
 
@@ -42,7 +45,7 @@ namespace Draberix.Erp.Core.DataAnnotations
             if (AllowEquality && currentDecimal == _lessThan)
                 return null;
 
-            return currentDecimal >= _lessThan ? new ValidationResult(string.Format(CultureInfo.CurrentCulture, LessThanErrorMessage, validationContext.DisplayName, _lessThan)) : null;
+            return currentDecimal >= _lessThan ? new ValidationResult(string.Format(CultureInfo.CurrentCulture, ErrorMessageString, validationContext.DisplayName, _lessThan)) : null;
         }
     }
 }

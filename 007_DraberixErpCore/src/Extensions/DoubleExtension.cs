@@ -18,6 +18,9 @@ namespace Draberix.Erp.Core.Extensions
         public static double Truncate(this double value, int decimals)
         {
             var stringValue = value.ToString(Provider);
+            // Very small and very large values format with an exponent, which cannot be cut.
+            if (stringValue.Contains("E"))
+                stringValue = value.ToString("0." + "".PadLeft(340, '#'), Provider);
 
             var indexOfDecimalSeparator = stringValue.IndexOf(Provider.NumberFormat.CurrencyDecimalSeparator);
             var indexOfLastDecimalToKeep = 1 /* decimal separator length */ + indexOfDecimalSeparator + decimals;

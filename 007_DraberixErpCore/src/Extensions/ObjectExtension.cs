@@ -5,7 +5,7 @@ namespace Draberix.Erp.Core.Extensions
     public static class ObjectExtension
     {
         /// <summary>
-        /// Returns null when the property does not exist.
+        /// Returns null, or the default of a value type, when the property does not exist.
         /// </summary>
         public static T GetPropertyValue<T>(this object obj, string propName)
         {
@@ -15,7 +15,7 @@ namespace Draberix.Erp.Core.Extensions
             // Types other than primitives, decimal and string are cast as they are, with no
             // conversion.
             if (!type.IsPrimitive && type != typeof(decimal) && type != typeof(string))
-                return (T)value;
+                return value == null ? default(T) : (T)value;
 
             if (value == null)
                 return default(T);

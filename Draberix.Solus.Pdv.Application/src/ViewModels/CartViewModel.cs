@@ -233,7 +233,7 @@ namespace Draberix.Solus.Pdv.Application.ViewModels
             if (result?.Code == 1 && result.WeightValue > 0)
                 TypedValue = ((double)result.WeightValue).ToString("0.###", CultureInfo.CurrentCulture);
             else
-                ShowAlert($"Falha na leitura da balança: {(result?.Code == 1 ? "nenhum peso lido." : result?.Message)} Digite a quantidade.");
+                ShowAlert($"Falha na leitura da balança: {result?.Message} Digite a quantidade.");
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
+using System;
 using System.IO;
+using System.IO.Pipes;
 using System.Linq;
 using System.Threading.Tasks;
 using Android.App;
@@ -58,18 +60,26 @@ namespace Draberix.Tests.Balance
         [InlineData("not paired", 15, "Leitura sem valor")]
         [InlineData("refused", 16, "Dispositivo BlueTooth não respondeu à conexão!")]
         [InlineData("unreadable", 14, "Tempo de leitura esgotado")]
+        [InlineData("silent", 14, "Tempo de leitura esgotado")]
+        [InlineData("part of a frame", 14, "Tempo de leitura esgotado")]
+        [InlineData("zero", 15, "Leitura sem valor")]
         public async Task A_scale_that_cannot_be_read_gives_its_code_and_message(string fault, int code, string message)
         {
             var socket = PairScale(fault == "not paired" ? "other scale" : "balanca");
-            socket.Frames.Enqueue(Frame("12345"));
+            socket.Frames.Enqueue(fault == "part of a frame" ? Frame("12345")[..3] : Frame(fault == "zero" ? "00000" : "12345"));
+            for (var i = 1; i < 15 && fault == "zero"; i++)
+                socket.Frames.Enqueue(Frame("00000"));
             socket.RefuseConnection = fault == "refused";
             if (fault == "unreadable")
             {
                 socket.InputStream = new MemoryStream();
                 socket.InputStream.Dispose();
             }
+            using var silent = new AnonymousPipeServerStream(PipeDirection.In);
+            if (fault == "silent")
+                socket.InputStream = silent;
 
-            var result = await Device().BalanceCatchWeight(Configuration());
+            var result = await Task.Run(() => Device().BalanceCatchWeight(Configuration())).WaitAsync(TimeSpan.FromSeconds(30));
 
             Assert.Equal((code, message, 0M), (result.Code, result.Message, result.WeightValue));
         }

@@ -25,7 +25,7 @@ namespace Draberix.Tests.Balance
         [InlineData("TIMEOUT", 14, "Tempo de leitura esgotado")]
         [InlineData("FAIL", 0, "Erro durante a execução.")]
         [InlineData("BLUETOOTH_CONNECTION_ERROR", 16, "Dispositivo BlueTooth não respondeu à conexão!")]
-        [InlineData("01500", 1, "Operação realizada com sucesso.")]
+        [InlineData("00000", 15, "Leitura sem valor")]
         public void Readings_map_to_their_code_and_message(string reading, int code, string message)
         {
             var result = new BalanceResult();

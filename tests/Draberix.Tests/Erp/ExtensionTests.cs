@@ -20,6 +20,7 @@ namespace Draberix.Tests.Erp
             Assert.Equal(3.14, 3.14159.Truncate(2));
             Assert.Equal(-2.56, (-2.567).Truncate(2));
             Assert.Equal(5.0, 5.0.Truncate(2));
+            Assert.Equal((0.0, 0.000015), (1.5E-05.Truncate(2), 1.5E-05.Truncate(6)));
             Assert.Equal("2.500", 2.5.ToString(3));
             Assert.Equal("1234.56", 1234.567.ToString(2));
         }
@@ -32,6 +33,7 @@ namespace Draberix.Tests.Erp
             Assert.Equal("5", source.GetPropertyValue<string>("Qty"));
             Assert.Equal(0, source.GetPropertyValue<int>("Missing"));
             Assert.Null(source.GetPropertyValue<object>("Missing"));
+            Assert.Equal(default(DateTime), source.GetPropertyValue<DateTime>("Missing"));
         }
 
         [Fact]
@@ -54,6 +56,7 @@ namespace Draberix.Tests.Erp
             Assert.Equal(12, GenericExtensions.ConvertToType<int>("12"));
             Assert.Equal("Cafe", GenericExtensions.ConvertToType<Target>(source).Name);
             Assert.Equal(2L, GenericExtensions.ConvertToType<List<Target>>(new List<Source> { source }).Single().Qty);
+            Assert.Empty(GenericExtensions.ConvertToType<List<Target>>(new List<Source>()));
             Assert.True("abc".IsEnumerable());
             Assert.False(5.IsEnumerable());
         }

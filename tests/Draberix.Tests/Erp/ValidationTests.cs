@@ -43,8 +43,9 @@ namespace Draberix.Tests.Erp
         {
             Assert.Empty(Validate(new Bounds()));
             Assert.Empty(Validate(new Bounds { AboveOrEqual = 0, BelowOrEqual = 10 }));
-            Assert.Equal(new[] { "Above must be greater than 0.", "AboveOrEqual must be greater than 0.", "Below must be less than 10.", "BelowOrEqual must be less than 10." },
+            Assert.Equal(new[] { "Above must be greater than 0.", "AboveOrEqual must be greater than or equal to 0.", "Below must be less than 10.", "BelowOrEqual must be less than or equal to 10." },
                 Validate(new Bounds { Above = 0, AboveOrEqual = -1, Below = 10, BelowOrEqual = 11 }));
+            Assert.Empty(Validate(new Bounds { Above = null, Below = null }));
         }
 
         [Fact]

@@ -113,7 +113,7 @@ namespace Draberix.Erp.Core.Extensions.Draberix.Core.Extensions
                 return IsEnumerable(value)
                     ? (T)typeof(GenericExtensions)
                         .GetMethod("MapToListOf")?
-                        .MakeGenericMethod(typeof(T).GetGenericArguments().Single(), ((IList)value)[0].GetType())
+                        .MakeGenericMethod(typeof(T).GetGenericArguments().Single(), typeof(object))
                         .Invoke(value, new[] { value, new string[] { } })
                     : (T)typeof(GenericExtensions)
                         .GetMethod(nameof(MapTo))?
