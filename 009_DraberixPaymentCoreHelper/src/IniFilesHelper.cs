@@ -103,9 +103,8 @@ namespace Draberix.Payment.Core.Helper
         /// <returns>True if the section is found, otherwise it returns false.</returns>
         public bool FindSection(string sectionName)
         {
-            // Here the comparison is an ordinal ==, not the dictionary's comparer, so a lookup
-            // that differs only in letter case returns false.
-            return _iniDictionary.Keys.Any(n => n == sectionName);
+            // The dictionary's comparer ignores letter case, as everywhere else.
+            return _iniDictionary.ContainsKey(sectionName);
         }
 
         //Busca X Llave
@@ -118,9 +117,8 @@ namespace Draberix.Payment.Core.Helper
         public bool FindKey(string sectionName, string key)
         {
 
-            // This throws KeyNotFoundException when the section does not exist, and that includes
-            // calls from DeleteKey. The key check is ordinal, so it is case-sensitive.
-            return _iniDictionary[sectionName].Any(n => n.Key == key);
+            // A missing section gives false. Keys, like sections, ignore letter case.
+            return _iniDictionary.TryGetValue(sectionName, out var section) && section.ContainsKey(key);
 
         }
 

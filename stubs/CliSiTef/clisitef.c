@@ -46,7 +46,7 @@ static char ultima_via[2][512];
 static void copia(char *dst, size_t tam, const char *src)
 {
     size_t n = src ? strnlen(src, tam - 1) : 0;
-    memcpy(dst, src, n);
+    if (n) memcpy(dst, src, n); /* memcpy with a null source would let the compiler drop src's null checks */
     dst[n] = 0;
 }
 

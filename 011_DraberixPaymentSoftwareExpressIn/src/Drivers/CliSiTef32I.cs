@@ -66,7 +66,7 @@ public static class CliSiTef32I
     public static extern Int32 LeSenhaInterativo(Byte[] parameters);
 
     [DllImport("CliSiTef32I.dll")]
-    public static extern Int32 LeSenhaDireto(Byte[] parameters, out Byte[] password);
+    public static extern Int32 LeSenhaDireto(Byte[] parameters, Byte[] password);
 
     [DllImport("CliSiTef32I.dll")]
     public static extern Int32 LeSimNaoPinPad(Byte[] message);

@@ -44,6 +44,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
         private static string _bestLibraryPath;
         private static readonly Stack<string> _previousPaths = new Stack<string>();
+        // Amounts go to the library with a decimal comma and no group separator, e.g. "1234,50".
+        private static readonly CultureInfo AmountCulture = new CultureInfo("pt-BR");
 
         public SoftwareExpressService(IStringHelper stringHelper,
                                       IIniFilesHelper iniFilesHelper,
@@ -243,6 +245,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                         PinPadConfiguration = FillInfoData(auxBufferInfo);
                         result.ReturnMessage = result.MessageReturnFromCode(1);
                     }
+                    else
+                        result.ReturnMessage = result.MessageReturnFromCode(GetErrorCodeFromSiTefStep("tefcontinuefunction", returnMethodExecution));
                 }
             }
             catch (Exception ex)
@@ -304,10 +308,11 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                     var taxDateBytes = System.Text.Encoding.ASCII.GetBytes(taxDate);
                     var operationOrderBytes = System.Text.Encoding.ASCII.GetBytes(operationOrderCode);
 
-                    // The count returned here is not stored, and the result keeps the fresh
-                    // PaymentResult created above.
+                    // The library returns the count, or a negative error code.
                     var returnMethodExecution = CliSiTef32I.ObtemQuantidadeTransacoesPendentes(taxDateBytes,
                                                                                                operationOrderBytes);
+                    QuantityOfPendingTransactions = _transactions.QuantityOfPendingTransactions = returnMethodExecution;
+                    result.ReturnMessage = result.MessageReturnFromCode(returnMethodExecution >= 0 ? 1 : GetErrorCodeFromSiTefStep("tefcontinuefunction", returnMethodExecution));
                 }
             }
             catch (Exception ex)
@@ -578,6 +583,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                                                                                           taxDateBytes,
                                                                                           taxTimeBytes,
                                                                                           System.Text.Encoding.ASCII.GetBytes("\0"));
+                    if (returnMethodExecution != 0)
+                        result.ReturnMessage = result.MessageReturnFromCode(GetErrorCodeFromSiTefStep("tefcontinuefunction", returnMethodExecution));
                 }
             }
             catch (Exception ex)
@@ -828,10 +835,9 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             _interruptByPos = false;
             _interruptByNoServerAvailable = false;
             _previousMenu = false;
-            // The amount is formatted with "N2" in the current culture. For example, 1234.5
-            // becomes "1,234.50" under en-US and "1.234,50" under pt-BR, and these ASCII bytes go
-            // to the library as they are.
-            bufferPosValue = System.Text.Encoding.ASCII.GetBytes(transactionAmount.ToString("N2"));
+            // The amount is formatted with two decimals in the library's form whatever the
+            // current culture. For example, 1234.5 becomes "1234,50".
+            bufferPosValue = System.Text.Encoding.ASCII.GetBytes(transactionAmount.ToString("0.00", AmountCulture));
             numberOrder = System.Text.Encoding.ASCII.GetBytes(operationOrderCode);
 
             _stringHelper.DateTimeStringFormat(taxDateTime.Value, out publicTaxDate, out publicTaxTime);
@@ -926,13 +932,13 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                     // A -43 return counts as a stop by the operator only when the last answer was
                     // "N"; a stop for lack of server overrides both the operator and the client
                     // flag, so the result code becomes -222 instead of -22 or -23.
-                    _interruptByPos = (_interruptByPos || resultReturnMethodExecution == -12 || (resultReturnMethodExecution == -43 && _currentAnsweredQuestion.ToUpper() == "N")) && !_interruptByNoServerAvailable;
+                    _interruptByPos = (_interruptByPos || resultReturnMethodExecution == -12 || (resultReturnMethodExecution == -43 && _currentAnsweredQuestion?.ToUpper() == "N")) && !_interruptByNoServerAvailable;
                     _interruptByClient = (_interruptByClient ? _interruptByClient : resultReturnMethodExecution == -6) && !_interruptByNoServerAvailable;
                     result.PinPadError = _pinPadError;
 
                     if (!_interruptByClient && !_interruptByPos && !_interruptByNoServerAvailable)
                     {
-                        if (_pinPadError == 0)
+                        if (_pinPadError == 0 && resultReturnMethodExecution == 0)
                         {
                             // The sale is confirmed here only when the caller asked for it.
                             // Otherwise the caller must confirm or undo it later through
@@ -948,7 +954,9 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                         else
                         {
                             result.ReturnMessage.Code = 0;
-                            result.ReturnMessage = _interruptByNoServerAvailable ? result.MessageReturnFromCode(-222) : result.MessageReturnFromCode(0);
+                            // A pin pad error gives the generic error, and a final return other
+                            // than 0, such as a refusal, its own code.
+                            result.ReturnMessage = _interruptByNoServerAvailable ? result.MessageReturnFromCode(-222) : result.MessageReturnFromCode(_pinPadError != 0 ? 0 : GetErrorCodeFromSiTefStep("tefcontinuefunction", resultReturnMethodExecution));
                         }
                     }
                     else
@@ -1208,7 +1216,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                             if (returnFieldType == 504)
                             {
                                 var aux = 0.00m;
-                                ReturnValueToBuffer(aux.ToString("N2"));
+                                ReturnValueToBuffer(aux.ToString("0.00", AmountCulture));
                             }
                             else if (returnFieldType == 146)
                             {
@@ -1222,7 +1230,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                                 // from the catch below and ends the transaction through the
                                 // caller's catch.
                                 if (_currentAnsweredQuestion != null)
-                                    ReturnValueToBuffer(decimal.Parse(_currentAnsweredQuestion).ToString("N2"));
+                                    ReturnValueToBuffer(decimal.Parse(_currentAnsweredQuestion).ToString("0.00", AmountCulture));
                             }
                             else if (returnFieldType == 149)
                             {
@@ -1232,11 +1240,11 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                                 await WaitTaskReturn(ConditionReturnWaitTask);
 
                                 if (_currentAnsweredQuestion != null)
-                                    ReturnValueToBuffer(decimal.Parse(_currentAnsweredQuestion).ToString("N2"));
+                                    ReturnValueToBuffer(decimal.Parse(_currentAnsweredQuestion).ToString("0.00", AmountCulture));
                             }
                             else
                             {
-                                ReturnValueToBuffer(AmountPaid.ToString("N2"));
+                                ReturnValueToBuffer(AmountPaid.ToString("0.00", AmountCulture));
                             }
 
                             break;
@@ -1409,11 +1417,10 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                                  && _cancelConfirmEvent)
 
                             {
-                                // The error is read from the first two characters and then always
-                                // reset to 0. A text that does not start with two digits throws
-                                // and lands in the catch, which resets the whole transaction.
+                                // The error is read from the first two characters. A text that
+                                // does not start with two digits throws and lands in the catch,
+                                // which ends the transaction.
                                 _pinPadError = int.Parse(_transactions.TextByClient.Substring(0, 2));
-                                _pinPadError = 0;
                             }
 
                             break;
@@ -1676,8 +1683,10 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             catch
             {
                 // Any parse failure throws away every piece of transaction data gathered so far,
-                // including receipts, and leaves an empty record with its pending part.
+                // including receipts, leaves an empty record with its pending part and ends the
+                // transaction with the error.
                 _transactions = new PaymentTransaction { Pending = new PaymentTransaction.PendingData() };
+                throw;
             }
         }
 

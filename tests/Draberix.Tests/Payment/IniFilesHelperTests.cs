@@ -18,6 +18,7 @@ namespace Draberix.Tests.Payment
             Assert.Equal("x", ini.GetValue("Porta", "PinPad", "x"));
             Assert.True(ini.SetValue("SiTef", "EnderecoIP", "127.0.0.1"));
             Assert.False(ini.SetValue("EnderecoIP", "SiTef", "127.0.0.1"));
+            Assert.False(ini.DeleteKey("Geral", "TransacoesHabilitadas"));
             Assert.True(ini.AddSection("Geral") && ini.AddKeys("Geral", "TransacoesHabilitadas", "26"));
             Assert.True(ini.SaveIniFile());
 

@@ -27,6 +27,7 @@ namespace Draberix.Tests.Payment
     public class PaymentTefTests
     {
         private readonly PaymentConfiguration _configuration;
+        private readonly IContainer _container;
         private readonly IPaymentTefBaseService _tef;
         private string _cardNumber = "4111111111111111";
         private string _nsu;
@@ -47,14 +48,15 @@ namespace Draberix.Tests.Payment
                 MessagesFromTefWithAcknowledge = message => { _messages.Add(message); _tef.SendAnswerToQuestion("OK"); },
                 OptionsMenuTef = (title, options) => _tef.SendAnswerToQuestion(_menuAnswers.Count > 0 ? _menuAnswers.Dequeue() : "1"),
                 GetFieldTef = prompt => _tef.SendAnswerToQuestion(prompt.Contains("NSU") ? _nsu : _cardNumber),
-                GetFieldTefYesOrNo = prompt => _tef.SendAnswerToQuestion("S"),
+                GetFieldTefYesOrNo = prompt => Task.Delay(100).ContinueWith(_ => _tef.SendAnswerToQuestion("S")),
                 RePrintBillTef = bill => { _reprinted.Add(bill); return true; },
             };
             var builder = new ContainerBuilder();
             builder.RegisterModule<Draberix.Payment.Infrastructure.InfrastructureModule>();
             builder.RegisterModule<Draberix.Payment.SoftwareExpress.Infrastructure.InfrastructureModule>();
             builder.RegisterInstance(_configuration);
-            _tef = builder.Build().Resolve<IPaymentTefBaseService>();
+            _container = builder.Build();
+            _tef = _container.Resolve<IPaymentTefBaseService>();
         }
 
         [Fact]
@@ -73,6 +75,10 @@ namespace Draberix.Tests.Payment
                 Assert.Equal(1, (await _tef.GetPinPadInfo()).ReturnMessage.Code);
                 Assert.Equal("PDV001", _tef.PinPadConfiguration.SerialNumber);
                 Assert.Equal(1, (await _tef.CheckPinPad()).ReturnMessage.Code);
+
+                _configuration.PosCode = "";
+                Assert.Equal(5, (await _tef.ConfigureTef()).ReturnMessage.Code);
+                Assert.Equal(15, (await _tef.GetPinPadInfo()).ReturnMessage.Code);
 
                 _configuration.BaseDirectory = other;
                 Assert.Equal(28, (await _tef.ConfigureTef()).ReturnMessage.Code);
@@ -122,7 +128,11 @@ namespace Draberix.Tests.Payment
             Assert.Contains("R$ 12,50", transaction.BillOfSaleClientCopy);
             Assert.Contains("************1111", transaction.BillOfSaleStoreCopy);
             Assert.Matches("^[0-9]{6}$", transaction.TefUniqueSequentialNumber);
+            var service = _container.Resolve<IPaymentTefInjectionService>().ChoosePaymentTef(_configuration);
+            var pending = await service.GetQuantityOfPendingTransactions("4711", taxDate);
+            Assert.Equal((1, 1), (pending.ReturnMessage.Code, service.GetCurrentTransaction().QuantityOfPendingTransactions));
             Assert.Equal(1, (await _tef.ConfirmPayment(cancel, "4711", taxDate)).ReturnMessage.Code);
+            Assert.Equal(15, (await _tef.ConfirmPayment(cancel, "4711", taxDate)).ReturnMessage.Code);
         }
 
         [Fact]
@@ -131,8 +141,9 @@ namespace Draberix.Tests.Payment
             _cardNumber = "4111111111111112";
             await _tef.ConfigureTef();
 
-            await _tef.StartPayment(PaymentType.Credit, 12.50m, "4712", DateTime.Now, "7");
+            var refused = await _tef.StartPayment(PaymentType.Credit, 12.50m, "4712", DateTime.Now, "7");
 
+            Assert.Equal(14, refused.ReturnMessage.Code);
             Assert.False(_tef.GetCurrentTransaction().Approved);
             Assert.Equal("", _tef.GetCurrentTransaction().BillOfSaleClientCopy);
         }
