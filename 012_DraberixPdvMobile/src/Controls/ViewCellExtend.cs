@@ -6,14 +6,15 @@ namespace Draberix.Pdv.Mobile.Controls
     public partial class ViewCellExtend : ViewCell
     {
         /// <summary>
-        /// Has no change handler, so a value set from a binding or style skips the
-        /// StylePressedAction assignment made by the setter.
+        /// Its change handler gives a value set from XAML, a binding or a style to
+        /// StylePressedAction, as the setter does.
         /// </summary>
         public static readonly BindableProperty StylePressedProperty = BindableProperty.Create(
             propertyName: nameof(StylePressed),
             returnType: typeof(Style),
             declaringType: typeof(ViewCellExtend),
-            defaultValue: default(Style));
+            defaultValue: default(Style),
+            propertyChanged: (bindable, oldValue, newValue) => ((ViewCellExtend)bindable).StylePressedAction = (Style)newValue);
 
         public Style StylePressed
         {
@@ -21,7 +22,6 @@ namespace Draberix.Pdv.Mobile.Controls
             set 
             { 
                 SetValue(StylePressedProperty, value);
-                // Runs only when the CLR setter is used, not when SetValue is called directly.
                 StylePressedAction = value;
             }
         }  

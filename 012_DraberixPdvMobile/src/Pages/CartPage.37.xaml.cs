@@ -57,13 +57,13 @@ namespace Draberix.Pdv.Mobile.Pages
                 ((Models.ViewModels.CartViewModel)ResumoOrder.BindingContext).OrderCalculation();
                 // When nothing remains to pay, the removal is undone: the point is reselected and
                 // the amount is added back to the matching method by Id, so a fully paid order
-                // keeps its split.
+                // keeps its split. Only a method no longer in the list has an amount to add back.
                 if (ViewModel.RestantePagamento <= 0)
                 {
                     dataPoint.IsSelected = true;
                     foreach (FormaPagamentoSellViewModel forma in ViewModel.FormasPagamento)
                     {
-                        if (forma.Id == formaPagamento.Id)
+                        if (forma.Id == formaPagamento.Id && !ViewModel.FormasPagamento.Contains(formaPagamento))
                         {
                             forma.Valor += formaPagamento.Valor;
                             if (forma is FormaPagamentoGiftCardSellViewModel giftCardForma)
@@ -110,8 +110,8 @@ namespace Draberix.Pdv.Mobile.Pages
         {
             var edit = (Telerik.XamarinForms.DataControls.ItemEdit.EditValueChangedEventArgs)e;
             ProductComboStep combo = (ProductComboStep)edit.Item;
-            (string nome, bool isSelecionado) = ((string, bool))edit.Value;
-            combo.Name = nome;
+            (ProductComboStep step, bool isSelecionado) = ((ProductComboStep, bool))edit.Value;
+            combo.Name = step.Name;
         }
 
         public void PickerDataSource_GetSelectedValue(object sender, Telerik.XamarinForms.DataControls.Primitives.GetSelectedValueEventArgs e)

@@ -67,7 +67,7 @@ namespace Draberix.Pdv.Mobile.Pages
             AcceptOrderForm.IsVisible = false;
             AddTipForm.IsVisible = false;
             TransferTableForm.IsVisible = false;
-            LVBillPayments.ItemsSource = LVOrderCheck.SelectedItem;
+            LVBillPayments.SetBinding(Telerik.XamarinForms.DataControls.RadListView.ItemsSourceProperty, new Binding(nameof(LVOrderCheck.SelectedItem), source: LVOrderCheck));
 
             CustomIconButtonControl.Command = new RelayCommand((obj) => AddNewItem());
             CustomIconButtonControl.CommandParameter = "Btn Add New OrderCheck";
@@ -78,13 +78,9 @@ namespace Draberix.Pdv.Mobile.Pages
 
             #region Binding Label's
 
-            // The view model may not be assigned yet in the constructor. These texts are copied
-            // once, not bound.
-            if (this.ViewModel != null)
-            {
-                CustomEntryText1.Text = this.ViewModel.MensagemPadrao;
-                BtnAddMoeda.Text = this.ViewModel.BtnAddMoedaDescription;
-            }
+            // The view model is assigned after the constructor, so these texts are bound.
+            CustomEntryText1.SetBinding(Entry.TextProperty, nameof(CartViewModel.MensagemPadrao));
+            BtnAddMoeda.SetBinding(Button.TextProperty, nameof(CartViewModel.BtnAddMoedaDescription));
             #endregion
 
         }

@@ -24,7 +24,8 @@ namespace Draberix.Pdv.Mobile.Pages
             var setEleventCount = totalItens * 25;
             setEleventCount += ViewModel.MoreItens;
 
-            // Load-more is hidden only on an exact match with the cart size.
+            // Load-more is hidden on an exact match with the cart size, and once a tap has shown
+            // the whole cart.
             if (setEleventCount == ViewModel.cart.Count)
             {
                 ViewModel.ShowLoadMore = false;
@@ -45,6 +46,7 @@ namespace Draberix.Pdv.Mobile.Pages
                 {
                     ViewModel.cart[i].VisibleItem = true;
                 }
+                ViewModel.ShowLoadMore = visibleCount < ViewModel.cart.Count;
             }
         }
     }

@@ -314,7 +314,6 @@ namespace Draberix.Pdv.Mobile.Pages
             else
                 vm.DigitCodeCommand.Execute();
 
-            vm.DigitCodeCommand.Execute();
             vm.IsPopupOpen = false;
         }
         #endregion

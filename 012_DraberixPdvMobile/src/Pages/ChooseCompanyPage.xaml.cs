@@ -28,6 +28,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         protected override void OnAppearing()
         {
+            base.OnAppearing();
             (this.BindingContext as ChooseCompanyViewModel)?.Initialize();
         }
 

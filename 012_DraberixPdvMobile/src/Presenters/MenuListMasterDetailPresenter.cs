@@ -24,8 +24,8 @@ namespace Draberix.Pdv.Mobile.Presenters
                 if (currentPage != null)
                     await realCurrent.PopAsync();
 
-                // Home is inserted below the current page so the next pop reveals it.
-                realCurrent.Navigation.InsertPageBefore(homeView, currentPage);
+                // Home is inserted below the page now on top so the next pop reveals it.
+                realCurrent.Navigation.InsertPageBefore(homeView, realCurrent.CurrentPage);
                 await realCurrent.PopAsync();
                 return await base.ChangePresentation(hint);
             }

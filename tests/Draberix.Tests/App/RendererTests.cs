@@ -42,5 +42,19 @@ namespace Draberix.Tests.App
             Assert.Same(unselected, row.Background);
             Assert.Equal(Color.Red.ToAndroid(), ((ColorDrawable)renderer.Rows[0].Background).Color);
         }
+
+        [Fact]
+        public void A_pressed_style_given_as_a_value_is_put_on_the_tapped_cell()
+        {
+            using var session = new AppSession();
+            var pressed = new Style(typeof(Label));
+            var cell = new ViewCellExtend { View = new Label() };
+            cell.SetValue(ViewCellExtend.StylePressedProperty, pressed);
+            var list = new ListView { ItemsSource = new[] { "Cafe" }, ItemTemplate = new DataTemplate(() => cell) };
+
+            list.NotifyRowTapped(0, list.TemplatedItems[0]);
+
+            Assert.Same(pressed, cell.View.Style);
+        }
     }
 }

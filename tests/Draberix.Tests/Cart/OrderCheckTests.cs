@@ -131,6 +131,11 @@ namespace Draberix.Tests.Cart
             session.Run("type colaborador = joao", "type Senha = 1234", "tap Confirmar#2");
             Assert.Equal("Cancelada", Check(session, 3).Status);
             Assert.Equal("Cancelada por joao", Check(session, 3).CancellationJustification);
+
+            Open(session, 4);
+            screen = session.Run("tap Opções do mapa", "tap Cancelar", "type colaborador = joao", "type Senha = 1234", "tap Confirmar#2");
+            Assert.Equal("Cancelada", Check(session, 4).Status);
+            Assert.DoesNotContain("Digite o número", screen);
         }
 
         [Fact]

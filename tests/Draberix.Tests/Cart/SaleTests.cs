@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading;
 using Draberix.Tests.App;
 using Xunit;
 
@@ -42,6 +43,9 @@ namespace Draberix.Tests.Cart
             var screen = session.Run("tap Confirmar");
             Assert.Contains("Troco: R$ 15,50", screen);
             Assert.Contains("Pago: R$ 25,00", screen);
+            session.Run("tap R$ 20,00");
+            Thread.Sleep(1500);
+            Assert.Contains("Pago: R$ 25,00", session.Run("show"));
             Assert.Contains("Pago: R$ 5,00", session.Run("tap [F2ED]#4"));
             session.Run("tap Cartoes", "tap Dinheiro");
             Type(session, "20");
