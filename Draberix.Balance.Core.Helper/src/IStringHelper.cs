@@ -5,6 +5,6 @@ namespace Draberix.Balance.Core.Helper
         /// <summary>
         /// Returns true only when the text parses as a decimal.
         /// </summary>
-        bool IsNumeric(string message);
+        bool IsNumeric(string text);
     }
 }

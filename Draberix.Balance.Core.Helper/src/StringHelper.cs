@@ -2,11 +2,11 @@ namespace Draberix.Balance.Core.Helper
 {
     public class StringHelper: IStringHelper
     {
-        public bool IsNumeric(string message)
+        public bool IsNumeric(string text)
         {
             // Uses the current culture's separators; null or empty input returns false rather than
             // throwing.
-            return decimal.TryParse(message, out _);
+            return decimal.TryParse(text, out _);
         }
     }
 }
