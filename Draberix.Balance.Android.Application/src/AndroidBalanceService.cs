@@ -16,10 +16,10 @@ namespace Draberix.Balance.Android.Application
 
             // Runs during construction, so the shared configuration object passed in always has
             // its BalanceType overwritten with Electronic before any weighing call.
-            ConfigurePrinter();
+            ConfigureBalance();
         }
 
-        public void ConfigurePrinter()
+        public void ConfigureBalance()
         {
             _balanceConfiguration.BalanceType = BalanceType.Electronic;
         }
