@@ -66,7 +66,7 @@ namespace Draberix.Balance.Android.Infrastructure
                                 {
                                     if (bluetoothSocket.InputStream != null)
                                     {
-                                        int r = 0;
+                                        int bytesRead = 0;
                                         if (bluetoothSocket.InputStream.CanRead)
                                         {
                                             // A read that brings nothing within the time limit
@@ -74,8 +74,8 @@ namespace Draberix.Balance.Android.Infrastructure
                                             // decode to fewer than six characters. The catch below
                                             // then counts that attempt as a timeout.
                                             Task<int> read = bluetoothSocket.InputStream.ReadAsync(buffer, 0, buffer.Length);
-                                            r = Task.WhenAny(read, Task.Delay(TimeOutLimit)).Result == read ? read.Result : throw new TimeoutException();
-                                            result = Encoding.ASCII.GetString(buffer, 0, r);
+                                            bytesRead = Task.WhenAny(read, Task.Delay(TimeOutLimit)).Result == read ? read.Result : throw new TimeoutException();
+                                            result = Encoding.ASCII.GetString(buffer, 0, bytesRead);
                                             result = result.Substring(1, 5); //Captura os 5 char do peso que engloba o intervalo de 100Kg
                                         }
                                         else
@@ -87,7 +87,7 @@ namespace Draberix.Balance.Android.Infrastructure
                                         // A failed read or non-numeric text just goes on to the
                                         // next attempt. The error code is only settled after the
                                         // loop.
-                                        if (r > 0 && _stringHelper.IsNumeric(result))
+                                        if (bytesRead > 0 && _stringHelper.IsNumeric(result))
                                         {
                                             _ = decimal.TryParse(result, out decimal weightRead);
 
@@ -95,13 +95,11 @@ namespace Draberix.Balance.Android.Infrastructure
                                             // retried instead of returned.
                                             if (weightRead > 0.0M)
                                             {
-                                                // The raw digits are grams, so "12345" becomes
-                                                // 12.345 kg.
-                                                decimal realWeight = weightRead / 1000M;
-
                                                 balanceResult.Code = 1;
                                                 balanceResult.Message = balanceResult.MessageReturn(1);
-                                                balanceResult.WeightValue = realWeight;
+                                                // The raw digits are grams, so "12345" becomes
+                                                // 12.345 kg.
+                                                balanceResult.WeightValue = weightRead / 1000M;
                                                 break;
                                             }
                                         }
@@ -144,7 +142,7 @@ namespace Draberix.Balance.Android.Infrastructure
                     // All the work above runs synchronously on the caller's thread. The task is
                     // already complete when returned.
                     return Task.FromResult(balanceResult);
-                };
+                }
             }
         }
     }
