@@ -91,8 +91,8 @@ namespace Draberix.Pdv.Mobile.Android
                 }
             }
 
-            var balanceDevice = new BalanceChooser(this.ApplicationContext);
-            Mvx.IoCProvider.RegisterSingleton<IBalanceChooser>(balanceDevice);
+            var balanceChooser = new BalanceChooser(this.ApplicationContext);
+            Mvx.IoCProvider.RegisterSingleton<IBalanceChooser>(balanceChooser);
 
             // Must come before base.OnCreate for the splash screen to attach.
             global::AndroidX.Core.SplashScreen.SplashScreen.InstallSplashScreen(this);
@@ -152,9 +152,9 @@ namespace Draberix.Pdv.Mobile.Android
         /// <summary>
         /// Copies the bundled CA into the given folder once and never overwrites an existing file.
         /// </summary>
-        public void CopyFileIfNotExists(string director) {
+        public void CopyFileIfNotExists(string directory) {
 
-            string path = Path.Combine(director, "MYCA.pem");
+            string path = Path.Combine(directory, "MYCA.pem");
             if (!File.Exists(path) && ApplicationContext != null && ApplicationContext.Assets != null)
             {
                 using (BinaryReader br = new BinaryReader(ApplicationContext.Assets.Open("MYCA.pem")))

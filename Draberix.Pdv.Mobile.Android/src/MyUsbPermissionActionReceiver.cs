@@ -26,9 +26,9 @@ namespace Draberix.Pdv.Mobile.Android
         {
         }
 
-        public MyUsbPermissionActionReceiver(UsbManager mUsbManager, Activity activity, Context context)
+        public MyUsbPermissionActionReceiver(UsbManager usbManager, Activity activity, Context context)
         {
-            UsbManager = mUsbManager;
+            UsbManager = usbManager;
             Context = context;
             Activity = activity;
         }
@@ -59,10 +59,10 @@ namespace Draberix.Pdv.Mobile.Android
 
         public void AfterGetUsbPermission(UsbDevice usbDevice)
         {
-            DoYourOpenUsbDevice(usbDevice);
+            OpenUsbDevice(usbDevice);
         }
 
-        public void DoYourOpenUsbDevice(UsbDevice usbDevice)
+        public void OpenUsbDevice(UsbDevice usbDevice)
         {
             var connection = usbDevice != null ? UsbManager?.OpenDevice(usbDevice) : null;
             // This assumes the printer's bulk OUT endpoint is endpoint 1 of interface 0. A device
@@ -77,8 +77,8 @@ namespace Draberix.Pdv.Mobile.Android
 
             // Registered even if the connection is null, and it replaces the chooser that
             // MainActivity registered earlier.
-            var printer = new PrinterChooser(connection, writeEndpoint, Activity, Context);
-            Mvx.IoCProvider.RegisterSingleton<IPrinterChooser>(printer);
+            var printerChooser = new PrinterChooser(connection, writeEndpoint, Activity, Context);
+            Mvx.IoCProvider.RegisterSingleton<IPrinterChooser>(printerChooser);
         }
     }
 }

@@ -23,12 +23,12 @@ namespace Draberix.Pdv.Mobile.Android
         /// </summary>
         protected override IMvxIoCProvider CreateIocProvider()
         {
-            var rv = base.CreateIocProvider();
+            var iocProvider = base.CreateIocProvider();
             // Registered before the infrastructure module, so a registration of the same interface
             // made there takes effect afterwards.
-            rv.RegisterType<IConnectivityService, ConnectivityService>();
-            InfrastructureModule.DoRegistrations(rv);
-            return rv;
+            iocProvider.RegisterType<IConnectivityService, ConnectivityService>();
+            InfrastructureModule.DoRegistrations(iocProvider);
+            return iocProvider;
         }
     }
 }

@@ -29,7 +29,7 @@ namespace Draberix.Pdv.Mobile.Android.Balance
                 case BalanceType.Toledo:
                 default:
                     return new AndroidBalanceDevice(new StringHelper(), _context);
-            };
+            }
         }
     }
 }

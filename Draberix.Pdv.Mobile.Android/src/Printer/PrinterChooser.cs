@@ -58,7 +58,7 @@ namespace Draberix.Pdv.Mobile.Android.Printer
                 // failing.
                 default:
                     return new SunmiInternalPrinterDevice(this._context);
-            };
+            }
         }
     }
 }
