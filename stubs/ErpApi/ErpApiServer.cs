@@ -1,5 +1,5 @@
 // Stand-in for the ERP back end the POS app calls (it can't be had): only the endpoints the app calls,
-// the project's 005/006 models as wire types, seed data from seed.json, what the app posts kept in memory.
+// the project's ERP API models as wire types, seed data from seed.json, what the app posts kept in memory.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
