@@ -21,7 +21,7 @@ namespace Draberix.Erp.Api.RequestModels
             {
                 // Matches by property name only, not by declared type. A name declared more than
                 // once in the hierarchy makes GetProperty throw AmbiguousMatchException.
-                PropertyInfo propertyTo = (this.GetType().GetProperty(propertyFrom.Name));
+                PropertyInfo propertyTo = this.GetType().GetProperty(propertyFrom.Name);
                 // Source properties with no same-named property on this type are skipped.
                 if (propertyTo != null)
                 {
