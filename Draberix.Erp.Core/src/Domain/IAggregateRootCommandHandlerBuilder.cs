@@ -20,7 +20,7 @@ namespace Draberix.Erp.Core.Domain
         /// passed in. Every method returns the builder so calls chain.
         /// </summary>
         IAggregateRootCommandHandlerBuilder<TAggregateRoot> Create<TCommand>(Func<TCommand, TAggregateRoot, TAggregateRoot> handler, params ValidationAttribute[] aggregateRootValidationAttributes);
-        IAggregateRootCommandHandlerBuilder<TAggregateRoot> Create<TCommaand>(Action<TCommaand, TAggregateRoot> handler, params ValidationAttribute[] aggregateRootValidationAttributes);
-        IAggregateRootCommandHandlerBuilder<TAggregateRoot> AutoCreate<TCommaand>(params ValidationAttribute[] aggregateRootValidationAttributes);
+        IAggregateRootCommandHandlerBuilder<TAggregateRoot> Create<TCommand>(Action<TCommand, TAggregateRoot> handler, params ValidationAttribute[] aggregateRootValidationAttributes);
+        IAggregateRootCommandHandlerBuilder<TAggregateRoot> AutoCreate<TCommand>(params ValidationAttribute[] aggregateRootValidationAttributes);
     }
 }
