@@ -1,6 +1,4 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 
@@ -12,7 +10,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// Builds each company row in code. The four labels hold the short code, a dash separator,
         /// the name and an arrow icon; a tap on any part of the row confirms that company.
         /// </summary>
-        private sealed class dj
+        private sealed class CompanyRowTemplate
         {
             internal object[] parentValues;
             internal ChooseCompanyPage root;

@@ -1,16 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
-        private sealed partial class di
+        private sealed partial class FilteredCompanyRowTemplate
         {
             internal object[] parentValues;
             internal ChooseCompanyPage root;

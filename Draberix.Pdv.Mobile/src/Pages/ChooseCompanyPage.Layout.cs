@@ -197,7 +197,7 @@ namespace Draberix.Pdv.Mobile.Pages
 			CollectionFilterCompanies.SetBinding(VisualElement.IsVisibleProperty, "FilterCompanies");
 			CollectionFilterCompanies.SetBinding(ItemsView.ItemsSourceProperty, "CompanyFilterList");
 			var filterCompaniesTemplate = new DataTemplate();
-			((IDataTemplate)filterCompaniesTemplate).LoadTemplate = new di
+			((IDataTemplate)filterCompaniesTemplate).LoadTemplate = new FilteredCompanyRowTemplate
 			{
 				parentValues = new object[] { filterCompaniesTemplate, CollectionFilterCompanies, companiesGrid, mainGrid, rootGrid, this },
 				root = this
@@ -216,7 +216,7 @@ namespace Draberix.Pdv.Mobile.Pages
 			CollectionListCompanies.SetBinding(ItemsView.ItemsSourceProperty, "Companies");
 			CollectionListCompanies.SetBinding(SelectableItemsView.SelectedItemProperty, new Binding("SelectedCompany", BindingMode.TwoWay));
 			var listCompaniesTemplate = new DataTemplate();
-			((IDataTemplate)listCompaniesTemplate).LoadTemplate = new dj
+			((IDataTemplate)listCompaniesTemplate).LoadTemplate = new CompanyRowTemplate
 			{
 				parentValues = new object[] { listCompaniesTemplate, CollectionListCompanies, companiesGrid, mainGrid, rootGrid, this },
 				root = this
@@ -347,7 +347,7 @@ namespace Draberix.Pdv.Mobile.Pages
 			ListPos.SetBinding(VisualElement.IsVisibleProperty, "LoadedPos");
 			ListPos.SetBinding(ItemsView.ItemsSourceProperty, "PosList");
 			var posTemplate = new DataTemplate();
-			((IDataTemplate)posTemplate).LoadTemplate = new dk
+			((IDataTemplate)posTemplate).LoadTemplate = new PosRowTemplate
 			{
 				parentValues = new object[] { posTemplate, ListPos, posGrid, mainGrid, rootGrid, this },
 				root = this

@@ -1,5 +1,4 @@
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
 
@@ -7,19 +6,19 @@ namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
-        private sealed class dk
+        private sealed class PosRowTemplate
         {
             internal object[] parentValues;
             internal ChooseCompanyPage root;
 
-            internal object LoadDataTemplate() => root.LoadDataTemplate();
+            internal object LoadDataTemplate() => root.LoadPosRowTemplate();
         }
 
         /// <summary>
         /// Builds a new row view each time it is called. The bindings are resolved against each
         /// item's BindingContext.
         /// </summary>
-        private BindableObject LoadDataTemplate()
+        private BindableObject LoadPosRowTemplate()
         {
             Grid grid = new Grid
             {

@@ -1,10 +1,7 @@
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
-using Xamarin.Forms.Internals;
-using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
@@ -16,14 +13,14 @@ namespace Draberix.Pdv.Mobile.Pages
             // Registered once in the static constructor. Bindings find it by the name
             // "SelectedIndex". The default is 0, and every change runs the change callback.
             SelectedIndexProperty = 
-				Xamarin.Forms.BindableProperty.Create(propertyName: "SelectedIndex", returnType: typeof(int), declaringType: typeof(global::Draberix.Pdv.Mobile.Pages.ChooseCompanyPage), defaultValue: default(int), propertyChanged: new global::Xamarin.Forms.BindableProperty.BindingPropertyChangedDelegate(PropertyChangedfda1e482d47a448eac0b660bacac3c09));
+				BindableProperty.Create(propertyName: "SelectedIndex", returnType: typeof(int), declaringType: typeof(ChooseCompanyPage), defaultValue: 0, propertyChanged: OnSelectedIndexChanged);
         }
 
         /// <summary>
         /// Selects the company at the new index in the company list; an index outside the list
         /// selects nothing.
         /// </summary>
-        private static void PropertyChangedfda1e482d47a448eac0b660bacac3c09(BindableObject bindable, object oldValue, object newValue)
+        private static void OnSelectedIndexChanged(BindableObject bindable, object oldValue, object newValue)
         {
             var page = (ChooseCompanyPage)bindable;
             var companies = page.CollectionListCompanies?.ItemsSource as System.Collections.IList;
