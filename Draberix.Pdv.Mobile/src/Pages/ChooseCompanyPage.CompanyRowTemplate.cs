@@ -70,7 +70,7 @@ namespace Draberix.Pdv.Mobile.Pages
                 grid.Children[2].Style = root.GetResource<Style>("TextBlockBlackStyle");
                 grid.Children[2].SetBinding(Label.TextProperty, new Binding("Name", BindingMode.OneWay));
                 grid.Children[3].SetValue(Grid.ColumnProperty, 3);
-                grid.Children[3].SetValue(Label.FontFamilyProperty, "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light");
+                grid.Children[3].SetValue(Label.FontFamilyProperty, FontAwesomeLight);
                 grid.Children[3].SetValue(View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
                 grid.Children[3].Style = root.GetResource<Style>("TextBoxIconStyle");
                 grid.Children[3].SetValue(Label.TextProperty, "\uf105");

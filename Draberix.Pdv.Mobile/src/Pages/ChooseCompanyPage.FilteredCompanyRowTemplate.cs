@@ -70,7 +70,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 var iconLabel = new Label();
                 Grid.SetColumn(iconLabel, 3);
-                iconLabel.FontFamily = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light";
+                iconLabel.FontFamily = FontAwesomeLight;
                 iconLabel.HorizontalOptions = LayoutOptions.StartAndExpand;
                 iconLabel.Style = (Style)FindResource("TextBoxIconStyle");
                 iconLabel.Text = "\uF105";

@@ -167,7 +167,7 @@ namespace Draberix.Pdv.Mobile.Pages
 				Margin = new Thickness(0, 0, 0, 5),
 				Style = GetResource<Style>("ButtonCleanBlue"),
 				Text = "\uF00D",
-				TextColor = Color.FromRgb(66, 103, 178),
+				TextColor = GetResource<Color>("BlueDefault"),
 				FontFamily = FontAwesomeLight
 			};
 			Grid.SetColumn(cleanSearchButton, 1);

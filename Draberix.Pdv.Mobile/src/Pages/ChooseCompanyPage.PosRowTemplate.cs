@@ -76,7 +76,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
             Label arrowLabel = new Label
             {
-                FontFamily = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light",
+                FontFamily = FontAwesomeLight,
                 HorizontalOptions = LayoutOptions.StartAndExpand,
                 Style = GetResource<Style>("TextBlockBlackStyle"),
                 Text = "\uF105"
