@@ -3,8 +3,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Controls
 {
-    [global::Xamarin.Forms.Xaml.XamlCompilation(global::Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    public partial class NumericViewKeyboard : global::Xamarin.Forms.ContentView
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class NumericViewKeyboard : ContentView
     {
         /// <summary>
         /// Exposes no bindable properties; every key binds to the inherited BindingContext.

@@ -10,8 +10,7 @@ namespace Draberix.Pdv.Mobile.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            ObservableCollection<CartViewModel> collection;
-            collection = (ObservableCollection<CartViewModel>)parameter;
+            var collection = (ObservableCollection<CartViewModel>)parameter;
 
             // IndexOf returns -1 when the item is not in the collection; -1 % 2 is -1, so such
             // rows take the grey colour.

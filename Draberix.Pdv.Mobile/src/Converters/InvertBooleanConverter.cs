@@ -8,7 +8,7 @@ namespace Draberix.Pdv.Mobile.Converters
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
         {
-            return !(value is bool flag && flag);
+            return !(value is bool boolean && boolean);
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -18,7 +18,7 @@ namespace Draberix.Pdv.Mobile.Presenters
                 var homeView = MasterDetailPage.Detail;
                 // Assumes the main page is a MasterDetailPage whose Detail is a NavigationPage;
                 // any other layout throws on the casts.
-                var realCurrent = ((NavigationPage)(((MasterDetailPage)Application.Current.MainPage).Detail));
+                var realCurrent = (NavigationPage)((MasterDetailPage)Application.Current.MainPage).Detail;
                 var currentPage = realCurrent.Navigation.NavigationStack[realCurrent.Navigation.NavigationStack.Count - 1];
 
                 if (currentPage != null)
@@ -30,8 +30,7 @@ namespace Draberix.Pdv.Mobile.Presenters
                 return await base.ChangePresentation(hint);
             }
 
-            var result = await base.ChangePresentation(hint);
-            return result;
+            return await base.ChangePresentation(hint);
         }
     }
 }
