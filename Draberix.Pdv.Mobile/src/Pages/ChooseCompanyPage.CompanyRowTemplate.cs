@@ -1,6 +1,4 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 
@@ -12,7 +10,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// Builds each company row in code. The four labels hold the short code, a dash separator,
         /// the name and an arrow icon; a tap on any part of the row confirms that company.
         /// </summary>
-        private sealed class dj
+        private sealed class CompanyRowTemplate
         {
             internal object[] parentValues;
             internal ChooseCompanyPage root;
@@ -72,7 +70,7 @@ namespace Draberix.Pdv.Mobile.Pages
                 grid.Children[2].Style = root.GetResource<Style>("TextBlockBlackStyle");
                 grid.Children[2].SetBinding(Label.TextProperty, new Binding("Name", BindingMode.OneWay));
                 grid.Children[3].SetValue(Grid.ColumnProperty, 3);
-                grid.Children[3].SetValue(Label.FontFamilyProperty, "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light");
+                grid.Children[3].SetValue(Label.FontFamilyProperty, FontAwesomeLight);
                 grid.Children[3].SetValue(View.HorizontalOptionsProperty, LayoutOptions.StartAndExpand);
                 grid.Children[3].Style = root.GetResource<Style>("TextBoxIconStyle");
                 grid.Children[3].SetValue(Label.TextProperty, "\uf105");

@@ -1,16 +1,14 @@
 using System.Collections.Generic;
 using System.Linq;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class ChooseCompanyPage : MvxContentPage<ChooseCompanyViewModel>
     {
-        private sealed partial class di
+        private sealed partial class FilteredCompanyRowTemplate
         {
             internal object[] parentValues;
             internal ChooseCompanyPage root;
@@ -72,7 +70,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 var iconLabel = new Label();
                 Grid.SetColumn(iconLabel, 3);
-                iconLabel.FontFamily = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light";
+                iconLabel.FontFamily = FontAwesomeLight;
                 iconLabel.HorizontalOptions = LayoutOptions.StartAndExpand;
                 iconLabel.Style = (Style)FindResource("TextBoxIconStyle");
                 iconLabel.Text = "\uF105";
