@@ -41,7 +41,7 @@ namespace Draberix.Payment.Application.Models
         /// Turns a terminal return code into a PaymentReturn with a Portuguese message. The
         /// returned Code is usually the input code, except for -222 and for codes not listed here.
         /// </summary>
-        public PaymentReturn MessageReturnFromCode(int code, string exceptionMessage = default(string))
+        public PaymentReturn MessageReturnFromCode(int code, string exceptionMessage = null)
         {
             var result = new PaymentReturn();
 
@@ -221,7 +221,7 @@ namespace Draberix.Payment.Application.Models
             // Any non-null text is appended after a comma, even an empty one. For example, code 4
             // with "timeout" gives "Código da loja inválido., timeout", and an empty string leaves
             // a trailing ", ".
-            result.Message = exceptionMessage != default(string) ? $"{result.Message}, {exceptionMessage}" : result.Message;
+            result.Message = exceptionMessage != null ? $"{result.Message}, {exceptionMessage}" : result.Message;
 
             return result;
         }
