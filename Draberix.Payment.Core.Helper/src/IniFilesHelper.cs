@@ -130,10 +130,10 @@ namespace Draberix.Payment.Core.Helper
         /// <returns>True if the section was successfully added, otherwise it returns false.</returns>
         public bool AddSection(string sectionName)
         {
-            var tmp = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
+            var newSection = new Dictionary<string, string>(StringComparer.InvariantCultureIgnoreCase);
             // An existing section with the same name is replaced by an empty one, and its keys are
             // lost. The method always returns true.
-            _iniDictionary[sectionName] = tmp;
+            _iniDictionary[sectionName] = newSection;
 
 
             return true;
