@@ -11,14 +11,13 @@ namespace Draberix.Payment.Infrastructure
     public class InfrastructureModule : Autofac.Module
     {
         /// <summary>
-        /// Facade over the selected terminal service, caching the server state, PIN pad
-        /// configuration and version after calls that succeed.
+        /// Registers the types found in the namespace scan, then the two payment services by name.
         /// </summary>
         protected override void Load(ContainerBuilder builder)
         {
             // The namespace prefix check also matches nested namespaces such as Services, so the
             // two types registered below are already picked up here.
-            var repositories = System.Reflection.Assembly.GetAssembly(typeof(InfrastructureModule)).GetTypes()
+            var types = System.Reflection.Assembly.GetAssembly(typeof(InfrastructureModule)).GetTypes()
                 .Where(n => n.FullName != null && n.FullName.StartsWith("Draberix.Payment.Infrastructure") && !n.IsInterface)
                 .OrderBy(n => n.FullName)
                 .Distinct()
@@ -26,7 +25,7 @@ namespace Draberix.Payment.Infrastructure
 
             // Types with no interfaces register as nothing resolvable, so only interface-backed
             // classes become injectable.
-            repositories.ForEach(n => { builder.RegisterType(n).AsImplementedInterfaces(); });
+            types.ForEach(n => { builder.RegisterType(n).AsImplementedInterfaces(); });
 
             // These explicit registrations repeat the scan; with Autofac the last registration for
             // an interface wins by default.

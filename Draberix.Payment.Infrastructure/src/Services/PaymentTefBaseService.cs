@@ -152,8 +152,7 @@ namespace Draberix.Payment.Infrastructure.Services
         /// <returns>Resultado do processo</returns>
         public async Task<PaymentResult> ConfigureTef()
         {
-            var result = await _paymentTefService.ConfigureTef();
-            return result;
+            return await _paymentTefService.ConfigureTef();
         }
 
         /// <summary>
