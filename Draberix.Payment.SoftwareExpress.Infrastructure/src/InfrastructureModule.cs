@@ -1,6 +1,4 @@
 using Autofac;
-using Autofac.Core;
-using System;
 using System.Linq;
 using System.Reflection;
 using Draberix.Payment.SoftwareExpress.Infrastructure.Services;

@@ -237,12 +237,12 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
                 if (result.ReturnMessage.Code == 1)
                 {
-                    var auxBufferInfo = new byte[256];
-                    var returnMethodExecution = CliSiTef32I.ObtemInformacoesPinPad(auxBufferInfo);
+                    var pinPadInfo = new byte[256];
+                    var returnMethodExecution = CliSiTef32I.ObtemInformacoesPinPad(pinPadInfo);
 
                     if (returnMethodExecution == 0)
                     {
-                        PinPadConfiguration = FillInfoData(auxBufferInfo);
+                        PinPadConfiguration = FillInfoData(pinPadInfo);
                         result.ReturnMessage = result.MessageReturnFromCode(1);
                     }
                     else
@@ -260,8 +260,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
         public Task<PaymentResult> GetTefVersion()
         {
-            var buffer = new byte[100];
-            var output = new byte[100];
+            var cliSiTefIVersion = new byte[100];
+            var cliSiTefVersion = new byte[100];
 
             FoldersStructure(true);
             var result = CheckDlls();
@@ -270,10 +270,10 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             {
                 try
                 {
-                    var returnMethodExecution = CliSiTef32I.ObtemVersao(output, buffer);
+                    var returnMethodExecution = CliSiTef32I.ObtemVersao(cliSiTefVersion, cliSiTefIVersion);
                     if (returnMethodExecution == 0)
                     {
-                        TefVersion = _stringHelper.ExtractTerminator(output);
+                        TefVersion = _stringHelper.ExtractTerminator(cliSiTefVersion);
                         result.ReturnMessage = result.MessageReturnFromCode(1);
                     }
                     else
@@ -444,9 +444,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             IsTefServerAvailable = false;
             // Function 111 is run only to find out whether the server answers.
             // IsTefServerAvailable is set from the message in command 22.
-            var tefResult = await ExecuteSiTefTransaction(111, true, 0m, "", null, "/0", "/0");
-
-            return tefResult;
+            return await ExecuteSiTefTransaction(111, true, 0m, "", null, "/0", "/0");
         }
 
         private void LoadCliSiTefIni()
@@ -505,9 +503,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
             _transactions = new PaymentTransaction { Pending = new PaymentTransaction.PendingData() };
 
-            var tefResult = await ExecuteSiTefTransaction(110, true, 0m, operationOrderCode, taxDateTime, "", "{TipoTratamento=4}");
-
-            return tefResult;
+            return await ExecuteSiTefTransaction(110, true, 0m, operationOrderCode, taxDateTime, "", "{TipoTratamento=4}");
         }
 
         public async Task<PaymentResult> ManagementMenuCardTransactions(string operationOrderCode, decimal amountValue)
@@ -517,9 +513,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
             _transactions = new PaymentTransaction { Pending = new PaymentTransaction.PendingData() };
 
-            var tefResult = await ExecuteSiTefTransaction(0, true, amountValue, operationOrderCode, taxDateTime, "", "{TipoTratamento=4}");
-
-            return tefResult;
+            return await ExecuteSiTefTransaction(0, true, amountValue, operationOrderCode, taxDateTime, "", "{TipoTratamento=4}");
         }
 
         public async Task<PaymentResult> StartFunction(PaymentType paymentType,
@@ -534,11 +528,11 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
             switch (paymentType)
             {
-                case PaymentType.Credit: function = 2; break;
+                case PaymentType.Credit: function = (int)PaymentType.Credit; break;
                 case PaymentType.Debit: function = 3; break;
                 case PaymentType.Pix: function = 4; break;
                 case PaymentType.PixRefund: function = 130; break;
-                case PaymentType.ConsultFiscalTax: function = 130; break;
+                case PaymentType.ConsultFiscalTax: function = (int)PaymentType.Consult; break;
                 case PaymentType.PixFullCancel: function = 211; break;
                 case PaymentType.PixPartialCancel: function = 210; break;
             }
@@ -552,9 +546,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             _transactions.TextByStore = "";
             CurrentSubmenu = 0;
 
-            var tefResult = await ExecuteSiTefTransaction(function, finishProcess, value, operationOrderCode, taxDateTime, operatorId, additionalParameters);
-
-            return tefResult;
+            return await ExecuteSiTefTransaction(function, finishProcess, value, operationOrderCode, taxDateTime, operatorId, additionalParameters);
         }
 
         public Task<PaymentResult> FinalizeTransaction(bool isCancel, string operationOrderCode, DateTime taxDateTime)
@@ -604,28 +596,24 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
             try
             {
-                var resultContinueTransaction = 10000;
-
                 // The -1 sent to the continue call asks the library to abort the pending
                 // interaction, and its last command is still handled.
-                resultContinueTransaction = CliSiTef32I.ContinuaFuncaoSiTefInterativo(out var returnCommand,
-                                                                                      out var returnFiledType,
-                                                                                      out var returnMinSize,
-                                                                                      out var returnMaxSize,
-                                                                                      buffer,
-                                                                                      20000,
-                                                                                      -1);
-
-                var resultProcess = new PaymentResult();
+                var resultContinueTransaction = CliSiTef32I.ContinuaFuncaoSiTefInterativo(out var returnCommand,
+                                                                                          out var returnFieldType,
+                                                                                          out var returnMinSize,
+                                                                                          out var returnMaxSize,
+                                                                                          buffer,
+                                                                                          20000,
+                                                                                          -1);
 
                 if (resultContinueTransaction == 10000 || resultContinueTransaction == 0)
                 {
-                    resultProcess = await ProcessCommands(returnCommand,
-                                                          resultContinueTransaction,
-                                                          returnFiledType,
-                                                          returnMinSize, 
-                                                          returnMaxSize,
-                                                          buffer);
+                    await ProcessCommands(returnCommand,
+                                          resultContinueTransaction,
+                                          returnFieldType,
+                                          returnMinSize, 
+                                          returnMaxSize,
+                                          buffer);
                 }
             }
             catch (Exception)
@@ -637,7 +625,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
         public async Task<PaymentResult> ConsulTaxDocument(string operationOrderCode, DateTime taxDateTime)
         {
-            return await ExecuteSiTefTransaction(130, true, 0m, operationOrderCode, taxDateTime, "/0", "/0");
+            return await ExecuteSiTefTransaction((int)PaymentType.Consult, true, 0m, operationOrderCode, taxDateTime, "/0", "/0");
         }
 
         public async Task<PaymentResult> LoadPinPadTables()
@@ -646,9 +634,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
             _transactions = new PaymentTransaction { Pending = new PaymentTransaction.PendingData() };
 
-            var tefResult = await ExecuteSiTefTransaction(772, true, 0m, "", taxDateTime, "", "{TipoTratamento=4}");
-
-            return tefResult;
+            return await ExecuteSiTefTransaction(772, true, 0m, "", taxDateTime, "", "{TipoTratamento=4}");
         }
 
         public Task<PaymentResult> WritePinPadMessage(string message)
@@ -747,8 +733,8 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
         {
 
             var result = new PaymentResult();
-            var aux = System.Text.Encoding.ASCII.GetBytes("");
-            var aux2 = System.Text.Encoding.ASCII.GetBytes("");
+            var accessKey = System.Text.Encoding.ASCII.GetBytes("");
+            var identifier = System.Text.Encoding.ASCII.GetBytes("");
             var buffer = new byte[20000];
             
             InputValueFromPinPad = new List<string>();
@@ -779,7 +765,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
                 var bufferData = pinPadData.FieldType669Bytes();
 
-                var returnExecution = CliSiTef32I.ObtemDadoPinPadDiretoEx(aux, aux2, bufferData, buffer);
+                var returnExecution = CliSiTef32I.ObtemDadoPinPadDiretoEx(accessKey, identifier, bufferData, buffer);
 
                 if (returnExecution == 0)
                 {
@@ -832,7 +818,6 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             _interruptByPos = false;
             _currentAnsweredQuestion = null;
             _interruptByClient = false;
-            _interruptByPos = false;
             _interruptByNoServerAvailable = false;
             _previousMenu = false;
             // The amount is formatted with two decimals in the library's form whatever the
@@ -847,7 +832,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
             inputOperatorIdBytes = System.Text.Encoding.ASCII.GetBytes(operatorId);
             inputAdditionalParametersBytes = System.Text.Encoding.ASCII.GetBytes(additionalParameters);
 
-            var resultContinueTransaction = 0;
+            var commandBehavior = 0;
             _pinPadError = 0;
 
             try
@@ -871,12 +856,12 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                     while (resultReturnMethodExecution == 10000)
                     {
                         resultReturnMethodExecution = CliSiTef32I.ContinuaFuncaoSiTefInterativo(out var returnCommand,
-                                                                                                out var returnFiledType,
+                                                                                                out var returnFieldType,
                                                                                                 out var returnMinSize,
                                                                                                 out var returnMaxSize,
                                                                                                 buffer,
                                                                                                 20000,
-                                                                                                resultContinueTransaction);
+                                                                                                commandBehavior);
 
                         PaymentResult resultProcess = new PaymentResult();
 
@@ -884,7 +869,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                         {
                             resultProcess = await ProcessCommands(returnCommand,
                                                                   resultReturnMethodExecution,
-                                                                  returnFiledType,
+                                                                  returnFieldType,
                                                                   returnMinSize,
                                                                   returnMaxSize,
                                                                   buffer);
@@ -904,25 +889,25 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                         // interrupt, and an interrupt wins over going back one field.
                         if (_previousMenu)
                         {
-                            resultContinueTransaction = 1;
+                            commandBehavior = 1;
                             _previousMenu = false;
                         }
                         else
                         {
                             if (_interruptByPos || _interruptByClient || _interruptByNoServerAvailable)
                             {
-                                resultContinueTransaction = -1;
+                                commandBehavior = -1;
                             }
                             else
                             {
                                 if (_previousField)
                                 {
-                                    resultContinueTransaction = 1;
+                                    commandBehavior = 1;
                                     _previousField = false;
                                 }
                                 else
                                 {
-                                    resultContinueTransaction = 0;
+                                    commandBehavior = 0;
                                 }
                             }
 
@@ -933,7 +918,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                     // "N"; a stop for lack of server overrides both the operator and the client
                     // flag, so the result code becomes -222 instead of -22 or -23.
                     _interruptByPos = (_interruptByPos || resultReturnMethodExecution == -12 || (resultReturnMethodExecution == -43 && _currentAnsweredQuestion?.ToUpper() == "N")) && !_interruptByNoServerAvailable;
-                    _interruptByClient = (_interruptByClient ? _interruptByClient : resultReturnMethodExecution == -6) && !_interruptByNoServerAvailable;
+                    _interruptByClient = (_interruptByClient || resultReturnMethodExecution == -6) && !_interruptByNoServerAvailable;
                     result.PinPadError = _pinPadError;
 
                     if (!_interruptByClient && !_interruptByPos && !_interruptByNoServerAvailable)
@@ -1215,8 +1200,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                             // any other field gets the amount given to StartFunction.
                             if (returnFieldType == 504)
                             {
-                                var aux = 0.00m;
-                                ReturnValueToBuffer(aux.ToString("0.00", AmountCulture));
+                                ReturnValueToBuffer(0.00m.ToString("0.00", AmountCulture));
                             }
                             else if (returnFieldType == 146)
                             {
@@ -1297,7 +1281,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                             }
                             else if (returnFieldType == 1190) //RECUPERAR cartao
                             {
-                                _transactions.TextByStore = $"Digite os últimos 4 digitos do cartão.";
+                                _transactions.TextByStore = "Digite os últimos 4 digitos do cartão.";
                                 await SendInfoToOperator();
 
                                 // The mask is as long as the largest size the library allows.
@@ -1670,10 +1654,10 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                         }
                     case 4100:
                         {
-                            var auxMsgServerAvail = _stringHelper.ExtractTerminator(information);
+                            var serverMessage = _stringHelper.ExtractTerminator(information);
 
-                            _transactions.TextByStore = auxMsgServerAvail;
-                            _transactions.TextByClient = auxMsgServerAvail;
+                            _transactions.TextByStore = serverMessage;
+                            _transactions.TextByClient = serverMessage;
 
                             _interruptByNoServerAvailable = true;
                             break;
@@ -1706,12 +1690,12 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
         {
             // Each answer is padded with zero bytes up to the 20000 bytes that
             // ContinuaFuncaoSiTefInterativo is told it may use.
-            ReturnBuffer = System.Text.Encoding.ASCII.GetBytes($"{"0"}{new string('\0', 19999)}");
+            ReturnBuffer = System.Text.Encoding.ASCII.GetBytes($"0{new string('\0', 19999)}");
         }
 
         private void ReturnNoToBuffer()
         {
-            ReturnBuffer = System.Text.Encoding.ASCII.GetBytes($"{"1"}{new string('\0', 19999)}");
+            ReturnBuffer = System.Text.Encoding.ASCII.GetBytes($"1{new string('\0', 19999)}");
         }
 
         private void ReturnOptionToBuffer(string option)
@@ -1792,7 +1776,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
         private List<string> ConvertByteArrayToFieldType670(byte[] byteArray)
         {
-            var auxResult = new List<string>();
+            var fields = new List<string>();
 
             // The layout is a 2-digit field count, then a 2-digit length for each field followed
             // by that many characters. For example, "0204ABCD03XYZ" gives "ABCD" and "XYZ".
@@ -1805,7 +1789,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
 
                 for (var i = 0; i < quantityOfFields; i++)
                 {
-                    auxResult.Add(dataInfo.Substring(fieldInitialIndex, fieldFinalIndex));
+                    fields.Add(dataInfo.Substring(fieldInitialIndex, fieldFinalIndex));
                     fieldInitialIndex += fieldFinalIndex;
 
                     if (fieldInitialIndex < dataInfo.Length)
@@ -1816,7 +1800,7 @@ namespace Draberix.Payment.SoftwareExpress.Infrastructure.Services
                 }
             }
 
-            return auxResult;
+            return fields;
         }
 
         public Task<bool> SendAnswerToQuestion(string answer)
