@@ -100,13 +100,13 @@ namespace Draberix.Pdv.Mobile.Pages
         private void SetTemplates()
         {
             ListMarketingClassification.ItemTemplate = new DataTemplate(new MarketingClassificationTemplate { parentValues = new object[] { ListMarketingClassification, this }, root = this }.LoadDataTemplate);
-            ListProducts.ItemTemplate = new DataTemplate(new bx { parentValues = new object[] { ListProducts, this }, root = this }.LoadDataTemplate);
+            ListProducts.ItemTemplate = new DataTemplate(new ProductTemplate { parentValues = new object[] { ListProducts, this }, root = this }.LoadDataTemplate);
             ListCart.ItemTemplate = new DataTemplate(new CartItemTemplate { parentValues = new object[] { ListCart, this }, root = this }.LoadDataTemplate);
             ListComboCart.ItemTemplate = new DataTemplate(new ComboCartItemTemplate { parentValues = new object[] { ListComboCart, this }, root = this }.LoadDataTemplate);
-            ListOrderCheckLinked.ItemTemplate = new DataTemplate(new cy { parentValues = new object[] { ListOrderCheckLinked, this }, root = this }.LoadDataTemplate);
+            ListOrderCheckLinked.ItemTemplate = new DataTemplate(new LinkedOrderCheckTemplate { parentValues = new object[] { ListOrderCheckLinked, this }, root = this }.LoadDataTemplate);
             OrderCheckDestinationCollection.ItemTemplate = new DataTemplate(new OrderCheckDestinationTemplate { parentValues = new object[] { OrderCheckDestinationCollection, this }, root = this }.LoadDataTemplate);
-            ListOrderCheckSource.ItemTemplate = new DataTemplate(new de { parentValues = new object[] { ListOrderCheckSource, this }, root = this }.LoadDataTemplate);
-            ListServiceCharges.ItemTemplate = new DataTemplate(new dh { parentValues = new object[] { ListServiceCharges, this }, root = this }.LoadDataTemplate);
+            ListOrderCheckSource.ItemTemplate = new DataTemplate(new OrderCheckSourceTemplate { parentValues = new object[] { ListOrderCheckSource, this }, root = this }.LoadDataTemplate);
+            ListServiceCharges.ItemTemplate = new DataTemplate(new ServiceChargeTemplate { parentValues = new object[] { ListServiceCharges, this }, root = this }.LoadDataTemplate);
             ListReportedPaymentForms.ItemTemplate = new DataTemplate(new PaymentFormTemplate { parentValues = new object[] { ListReportedPaymentForms, this }, root = this }.LoadDataTemplate);
             ListPaymentTerms.ItemTemplate = new DataTemplate(new PaymentTermTemplate { parentValues = new object[] { ListPaymentTerms, this }, root = this }.LoadDataTemplate);
             PaymentGroupList.ItemTemplate = new DataTemplate(LoadPaymentGroupDataTemplate);

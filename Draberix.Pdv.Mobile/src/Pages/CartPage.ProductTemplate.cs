@@ -18,7 +18,7 @@ namespace Draberix.Pdv.Mobile.Pages{
             await ViewModel.ProdutoSelect((CartItemModel)((Button)sender).CommandParameter);
         }
 
-        private sealed partial class bx
+        private sealed partial class ProductTemplate
         {
             internal object[] parentValues;
             internal CartPage root;
@@ -49,7 +49,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 nameFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(5d));
                 BindingExtension nameFrameColorBinding = new BindingExtension();
                 nameFrameColorBinding.Path = "BackGroundColor";
-                nameFrameColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(bkx, bky, new[] { new Tuple<Func<CartItemModel, object>, string>(bkz, "BackGroundColor") });
+                nameFrameColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetNameFrameColor, SetNameFrameColor, new[] { new Tuple<Func<CartItemModel, object>, string>(NameFrameColorSource, "BackGroundColor") });
                 nameFrame.SetBinding(VisualElement.BackgroundColorProperty, ((IMarkupExtension<BindingBase>)nameFrameColorBinding).ProvideValue(null));
                 nameFrame.SetValue(Frame.CornerRadiusProperty, 5f);
                 nameFrame.SetValue(VisualElement.HeightRequestProperty, 60d);
@@ -60,7 +60,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 // slot, so both bindings must change together.
                 nameFrameVisibleBinding.Converter = (IValueConverter)ProvideStaticResource("InvertBooleanConverter", new object[] { nameFrameVisibleBinding, nameFrame, contentGrid, itemGrid }, typeof(BindingExtension).GetRuntimeProperty("Converter"), scope, 1123, 57);
                 nameFrameVisibleBinding.Path = "ImageOk";
-                nameFrameVisibleBinding.TypedBinding = new TypedBinding<CartItemModel, bool>(bla, null, new[] { new Tuple<Func<CartItemModel, object>, string>(blb, "ImageOk") });
+                nameFrameVisibleBinding.TypedBinding = new TypedBinding<CartItemModel, bool>(GetNameFrameVisible, null, new[] { new Tuple<Func<CartItemModel, object>, string>(NameFrameVisibleSource, "ImageOk") });
                 nameFrame.SetBinding(VisualElement.IsVisibleProperty, ((IMarkupExtension<BindingBase>)nameFrameVisibleBinding).ProvideValue(null));
 
                 Grid nameGrid = new Grid();
@@ -69,7 +69,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 nameLabel.SetValue(Grid.RowProperty, 0);
                 BindingExtension nameLabelColorBinding = new BindingExtension();
                 nameLabelColorBinding.Path = "BackGroundColor";
-                nameLabelColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(blc, bld, new[] { new Tuple<Func<CartItemModel, object>, string>(ble, "BackGroundColor") });
+                nameLabelColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetNameLabelColor, SetNameLabelColor, new[] { new Tuple<Func<CartItemModel, object>, string>(NameLabelColorSource, "BackGroundColor") });
                 nameLabel.SetBinding(VisualElement.BackgroundColorProperty, ((IMarkupExtension<BindingBase>)nameLabelColorBinding).ProvideValue(null));
                 nameLabel.SetValue(Label.MaxLinesProperty, 3);
                 nameLabel.Style = (Style)ProvideStaticResource("TextBlockHiperSmallWhiteStyle", new object[] { nameLabel, nameGrid, nameFrame, contentGrid, itemGrid }, VisualElement.StyleProperty, scope, 1129, 65);
@@ -78,7 +78,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 // alike whether it is shown on the coloured box or over the picture.
                 nameLabelTextBinding.Converter = (IValueConverter)ProvideStaticResource("ToTitleCaseConverter", new object[] { nameLabelTextBinding, nameLabel, nameGrid, nameFrame, contentGrid, itemGrid }, typeof(BindingExtension).GetRuntimeProperty("Converter"), scope, 1130, 65);
                 nameLabelTextBinding.Path = "ShortName";
-                nameLabelTextBinding.TypedBinding = new TypedBinding<CartItemModel, string>(blf, blg, new[] { new Tuple<Func<CartItemModel, object>, string>(blh, "ShortName") });
+                nameLabelTextBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetNameLabelText, SetNameLabelText, new[] { new Tuple<Func<CartItemModel, object>, string>(NameLabelTextSource, "ShortName") });
                 nameLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)nameLabelTextBinding).ProvideValue(null));
                 nameGrid.Children.Add(nameLabel);
                 nameFrame.SetValue(ContentView.ContentProperty, nameGrid);
@@ -89,7 +89,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 imageFrame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0d));
                 BindingExtension imageFrameColorBinding = new BindingExtension();
                 imageFrameColorBinding.Path = "BackGroundColor";
-                imageFrameColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(bli, blj, new[] { new Tuple<Func<CartItemModel, object>, string>(blk, "BackGroundColor") });
+                imageFrameColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetImageFrameColor, SetImageFrameColor, new[] { new Tuple<Func<CartItemModel, object>, string>(ImageFrameColorSource, "BackGroundColor") });
                 imageFrame.SetBinding(VisualElement.BackgroundColorProperty, ((IMarkupExtension<BindingBase>)imageFrameColorBinding).ProvideValue(null));
                 imageFrame.SetValue(Frame.CornerRadiusProperty, 5f);
                 imageFrame.SetValue(VisualElement.HeightRequestProperty, 60d);
@@ -97,7 +97,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 // is true. This is the counterpart of the name frame's binding above.
                 BindingExtension imageFrameVisibleBinding = new BindingExtension();
                 imageFrameVisibleBinding.Path = "ImageOk";
-                imageFrameVisibleBinding.TypedBinding = new TypedBinding<CartItemModel, bool>(bll, null, new[] { new Tuple<Func<CartItemModel, object>, string>(blm, "ImageOk") });
+                imageFrameVisibleBinding.TypedBinding = new TypedBinding<CartItemModel, bool>(GetImageFrameVisible, null, new[] { new Tuple<Func<CartItemModel, object>, string>(ImageFrameVisibleSource, "ImageOk") });
                 imageFrame.SetBinding(VisualElement.IsVisibleProperty, ((IMarkupExtension<BindingBase>)imageFrameVisibleBinding).ProvideValue(null));
 
                 Grid imageGrid = new Grid();
@@ -112,7 +112,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 imageSource.CachingEnabled = true;
                 BindingExtension imageUrlBinding = new BindingExtension();
                 imageUrlBinding.Path = "ImageUrl";
-                imageUrlBinding.TypedBinding = new TypedBinding<CartItemModel, string>(bln, blo, new[] { new Tuple<Func<CartItemModel, object>, string>(blp, "ImageUrl") });
+                imageUrlBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetImageUrl, SetImageUrl, new[] { new Tuple<Func<CartItemModel, object>, string>(ImageUrlSource, "ImageUrl") });
                 imageSource.SetBinding(UriImageSource.UriProperty, ((IMarkupExtension<BindingBase>)imageUrlBinding).ProvideValue(null));
                 productImage.SetValue(Image.SourceProperty, imageSource);
                 imageGrid.Children.Add(productImage);
@@ -122,7 +122,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 overlayGrid.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(0d));
                 BindingExtension overlayColorBinding = new BindingExtension();
                 overlayColorBinding.Path = "BackGroundColor";
-                overlayColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(blq, blr, new[] { new Tuple<Func<CartItemModel, object>, string>(bls, "BackGroundColor") });
+                overlayColorBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetOverlayColor, SetOverlayColor, new[] { new Tuple<Func<CartItemModel, object>, string>(OverlayColorSource, "BackGroundColor") });
                 overlayGrid.SetBinding(VisualElement.BackgroundColorProperty, ((IMarkupExtension<BindingBase>)overlayColorBinding).ProvideValue(null));
                 // The overlay and the stack inside it are each at 0.5 opacity. Opacity multiplies
                 // down the tree, so the stack renders at 0.25. The label is a child of the grid,
@@ -143,7 +143,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 BindingExtension overlayTextBinding = new BindingExtension();
                 overlayTextBinding.Converter = (IValueConverter)ProvideStaticResource("ToTitleCaseConverter", new object[] { overlayTextBinding, overlayLabel, overlayGrid, imageGrid, imageFrame, contentGrid, itemGrid }, typeof(BindingExtension).GetRuntimeProperty("Converter"), scope, 1164, 69);
                 overlayTextBinding.Path = "ShortName";
-                overlayTextBinding.TypedBinding = new TypedBinding<CartItemModel, string>(blt, blu, new[] { new Tuple<Func<CartItemModel, object>, string>(blv, "ShortName") });
+                overlayTextBinding.TypedBinding = new TypedBinding<CartItemModel, string>(GetOverlayText, SetOverlayText, new[] { new Tuple<Func<CartItemModel, object>, string>(OverlayTextSource, "ShortName") });
                 overlayLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)overlayTextBinding).ProvideValue(null));
                 overlayGrid.Children.Add(overlayLabel);
                 imageGrid.Children.Add(overlayGrid);
@@ -162,7 +162,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 // separator follow the device settings.
                 priceBinding.StringFormat = "{0:C}";
                 priceBinding.Path = "SellPrice";
-                priceBinding.TypedBinding = new TypedBinding<CartItemModel, double?>(blw, blx, new[] { new Tuple<Func<CartItemModel, object>, string>(bly, "SellPrice") });
+                priceBinding.TypedBinding = new TypedBinding<CartItemModel, double?>(GetPrice, SetPrice, new[] { new Tuple<Func<CartItemModel, object>, string>(PriceSource, "SellPrice") });
                 priceLabel.SetBinding(Label.TextProperty, ((IMarkupExtension<BindingBase>)priceBinding).ProvideValue(null));
                 priceGrid.Children.Add(priceLabel);
                 contentGrid.Children.Add(priceGrid);
@@ -177,7 +177,7 @@ namespace Draberix.Pdv.Mobile.Pages{
                 selectButton.SetValue(VisualElement.BackgroundColorProperty, Color.Transparent);
                 BindingExtension itemBinding = new BindingExtension();
                 itemBinding.Path = ".";
-                itemBinding.TypedBinding = new TypedBinding<CartItemModel, CartItemModel>(blz, null, null);
+                itemBinding.TypedBinding = new TypedBinding<CartItemModel, CartItemModel>(SelectItem, null, null);
                 selectButton.SetBinding(Button.CommandParameterProperty, ((IMarkupExtension<BindingBase>)itemBinding).ProvideValue(null));
                 // The handler belongs to the page instance (root), not to the item. The item
                 // reaches it through CommandParameter, which is bound to the whole CartItemModel
@@ -216,35 +216,35 @@ namespace Draberix.Pdv.Mobile.Pages{
             // Typed accessors of the CartItemModel paths the tile binds: getters give the value and
             // whether the path could be followed, setters write it back, handlers give the object
             // whose change refreshes the binding.
-            private static (string, bool) bkx(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
-            private static void bky(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
-            private static object bkz(CartItemModel item) => item;
-            private static (bool, bool) bla(CartItemModel item) => item == null ? default((bool, bool)) : (item.ImageOk, true);
-            private static object blb(CartItemModel item) => item;
-            private static (string, bool) blc(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
-            private static void bld(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
-            private static object ble(CartItemModel item) => item;
-            private static (string, bool) blf(CartItemModel item) => item == null ? default((string, bool)) : (item.ShortName, true);
-            private static void blg(CartItemModel item, string value) { if (item != null) item.ShortName = value; }
-            private static object blh(CartItemModel item) => item;
-            private static (string, bool) bli(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
-            private static void blj(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
-            private static object blk(CartItemModel item) => item;
-            private static (bool, bool) bll(CartItemModel item) => item == null ? default((bool, bool)) : (item.ImageOk, true);
-            private static object blm(CartItemModel item) => item;
-            private static (string, bool) bln(CartItemModel item) => item == null ? default((string, bool)) : (item.ImageUrl, true);
-            private static void blo(CartItemModel item, string value) { if (item != null) item.ImageUrl = value; }
-            private static object blp(CartItemModel item) => item;
-            private static (string, bool) blq(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
-            private static void blr(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
-            private static object bls(CartItemModel item) => item;
-            private static (string, bool) blt(CartItemModel item) => item == null ? default((string, bool)) : (item.ShortName, true);
-            private static void blu(CartItemModel item, string value) { if (item != null) item.ShortName = value; }
-            private static object blv(CartItemModel item) => item;
-            private static (double?, bool) blw(CartItemModel item) => item == null ? default((double?, bool)) : (item.SellPrice, true);
-            private static void blx(CartItemModel item, double? value) { if (item != null) item.SellPrice = value; }
-            private static object bly(CartItemModel item) => item;
-            private static (CartItemModel, bool) blz(CartItemModel item) => (item, true);
+            private static (string, bool) GetNameFrameColor(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void SetNameFrameColor(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object NameFrameColorSource(CartItemModel item) => item;
+            private static (bool, bool) GetNameFrameVisible(CartItemModel item) => item == null ? default((bool, bool)) : (item.ImageOk, true);
+            private static object NameFrameVisibleSource(CartItemModel item) => item;
+            private static (string, bool) GetNameLabelColor(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void SetNameLabelColor(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object NameLabelColorSource(CartItemModel item) => item;
+            private static (string, bool) GetNameLabelText(CartItemModel item) => item == null ? default((string, bool)) : (item.ShortName, true);
+            private static void SetNameLabelText(CartItemModel item, string value) { if (item != null) item.ShortName = value; }
+            private static object NameLabelTextSource(CartItemModel item) => item;
+            private static (string, bool) GetImageFrameColor(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void SetImageFrameColor(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object ImageFrameColorSource(CartItemModel item) => item;
+            private static (bool, bool) GetImageFrameVisible(CartItemModel item) => item == null ? default((bool, bool)) : (item.ImageOk, true);
+            private static object ImageFrameVisibleSource(CartItemModel item) => item;
+            private static (string, bool) GetImageUrl(CartItemModel item) => item == null ? default((string, bool)) : (item.ImageUrl, true);
+            private static void SetImageUrl(CartItemModel item, string value) { if (item != null) item.ImageUrl = value; }
+            private static object ImageUrlSource(CartItemModel item) => item;
+            private static (string, bool) GetOverlayColor(CartItemModel item) => item == null ? default((string, bool)) : (item.BackGroundColor, true);
+            private static void SetOverlayColor(CartItemModel item, string value) { if (item != null) item.BackGroundColor = value; }
+            private static object OverlayColorSource(CartItemModel item) => item;
+            private static (string, bool) GetOverlayText(CartItemModel item) => item == null ? default((string, bool)) : (item.ShortName, true);
+            private static void SetOverlayText(CartItemModel item, string value) { if (item != null) item.ShortName = value; }
+            private static object OverlayTextSource(CartItemModel item) => item;
+            private static (double?, bool) GetPrice(CartItemModel item) => item == null ? default((double?, bool)) : (item.SellPrice, true);
+            private static void SetPrice(CartItemModel item, double? value) { if (item != null) item.SellPrice = value; }
+            private static object PriceSource(CartItemModel item) => item;
+            private static (CartItemModel, bool) SelectItem(CartItemModel item) => (item, true);
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        private sealed partial class de
+        private sealed partial class OrderCheckSourceTemplate
         {
             internal object[] parentValues;
             internal CartPage root;

@@ -8,7 +8,7 @@ namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        private sealed partial class cy
+        private sealed partial class LinkedOrderCheckTemplate
         {
             internal object[] parentValues;
             internal CartPage root;

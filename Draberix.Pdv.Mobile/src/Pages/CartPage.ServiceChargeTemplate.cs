@@ -4,7 +4,7 @@ namespace Draberix.Pdv.Mobile.Pages {
 	
 	public partial class CartPage : global::MvvmCross.Forms.Views.MvxContentPage<global::Draberix.Solus.Pdv.Application.ViewModels.CartViewModel> {
 		
-		private sealed partial class dh {
+		private sealed partial class ServiceChargeTemplate {
 			
 			internal object[] parentValues;
 			internal CartPage root;
