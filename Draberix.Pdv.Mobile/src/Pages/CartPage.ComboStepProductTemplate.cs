@@ -6,7 +6,7 @@ namespace Draberix.Pdv.Mobile.Pages
 {
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        private DataTemplate LoadDataTemplate()
+        private DataTemplate CreateComboStepProductTemplate()
         {
             // The factory runs once per tile, so every tile gets its own views and bindings.
             return new DataTemplate(() =>

@@ -35,7 +35,7 @@ namespace Draberix.Pdv.Mobile.Pages
             };
 
             this.BindingContextChanged += (sender, e) => OnAppearing();
-            btnCloseOrder.Clicked += (x, args) =>
+            btnCloseOrder.Clicked += (sender, args) =>
             {
                 // Each press flips the payment panel, so one button both opens and closes it.
                 stackPayment.IsVisible = !stackPayment.IsVisible;
@@ -116,7 +116,7 @@ namespace Draberix.Pdv.Mobile.Pages
             ListProductNotes.ItemTemplate = CreateProductNoteTemplate();
             itemWithObservationType.ItemTemplate = CreateProductNoteTypeTemplate();
             ListComboSteps.ItemTemplate = CreateComboStepTemplate();
-            ListProductsComboStep.ItemTemplate = LoadDataTemplate();
+            ListProductsComboStep.ItemTemplate = CreateComboStepProductTemplate();
             ListAlterComboStep.ItemTemplate = CreateAlterComboStepItemTemplate();
             ListAlterStepComboCart.ItemTemplate = CreateComboStepItemTemplate();
             TelerikListView.ItemTemplate = CreateSaleTemplate();
@@ -124,7 +124,7 @@ namespace Draberix.Pdv.Mobile.Pages
             ListOrders.ItemTemplate = new DataTemplate(CreateOrderCheckCell);
             ListOrderCheckItemsSource.ItemTemplate = CreateOrderCheckItemTemplate();
             ListOrderCheckItemsDestination.ItemTemplate = CreateOrderCheckDestinationItemTemplate();
-            ListOrderCheckItemValues.ItemTemplate = CreateCartItemTemplate();
+            ListOrderCheckItemValues.ItemTemplate = CreateOrderCheckItemValueTemplate();
             CollectionCartItemsOrdercheckMap.ItemTemplate = new DataTemplate(CreateCartItemView);
         }
 
@@ -135,7 +135,7 @@ namespace Draberix.Pdv.Mobile.Pages
         private void SetAdaptedHandlers()
         {
             listViewCartItems.ItemTapped += (sender, e) => listViewCartItems_ItemTapped(sender, new Models.TapEventArgs { Data = e.Item });
-            LVOrderCheck.SelectionChanged += (sender, e) => XkListView_SelectionChanged(sender, new Telerik.XamarinForms.Primitives.ListView.ListViewSelectionChangedEventArgs
+            LVOrderCheck.SelectionChanged += (sender, e) => LVOrderCheck_SelectionChanged(sender, new Telerik.XamarinForms.Primitives.ListView.ListViewSelectionChangedEventArgs
             {
                 AddedItems = e.CurrentSelection.Except(e.PreviousSelection).ToList(),
                 RemovedItems = e.PreviousSelection.Except(e.CurrentSelection).ToList()
@@ -153,7 +153,7 @@ namespace Draberix.Pdv.Mobile.Pages
             };
         }
 
-        private void XkListView_SelectionChanged(object sender, Telerik.XamarinForms.Primitives.ListView.ListViewSelectionChangedEventArgs e)
+        private void LVOrderCheck_SelectionChanged(object sender, Telerik.XamarinForms.Primitives.ListView.ListViewSelectionChangedEventArgs e)
         {
             // Each toggle flips the details panel, so the net effect depends on both lists.
             // Selecting a first check (added A, none removed) shows it. Switching from A to B

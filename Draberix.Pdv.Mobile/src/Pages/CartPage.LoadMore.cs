@@ -16,17 +16,17 @@ namespace Draberix.Pdv.Mobile.Pages
         private void OnLoadMore(object sender, EventArgs e)
         {
             // Integer division rounds down, so 60 items gives 2, then 3 after the increment.
-            var totalItens = (ViewModel.cart.Count / 25);
+            var totalItens = ViewModel.cart.Count / 25;
             totalItens++;
 
             // With 60 items and MoreItens at 0 this is 75; each earlier call adds 25 more through
             // MoreItens.
-            var setEleventCount = totalItens * 25;
-            setEleventCount += ViewModel.MoreItens;
+            var shownItemCount = totalItens * 25;
+            shownItemCount += ViewModel.MoreItens;
 
             // Load-more is hidden on an exact match with the cart size, and once a tap has shown
             // the whole cart.
-            if (setEleventCount == ViewModel.cart.Count)
+            if (shownItemCount == ViewModel.cart.Count)
             {
                 ViewModel.ShowLoadMore = false;
             }
@@ -41,7 +41,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
                 // Every item is hidden first and then only a leading run is shown; Math.Min keeps
                 // the index inside the cart.
-                var visibleCount = Math.Min(setEleventCount, ViewModel.cart.Count);
+                var visibleCount = Math.Min(shownItemCount, ViewModel.cart.Count);
                 for (int i = 0; i < visibleCount; i++)
                 {
                     ViewModel.cart[i].VisibleItem = true;

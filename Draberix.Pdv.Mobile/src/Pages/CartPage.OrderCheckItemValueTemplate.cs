@@ -11,7 +11,7 @@ namespace Draberix.Pdv.Mobile.Pages
 {   
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
-        private DataTemplate CreateCartItemTemplate()
+        private DataTemplate CreateOrderCheckItemValueTemplate()
         {
             // The factory runs once per realized cell, so each row gets its own label and numeric
             // input rather than sharing controls.
