@@ -128,7 +128,7 @@ namespace Draberix.Pdv.Mobile.Pages {
 				var removeIcon = new Label();
 				removeIcon.Style = (Style)FindStaticResource("ButtonRemoveItemsStyle");
 				removeIcon.Text = "\uF2ED";
-				removeIcon.FontFamily = (string)new OnPlatform<string> { Default = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light" };
+				removeIcon.FontFamily = new OnPlatform<string> { Default = "Font Awesome 6 Pro-Light-300.otf#Font Awesome 6 Pro Light" };
 				removeGrid.Children.Add(removeIcon);
 
 				item.Children.Add(removeGrid);
@@ -146,7 +146,7 @@ namespace Draberix.Pdv.Mobile.Pages {
 					if (value is VisualElement element && element.Resources != null && element.Resources.TryGetValue(key, out var resource))
 						return resource;
 				}
-				return global::Xamarin.Forms.Application.Current.Resources[key];
+				return Xamarin.Forms.Application.Current.Resources[key];
 			}
 
 			/// <summary>

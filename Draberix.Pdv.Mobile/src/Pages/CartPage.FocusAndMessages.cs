@@ -10,7 +10,7 @@ namespace Draberix.Pdv.Mobile.Pages
 {
    public partial class CartPage : MvxContentPage<CartViewModel>
    {
-      private void OnAppearing(object sender, System.EventArgs e)
+      private void OnAppearing(object sender, EventArgs e)
       {
          // The inner call queues the focus work once more, so it runs only after whatever was
          // already queued on the main thread behind the outer call.

@@ -189,7 +189,7 @@ namespace Draberix.Pdv.Mobile.Pages
             viewmodel.ReprocessNfFCeContingencySalesCommand.Execute();
         }
 
-        void ChangePaymentTypedValueTapped(System.Object sender, System.EventArgs e)
+        void ChangePaymentTypedValueTapped(object sender, EventArgs e)
         {
             var viewmodel = (CartViewModel)DataContext;
             // The tap parameter must be a string set on the gesture in XAML; any other type makes

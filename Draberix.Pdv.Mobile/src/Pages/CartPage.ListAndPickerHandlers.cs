@@ -103,7 +103,6 @@ namespace Draberix.Pdv.Mobile.Pages
             var valuePath = new ValueTuple<ProductComboStep, bool>(comboStep, true);
             // Keyed by step name, paired with true so every step is shown as selected.
             e.SelectionValuePaths[comboStep.Name] = valuePath;
-            return;
         }
 
         public void PickerDataSource_OnSelectionValuePathChanged(object sender, EventArgs e)

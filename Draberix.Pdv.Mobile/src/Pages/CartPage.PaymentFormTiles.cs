@@ -1,8 +1,9 @@
 using Draberix.Solus.Pdv.Application.ViewModels;
+using MvvmCross.Forms.Views;
 using Xamarin.Forms;
 namespace Draberix.Pdv.Mobile.Pages
 {
-	public partial class CartPage : global::MvvmCross.Forms.Views.MvxContentPage<CartViewModel> {
+	public partial class CartPage : MvxContentPage<CartViewModel> {
 		private DataTemplate CreatePaymentFormTemplate()
 		{
 			// The factory runs once per item, so each item gets its own Label and Frame.

@@ -1,7 +1,9 @@
 namespace Draberix.Pdv.Mobile.Pages {
+    using Draberix.Solus.Pdv.Application.ViewModels;
+    using MvvmCross.Forms.Views;
     using Xamarin.Forms;
 
-    public partial class CartPage : global::MvvmCross.Forms.Views.MvxContentPage<global::Draberix.Solus.Pdv.Application.ViewModels.CartViewModel> {
+    public partial class CartPage : MvxContentPage<CartViewModel> {
 
         private object LoadPaymentGroupDataTemplate() {
             var frame = new Frame {

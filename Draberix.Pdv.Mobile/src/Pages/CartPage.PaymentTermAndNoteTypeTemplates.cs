@@ -66,8 +66,7 @@ namespace Draberix.Pdv.Mobile.Pages
 				// Label is passed before frame, so a style on the label itself overrides one of
 				// the same key on the frame.
 				label.Style = (Style)CartPage.FindStaticResource("TextBlockSmallWhiteStyle", this.parentValues, label, frame);
-				BindingBase bindingBase = new Binding("PaymentTermName", BindingMode.OneWay);
-				label.SetBinding(Label.TextProperty, bindingBase);
+				label.SetBinding(Label.TextProperty, new Binding("PaymentTermName", BindingMode.OneWay));
 				frame.SetValue(ContentView.ContentProperty, label);
 				return frame;
 			}
@@ -85,16 +84,14 @@ namespace Draberix.Pdv.Mobile.Pages
 				Grid grid = new Grid();
 				Frame frame = new Frame();
 				frame.SetValue(Xamarin.Forms.Layout.PaddingProperty, new Thickness(1.0));
-				BindingBase bindingBase = new Binding("Color", BindingMode.OneWay);
 				// The background follows the bound item's Color, so every note type tile can show
 				// a different color.
-				frame.SetBinding(VisualElement.BackgroundColorProperty, bindingBase);
+				frame.SetBinding(VisualElement.BackgroundColorProperty, new Binding("Color", BindingMode.OneWay));
 				frame.SetValue(Frame.BorderColorProperty, Color.White);
 				frame.SetValue(Frame.CornerRadiusProperty, 5f);
 				// Searched in the order label, then grid, then frame.
 				label.Style = (Style)CartPage.FindStaticResource("TextBlockGrayStyle", this.parentValues, label, grid, frame);
-				BindingBase bindingBase2 = new Binding("ProductNoteType", BindingMode.OneWay);
-				label.SetBinding(Label.TextProperty, bindingBase2);
+				label.SetBinding(Label.TextProperty, new Binding("ProductNoteType", BindingMode.OneWay));
 				label.SetValue(View.VerticalOptionsProperty, LayoutOptions.FillAndExpand);
 				grid.Children.Add(label);
 				frame.SetValue(ContentView.ContentProperty, grid);

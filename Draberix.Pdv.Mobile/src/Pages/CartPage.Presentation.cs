@@ -1,32 +1,32 @@
-#pragma warning disable CS1591
+using Draberix.Solus.Pdv.Application.ViewModels;
+using MvvmCross.Forms.Presenters.Attributes;
+using MvvmCross.Forms.Views;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
 namespace Draberix.Pdv.Mobile.Pages {
-    using MvvmCross.Forms.Presenters.Attributes;
-    using MvvmCross.Forms.Views;
-    
-    
-    [Xamarin.Forms.Xaml.XamlCompilationAttribute(Xamarin.Forms.Xaml.XamlCompilationOptions.Compile)]
-    [MvxContentPagePresentationAttribute(WrapInNavigationPage=false)]
-    public partial class CartPage : MvvmCross.Forms.Views.MvxContentPage<Draberix.Solus.Pdv.Application.ViewModels.CartViewModel> {
-        private static Xamarin.Forms.BindingBase CreateItemBinding() {
-            var binding = new Xamarin.Forms.Binding();
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    [MvxContentPagePresentation(WrapInNavigationPage=false)]
+    public partial class CartPage : MvxContentPage<CartViewModel> {
+        private static BindingBase CreateItemBinding() {
+            var binding = new Binding();
             binding.Path = ".";
-            binding.Mode = Xamarin.Forms.BindingMode.Default;
+            binding.Mode = BindingMode.Default;
             return binding;
         }
 
-        private static Xamarin.Forms.BindingBase CreateProductShortNameBinding() {
-            var binding = new Xamarin.Forms.Binding();
+        private static BindingBase CreateProductShortNameBinding() {
+            var binding = new Binding();
             binding.Path = "ProductShortName";
-            binding.Mode = Xamarin.Forms.BindingMode.Default;
+            binding.Mode = BindingMode.Default;
             return binding;
         }
 
-        private static Xamarin.Forms.BindingBase CreateTotalValueBinding() {
-            var binding = new Xamarin.Forms.Binding();
+        private static BindingBase CreateTotalValueBinding() {
+            var binding = new Binding();
             binding.Path = "TotalValue";
-            binding.Mode = Xamarin.Forms.BindingMode.Default;
+            binding.Mode = BindingMode.Default;
             return binding;
         }
     }
 }
-#pragma warning restore CS1591

@@ -1,8 +1,10 @@
+using Draberix.Solus.Pdv.Application.ViewModels;
+using MvvmCross.Forms.Views;
 using Xamarin.Forms;
 
 namespace Draberix.Pdv.Mobile.Pages {
 	
-	public partial class CartPage : global::MvvmCross.Forms.Views.MvxContentPage<global::Draberix.Solus.Pdv.Application.ViewModels.CartViewModel> {
+	public partial class CartPage : MvxContentPage<CartViewModel> {
 		
 		private sealed partial class ServiceChargeTemplate {
 			

@@ -18,9 +18,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (bool, bool) GetProductNoteGridIsVisible1(CartViewModel viewModel)
         {
-            // target is only a typed alias of viewModel here, so one-step paths need no cast.
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.ProductNoteGridIsVisible, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.ProductNoteGridIsVisible, true);
         }
 
         /// <summary>
@@ -73,15 +71,13 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (ProductNote, bool) GetProductNoteSelected1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((ProductNote, bool)) : (target.ProductNoteSelected, true);
+            return viewModel == null ? default((ProductNote, bool)) : (viewModel.ProductNoteSelected, true);
         }
 
         private static void SetProductNoteSelected1(CartViewModel viewModel, ProductNote value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.ProductNoteSelected = value;
+                viewModel.ProductNoteSelected = value;
         }
 
         private static object ProductNoteSelected1Source(CartViewModel viewModel)
@@ -94,8 +90,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (MvxAsyncCommand, bool) GetConfirmAddOrRemoveItemCommand1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((MvxAsyncCommand, bool)) : (target.ConfirmAddOrRemoveItemCommand, true);
+            return viewModel == null ? default((MvxAsyncCommand, bool)) : (viewModel.ConfirmAddOrRemoveItemCommand, true);
         }
 
         private static object ConfirmAddOrRemoveItemCommand1Source(CartViewModel viewModel)
@@ -108,8 +103,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (bool, bool) GetAddOrRemoveItemOk1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.AddOrRemoveItemOk, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.AddOrRemoveItemOk, true);
         }
 
         private static object AddOrRemoveItemOk1Source(CartViewModel viewModel)
@@ -119,8 +113,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetDigitQuantityItemCart1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.DigitQuantityItemCart, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.DigitQuantityItemCart, true);
         }
 
         private static object DigitQuantityItemCart1Source(CartViewModel viewModel)
@@ -134,8 +127,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (bool, bool) GetDigitQuantityItemCart2(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.DigitQuantityItemCart, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.DigitQuantityItemCart, true);
         }
 
         private static object DigitQuantityItemCart2Source(CartViewModel viewModel)
@@ -168,8 +160,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (MvxAsyncCommand, bool) GetGoBackCommand1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((MvxAsyncCommand, bool)) : (target.GoBackCommand, true);
+            return viewModel == null ? default((MvxAsyncCommand, bool)) : (viewModel.GoBackCommand, true);
         }
 
         private static object GoBackCommand1Source(CartViewModel viewModel)
@@ -233,8 +224,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetAddSellPriceItemCart1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.AddSellPriceItemCart, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.AddSellPriceItemCart, true);
         }
 
         private static object AddSellPriceItemCart1Source(CartViewModel viewModel)
@@ -267,8 +257,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (MvxAsyncCommand, bool) GetGoBackCommand2(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((MvxAsyncCommand, bool)) : (target.GoBackCommand, true);
+            return viewModel == null ? default((MvxAsyncCommand, bool)) : (viewModel.GoBackCommand, true);
         }
 
         private static object GoBackCommand2Source(CartViewModel viewModel)
@@ -282,15 +271,13 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (double, bool) GetAddSellPriceTypValue1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((double, bool)) : (target.AddSellPriceTypValue, true);
+            return viewModel == null ? default((double, bool)) : (viewModel.AddSellPriceTypValue, true);
         }
 
         private static void SetAddSellPriceTypValue1(CartViewModel viewModel, double value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.AddSellPriceTypValue = value;
+                viewModel.AddSellPriceTypValue = value;
         }
 
         private static object AddSellPriceTypValue1Source(CartViewModel viewModel)
@@ -304,15 +291,13 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (string, bool) GetItemObservation1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((string, bool)) : (target.ItemObservation, true);
+            return viewModel == null ? default((string, bool)) : (viewModel.ItemObservation, true);
         }
 
         private static void SetItemObservation1(CartViewModel viewModel, string value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.ItemObservation = value;
+                viewModel.ItemObservation = value;
         }
 
         private static object ItemObservation1Source(CartViewModel viewModel)
@@ -322,8 +307,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetProductNoteGridIsVisible2(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.ProductNoteGridIsVisible, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.ProductNoteGridIsVisible, true);
         }
 
         private static object ProductNoteGridIsVisible2Source(CartViewModel viewModel)
@@ -337,15 +321,13 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (CustomObservableCollection<ProductNoteTypeObject>, bool) GetProductNoteTypeObserver1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((CustomObservableCollection<ProductNoteTypeObject>, bool)) : (target.ProductNoteTypeObserver, true);
+            return viewModel == null ? default((CustomObservableCollection<ProductNoteTypeObject>, bool)) : (viewModel.ProductNoteTypeObserver, true);
         }
 
         private static void SetProductNoteTypeObserver1(CartViewModel viewModel, CustomObservableCollection<ProductNoteTypeObject> value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.ProductNoteTypeObserver = value;
+                viewModel.ProductNoteTypeObserver = value;
         }
 
         private static object ProductNoteTypeObserver1Source(CartViewModel viewModel)
@@ -355,15 +337,13 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (ProductNoteTypeObject, bool) GetProductNoteTypeObjectSelected1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((ProductNoteTypeObject, bool)) : (target.ProductNoteTypeObjectSelected, true);
+            return viewModel == null ? default((ProductNoteTypeObject, bool)) : (viewModel.ProductNoteTypeObjectSelected, true);
         }
 
         private static void SetProductNoteTypeObjectSelected1(CartViewModel viewModel, ProductNoteTypeObject value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.ProductNoteTypeObjectSelected = value;
+                viewModel.ProductNoteTypeObjectSelected = value;
         }
 
         private static object ProductNoteTypeObjectSelected1Source(CartViewModel viewModel)
@@ -373,8 +353,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetProductNoteGridIsVisible3(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.ProductNoteGridIsVisible, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.ProductNoteGridIsVisible, true);
         }
 
         private static object ProductNoteGridIsVisible3Source(CartViewModel viewModel)
@@ -407,15 +386,13 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (ProductNote, bool) GetProductNoteSelected2(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((ProductNote, bool)) : (target.ProductNoteSelected, true);
+            return viewModel == null ? default((ProductNote, bool)) : (viewModel.ProductNoteSelected, true);
         }
 
         private static void SetProductNoteSelected2(CartViewModel viewModel, ProductNote value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.ProductNoteSelected = value;
+                viewModel.ProductNoteSelected = value;
         }
 
         private static object ProductNoteSelected2Source(CartViewModel viewModel)
@@ -425,8 +402,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (MvxAsyncCommand, bool) GetConfirmAddOrRemoveItemCommand2(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((MvxAsyncCommand, bool)) : (target.ConfirmAddOrRemoveItemCommand, true);
+            return viewModel == null ? default((MvxAsyncCommand, bool)) : (viewModel.ConfirmAddOrRemoveItemCommand, true);
         }
 
         private static object ConfirmAddOrRemoveItemCommand2Source(CartViewModel viewModel)
@@ -436,8 +412,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetAddOrRemoveItemOk2(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.AddOrRemoveItemOk, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.AddOrRemoveItemOk, true);
         }
 
         /// <summary>
@@ -445,9 +420,8 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static void SetAddOrRemoveItemOk2(CartViewModel viewModel, bool value)
         {
-            var target = viewModel;
             if (viewModel != null)
-                target.AddOrRemoveItemOk = value;
+                viewModel.AddOrRemoveItemOk = value;
         }
 
         private static object AddOrRemoveItemOk2Source(CartViewModel viewModel)
@@ -457,8 +431,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetComboGrid1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.ComboGrid, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.ComboGrid, true);
         }
 
         private static object ComboGrid1Source(CartViewModel viewModel)
@@ -472,8 +445,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (MvxCommand, bool) GetCancelCommand1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((MvxCommand, bool)) : (target.CancelCommand, true);
+            return viewModel == null ? default((MvxCommand, bool)) : (viewModel.CancelCommand, true);
         }
 
         private static object CancelCommand1Source(CartViewModel viewModel)
@@ -483,8 +455,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (CustomObservableCollection<ProductComboStep>, bool) GetComboSteps1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((CustomObservableCollection<ProductComboStep>, bool)) : (target.ComboSteps, true);
+            return viewModel == null ? default((CustomObservableCollection<ProductComboStep>, bool)) : (viewModel.ComboSteps, true);
         }
 
         private static object ComboSteps1Source(CartViewModel viewModel)
@@ -494,8 +465,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (bool, bool) GetComboIsSelected1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.ComboIsSelected, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.ComboIsSelected, true);
         }
 
         private static object ComboIsSelected1Source(CartViewModel viewModel)
@@ -542,8 +512,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (bool, bool) GetQuantityItemStepCombo1(CartViewModel viewModel)
         {
-            var target = viewModel;
-            return viewModel == null ? default((bool, bool)) : (target.QuantityItemStepCombo, true);
+            return viewModel == null ? default((bool, bool)) : (viewModel.QuantityItemStepCombo, true);
         }
 
         private static object QuantityItemStepCombo1Source(CartViewModel viewModel)

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Enums;
+using Draberix.Solus.Pdv.Application.ViewModels.Models;
+using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
 using Xamarin.Forms;
 
@@ -14,7 +17,7 @@ namespace Draberix.Pdv.Mobile.Pages
         {
             // Every handler here assumes BindingContext is a CartViewModel; the cast throws
             // otherwise.
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.RefreshOrderCheckView();
             vm.IsLoading = false;
             vm.MenuIsOpen = false;
@@ -26,7 +29,7 @@ namespace Draberix.Pdv.Mobile.Pages
         }
         private void GridReprocessButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.MenuIsOpen = false;
             vm.SetReprocessingSales();
@@ -34,7 +37,7 @@ namespace Draberix.Pdv.Mobile.Pages
         }
         private void GoToPlatformPageButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.MenuIsOpen = false;
             
@@ -44,7 +47,7 @@ namespace Draberix.Pdv.Mobile.Pages
         }
         private void GridLogOutButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.MenuIsOpen = false;
             vm.LogOutCommand.Execute();
@@ -52,14 +55,14 @@ namespace Draberix.Pdv.Mobile.Pages
         }
         private void LabelRightTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.IsPopupOpen = true;
         }
 
         private void GridConsumerButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             // Both the popup control and the view model flag are cleared, so the popup closes
             // whether or not the binding has updated yet.
             RadPopupCartView.IsOpen = false;
@@ -71,7 +74,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridCashierCloseButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupCartView.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -81,7 +84,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridWithdrawalButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupCartView.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -91,7 +94,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridSuplierButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupCartView.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -101,7 +104,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridCancelCouponButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupCartView.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -111,7 +114,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void OrdeTapGestureRecognizer_OnTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.MenuIsOpen = false;
             // False selects order mode and true selects fiscal mode. Both go through the same
@@ -121,7 +124,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void FiscalModeTapGestureRecognizer_OnTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.MenuIsOpen = false;
             vm.ChangeFiscalModeCommand.Execute(true);
@@ -153,14 +156,14 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void LabelRightOrderCheckMapTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.IsPopupOpen = true;
         }
 
         private void GridReconnectButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Reconectar";
             // A reconnect refreshes the table map under the Connect action instead of asking for a
@@ -172,7 +175,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridPasswordGeneratorTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Gerar senha";
             // The password action always goes through the code prompt, even when a check is
@@ -184,7 +187,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridCloseButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             // When fiscal mode menus are disabled, this tap does nothing and the popup stays open.
             // When the cashier is closed, the popup closes without asking for a code.
             if (ViewModel.MenuToFiscalModeIsEnable)
@@ -193,7 +196,7 @@ namespace Draberix.Pdv.Mobile.Pages
                 {
                     vm.DigitTitle = "Fechar";
                     vm.OrderCheckAction = OrderCheckAction.Close;
-                    vm.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.InquiryComanda;
+                    vm.OperationState.Status = OperationStateStatus.InquiryComanda;
                     vm.DigitCodeCommand.Execute();
                 }
 
@@ -203,7 +206,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridTransferButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsPopupOpen = false;
             // True comes from the cart popup. The order-check popup passes false.
             vm.ExecuteTransferCommand(true);
@@ -211,11 +214,11 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridConsultButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Consultar";
             vm.OrderCheckAction = OrderCheckAction.Show;
-            vm.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.InquiryComanda;
+            vm.OperationState.Status = OperationStateStatus.InquiryComanda;
 
             // A visible order check is acted on directly. Otherwise the user is asked to type the
             // check code, and DigitTitle becomes the heading of that prompt.
@@ -229,11 +232,11 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridListButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Emitir conta";
             vm.OrderCheckAction = OrderCheckAction.PrintList;
-            vm.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.InquiryComanda;
+            vm.OperationState.Status = OperationStateStatus.InquiryComanda;
 
             // Same rule as Consult: print straight away for a visible check, or ask for its code
             // first.
@@ -247,11 +250,11 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridBloqButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Bloquear";
             vm.OrderCheckAction = OrderCheckAction.Block;
-            vm.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.InquiryComanda;
+            vm.OperationState.Status = OperationStateStatus.InquiryComanda;
 
             // Same rule as Consult: block the visible check, or ask for its code first.
             if (vm.OrderCheckIsVisible)
@@ -264,18 +267,18 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridPaymentButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Dividir";
             vm.OrderCheckAction = OrderCheckAction.Split;
-            vm.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.InquiryComanda;
+            vm.OperationState.Status = OperationStateStatus.InquiryComanda;
             // Split only records the action and status here. No command runs from this tap.
             vm.IsPopupOpen = false;
         }
         
         private void GridPrintListMultipleButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             
             vm.IsLoading = false;
             // Multiple actions switch to the selection list instead of the code prompt.
@@ -287,7 +290,7 @@ namespace Draberix.Pdv.Mobile.Pages
         
         private void GridCloseMultipleButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
 
             // Same gate as the single close. Multiple close is offered only while fiscal mode
             // menus are enabled.
@@ -303,11 +306,11 @@ namespace Draberix.Pdv.Mobile.Pages
         
         private void GridCancelButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.DigitTitle = "Cancelar";
             vm.OrderCheckAction = OrderCheckAction.Cancel;
-            vm.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.InquiryComanda;
+            vm.OperationState.Status = OperationStateStatus.InquiryComanda;
 
             if (vm.OrderCheckIsVisible)
                 vm.CancelOrderCheckCommand.Execute(false);
@@ -327,7 +330,7 @@ namespace Draberix.Pdv.Mobile.Pages
             ListOrders.EndRefresh();
             // This cast requires ItemsSource to be an ObservableCollection of OrderCheckModel; any
             // other source throws here. An empty list gives null, and nothing is scrolled.
-            var lastItem = ((ObservableCollection<Solus.Pdv.Application.ViewModels.Models.OrderCheckModels.OrderCheckModel>) ListOrders.ItemsSource).LastOrDefault();
+            var lastItem = ((ObservableCollection<OrderCheckModel>) ListOrders.ItemsSource).LastOrDefault();
             if (lastItem != null)
             {
                 ListOrders.ScrollTo(lastItem, ScrollToPosition.MakeVisible, true);
@@ -340,13 +343,13 @@ namespace Draberix.Pdv.Mobile.Pages
        /// </summary>
        private async void GridOrderCheckCloseButtonTapped(object sender, EventArgs e)
         {
-            var viewModel = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var viewModel = (CartViewModel) BindingContext;
             if (viewModel.CheckCashierIsOpen())
             {
                 viewModel.IsPopupOpen = false;
                 viewModel.IsOrderCheckPopupOpen = false;
                 viewModel.OrderCheckAction = OrderCheckAction.Close;
-                viewModel.OperationState.Status = Solus.Pdv.Application.ViewModels.Models.OperationStateStatus.TableMap;
+                viewModel.OperationState.Status = OperationStateStatus.TableMap;
 
                 // If there is no current check or no linked list, the null comparison is false, so
                 // the close is treated as a single close.
@@ -374,7 +377,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridOrderCheckTransferButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             // Transfer runs first, then both popups close, so the transfer starts from the current
             // check selection.
             vm.ExecuteTransferCommand(false);
@@ -384,7 +387,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridOrderCheckConsultButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.ConsultOrderCheckCommand.Execute();
             vm.IsPopupOpen = false;
@@ -394,7 +397,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridOrderCheckListButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.PrintListCommand.Execute(); 
             vm.IsPopupOpen = false;
@@ -403,7 +406,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridOrderCheckBloqButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.BlockOrderCheckCommand.Execute();
             vm.IsPopupOpen = false;
@@ -412,7 +415,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridOrderCheckPaymentButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             // This only closes the popups. No payment command runs from the order-check popup.
             vm.IsLoading = false;
             vm.IsPopupOpen = false;
@@ -421,7 +424,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridTableButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.TableChangeCommand.Execute();
             vm.IsPopupOpen = false;
@@ -430,7 +433,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridOrderCheckCancelButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.CancelOrderCheckCommand.Execute();
             vm.IsPopupOpen = false;
@@ -439,7 +442,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void LabelRightOrderCheckTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.IsOrderCheckPopupOpen = true;
         }
@@ -449,7 +452,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridConsumerPaymentButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             // The payment popup is closed on the control directly, as the cart popup is above.
             RadPopupPayment.IsOpen = false;
             vm.IsPopupOpen = false;
@@ -459,7 +462,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridConsumerNamePaymentButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupPayment.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -476,7 +479,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridDiscountCouponButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupPayment.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -485,7 +488,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void GridObservationButtonTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             RadPopupPayment.IsOpen = false;
             vm.IsPopupOpen = false;
             vm.IsLoading = false;
@@ -494,7 +497,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void LabelRightPaymentTapped(object sender, EventArgs e)
         {
-            var vm = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var vm = (CartViewModel) BindingContext;
             vm.IsLoading = false;
             vm.IsPopupOpen = true;
         }
@@ -516,13 +519,13 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
         {
-            ((Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext).IsLoading = false;
+            ((CartViewModel) BindingContext).IsLoading = false;
             AnimationIn();
         }
 
         private void AnimationIn()
         {
-            var viewModel = (Solus.Pdv.Application.ViewModels.CartViewModel) BindingContext;
+            var viewModel = (CartViewModel) BindingContext;
             viewModel.IsLoading = false;
             // The payment command runs before the animation starts, so the panel's contents are
             // requested before it becomes visible.
