@@ -83,11 +83,10 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void TapGestureRecognizer_Tapped_4(object sender, EventArgs e)
         {
-            var viewmodel = ViewModel;
             // Values are treated before the total payment form is confirmed; the confirmation
             // depends on that order.
-            viewmodel.TreatmentValuesCommand.Execute();
-            viewmodel.ConfirmTotalPaymentForm.Execute();
+            ViewModel.TreatmentValuesCommand.Execute();
+            ViewModel.ConfirmTotalPaymentForm.Execute();
         }
 
         private void TapGestureRecognizer_Tapped_6(object sender, EventArgs e)

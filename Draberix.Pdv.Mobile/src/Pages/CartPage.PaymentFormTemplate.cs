@@ -39,8 +39,7 @@ namespace Draberix.Pdv.Mobile.Pages {
                 txtPaymentForm.Padding = new Thickness(5, 0, 0, 0);
                 txtPaymentForm.BackgroundColor = (Color)FindStaticResource("BlueDefault");
                 txtPaymentForm.Style = (Style)FindStaticResource("TextBlockWhiteStyle");
-                var bindingConverterTotalPaymentForm = new Binding("PaymentFormName", converter: (IValueConverter)FindStaticResource("ToTitleCaseConverter"));
-                txtPaymentForm.SetBinding(Label.TextProperty, bindingConverterTotalPaymentForm);
+                txtPaymentForm.SetBinding(Label.TextProperty, new Binding("PaymentFormName", converter: (IValueConverter)FindStaticResource("ToTitleCaseConverter")));
                 gridMain.Children.Add(txtPaymentForm);
 
                 Grid.SetColumn(txtTotalPaymentForm, 2);
@@ -52,8 +51,7 @@ namespace Draberix.Pdv.Mobile.Pages {
                 txtTotalPaymentForm.HorizontalTextAlignment = TextAlignment.Center;
                 txtTotalPaymentForm.Keyboard = Keyboard.Numeric;
                 txtTotalPaymentForm.ReturnType = ReturnType.Next;
-                var bindingCurrencyConverter = new Binding("ReportedValue", converter: (IValueConverter)FindStaticResource("CurrencyConverter"));
-                txtTotalPaymentForm.SetBinding(Entry.TextProperty, bindingCurrencyConverter);
+                txtTotalPaymentForm.SetBinding(Entry.TextProperty, new Binding("ReportedValue", converter: (IValueConverter)FindStaticResource("CurrencyConverter")));
                 txtTotalPaymentForm.TextColor = (Color)FindStaticResource("Gray350");
                 txtTotalPaymentForm.VerticalTextAlignment = TextAlignment.Center;
                 tgClickToEdit.Tapped += root.TapGestureRecognizer_Tapped_5;

@@ -505,13 +505,12 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private void Switch_OnToggled(object sender, ToggledEventArgs e)
         {
-            var result = (Switch) sender;
-            var vm = ViewModel;
+            var percentageSwitch = (Switch) sender;
             // The switch state sets percentage mode. The confirm command's availability is then
             // checked again, because a change of discount mode can change whether confirming is
             // allowed.
-            vm.PercentageDiscount = result.IsToggled;
-            vm.CanExecuteConfirmOperationCommand();
+            ViewModel.PercentageDiscount = percentageSwitch.IsToggled;
+            ViewModel.CanExecuteConfirmOperationCommand();
         }
 
         /// <summary>
