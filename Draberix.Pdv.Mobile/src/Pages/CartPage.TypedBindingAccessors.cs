@@ -31,13 +31,12 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (List<ProductNote>, bool) GetProductNotes1(CartViewModel viewModel)
         {
-            // target is typed as object so the same variable can hold each step of the path. The
-            // assignment inside the condition moves it to the selected cart item, and the cast
-            // back reads ProductNotes from it.
-            var target = (object)viewModel;
+            // target holds the last step of the path: the assignment inside the condition sets it
+            // to the selected cart item, and ProductNotes is read from it.
+            CartModel target;
             // A null view model and a missing selected item both give (null, false), not an empty
             // list.
-            return viewModel == null || (target = ((CartViewModel)target).ItemCartModelSelected) == null ? default((List<ProductNote>, bool)) : (((CartModel)target).ProductNotes, true);
+            return viewModel == null || (target = viewModel.ItemCartModelSelected) == null ? default((List<ProductNote>, bool)) : (target.ProductNotes, true);
         }
 
         /// <summary>
@@ -46,9 +45,9 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static void SetProductNotes1(CartViewModel viewModel, List<ProductNote> value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).ItemCartModelSelected) != null)
-                ((CartModel)target).ProductNotes = value;
+            CartModel target;
+            if (viewModel != null && (target = viewModel.ItemCartModelSelected) != null)
+                target.ProductNotes = value;
         }
 
         private static object ProductNotes1Source(CartViewModel viewModel)
@@ -137,15 +136,15 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (string, bool) GetProductName1(CartViewModel viewModel)
         {
-            var target = (object)viewModel;
-            return viewModel == null || (target = ((CartViewModel)target).ItemCartModelSelected) == null ? default((string, bool)) : (((CartModel)target).ProductName, true);
+            CartModel target;
+            return viewModel == null || (target = viewModel.ItemCartModelSelected) == null ? default((string, bool)) : (target.ProductName, true);
         }
 
         private static void SetProductName1(CartViewModel viewModel, string value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).ItemCartModelSelected) != null)
-                ((CartModel)target).ProductName = value;
+            CartModel target;
+            if (viewModel != null && (target = viewModel.ItemCartModelSelected) != null)
+                target.ProductName = value;
         }
 
         private static object ProductName1Source(CartViewModel viewModel)
@@ -174,15 +173,15 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (bool, bool) GetProductUnitCanBeFractioned1(CartViewModel viewModel)
         {
-            var target = (object)viewModel;
-            return viewModel == null || (target = ((CartViewModel)target).ItemCartModelSelected) == null ? default((bool, bool)) : (((CartModel)target).ProductUnitCanBeFractioned, true);
+            CartModel target;
+            return viewModel == null || (target = viewModel.ItemCartModelSelected) == null ? default((bool, bool)) : (target.ProductUnitCanBeFractioned, true);
         }
 
         private static void SetProductUnitCanBeFractioned1(CartViewModel viewModel, bool value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).ItemCartModelSelected) != null)
-                ((CartModel)target).ProductUnitCanBeFractioned = value;
+            CartModel target;
+            if (viewModel != null && (target = viewModel.ItemCartModelSelected) != null)
+                target.ProductUnitCanBeFractioned = value;
         }
 
         private static object ProductUnitCanBeFractioned1Source(CartViewModel viewModel)
@@ -201,15 +200,15 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (bool, bool) GetProductUnitCanBeFractioned2(CartViewModel viewModel)
         {
-            var target = (object)viewModel;
-            return viewModel == null || (target = ((CartViewModel)target).ItemCartModelSelected) == null ? default((bool, bool)) : (((CartModel)target).ProductUnitCanBeFractioned, true);
+            CartModel target;
+            return viewModel == null || (target = viewModel.ItemCartModelSelected) == null ? default((bool, bool)) : (target.ProductUnitCanBeFractioned, true);
         }
 
         private static void SetProductUnitCanBeFractioned2(CartViewModel viewModel, bool value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).ItemCartModelSelected) != null)
-                ((CartModel)target).ProductUnitCanBeFractioned = value;
+            CartModel target;
+            if (viewModel != null && (target = viewModel.ItemCartModelSelected) != null)
+                target.ProductUnitCanBeFractioned = value;
         }
 
         private static object ProductUnitCanBeFractioned2Source(CartViewModel viewModel)
@@ -234,15 +233,15 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (string, bool) GetProductName2(CartViewModel viewModel)
         {
-            var target = (object)viewModel;
-            return viewModel == null || (target = ((CartViewModel)target).ItemCartModelSelected) == null ? default((string, bool)) : (((CartModel)target).ProductName, true);
+            CartModel target;
+            return viewModel == null || (target = viewModel.ItemCartModelSelected) == null ? default((string, bool)) : (target.ProductName, true);
         }
 
         private static void SetProductName2(CartViewModel viewModel, string value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).ItemCartModelSelected) != null)
-                ((CartModel)target).ProductName = value;
+            CartModel target;
+            if (viewModel != null && (target = viewModel.ItemCartModelSelected) != null)
+                target.ProductName = value;
         }
 
         private static object ProductName2Source(CartViewModel viewModel)
@@ -363,15 +362,15 @@ namespace Draberix.Pdv.Mobile.Pages
 
         private static (List<ProductNote>, bool) GetProductNotes2(CartViewModel viewModel)
         {
-            var target = (object)viewModel;
-            return viewModel == null || (target = ((CartViewModel)target).ItemCartModelSelected) == null ? default((List<ProductNote>, bool)) : (((CartModel)target).ProductNotes, true);
+            CartModel target;
+            return viewModel == null || (target = viewModel.ItemCartModelSelected) == null ? default((List<ProductNote>, bool)) : (target.ProductNotes, true);
         }
 
         private static void SetProductNotes2(CartViewModel viewModel, List<ProductNote> value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).ItemCartModelSelected) != null)
-                ((CartModel)target).ProductNotes = value;
+            CartModel target;
+            if (viewModel != null && (target = viewModel.ItemCartModelSelected) != null)
+                target.ProductNotes = value;
         }
 
         private static object ProductNotes2Source(CartViewModel viewModel)
@@ -479,8 +478,8 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static (string, bool) GetComboStepName1(CartViewModel viewModel)
         {
-            var target = (object)viewModel;
-            return viewModel == null || (target = ((CartViewModel)target).CurrentProductComboStep) == null ? default((string, bool)) : (((ProductComboStep)target).Name, true);
+            ProductComboStep target;
+            return viewModel == null || (target = viewModel.CurrentProductComboStep) == null ? default((string, bool)) : (target.Name, true);
         }
 
         /// <summary>
@@ -488,9 +487,9 @@ namespace Draberix.Pdv.Mobile.Pages
         /// </summary>
         private static void SetComboStepName1(CartViewModel viewModel, string value)
         {
-            var target = (object)viewModel;
-            if (viewModel != null && (target = ((CartViewModel)target).CurrentProductComboStep) != null)
-                ((ProductComboStep)target).Name = value;
+            ProductComboStep target;
+            if (viewModel != null && (target = viewModel.CurrentProductComboStep) != null)
+                target.Name = value;
         }
 
         private static object ComboStepName1Source(CartViewModel viewModel)
