@@ -24,12 +24,12 @@ namespace Draberix.Pdv.Mobile.Pages
             animation.Commit(this, "SlideOut", 16, 1000, Easing.CubicOut);
         }
 
-        private void TapGestureRecognizer_Tapped_1(object sender, EventArgs e)
+        private void PaymentBackTapped(object sender, EventArgs e)
         {
             AnimationOut();
         }
 
-        private void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
+        private void ChangePaymentValueTapped(object sender, EventArgs e)
         {
             if (ViewModel != null)
             {
@@ -52,7 +52,7 @@ namespace Draberix.Pdv.Mobile.Pages
             });
         }
 
-        private void TapGestureRecognizer_Tapped_2(object sender, EventArgs e)
+        private void ChangePaymentFormValueTapped(object sender, EventArgs e)
         {
 
             if (ViewModel != null)
@@ -69,7 +69,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         }
 
-        private void TapGestureRecognizer_Tapped_5(object sender, EventArgs e)
+        private void CancelSaleTapped(object sender, EventArgs e)
         {
             Dispatcher.BeginInvokeOnMainThread(() =>
             {
@@ -81,7 +81,7 @@ namespace Draberix.Pdv.Mobile.Pages
 
         }
 
-        private void TapGestureRecognizer_Tapped_4(object sender, EventArgs e)
+        private void ConfirmPaymentTapped(object sender, EventArgs e)
         {
             // Values are treated before the total payment form is confirmed; the confirmation
             // depends on that order.
@@ -89,7 +89,7 @@ namespace Draberix.Pdv.Mobile.Pages
             ViewModel.ConfirmTotalPaymentForm.Execute();
         }
 
-        private void TapGestureRecognizer_Tapped_6(object sender, EventArgs e)
+        private void ChangePaymentTermTapped(object sender, EventArgs e)
         {
             if (ViewModel != null)
             {
@@ -104,7 +104,7 @@ namespace Draberix.Pdv.Mobile.Pages
             });            
         }
 
-        private void TapGestureRecognizer_Tapped_7(object sender, EventArgs e)
+        private void AddHeadToOrderCheckTapped(object sender, EventArgs e)
         {
             // The null-conditional call skips the command when no view model is bound, but the
             // focus step below still runs.
@@ -208,7 +208,7 @@ namespace Draberix.Pdv.Mobile.Pages
             viewmodel.ReprintSalesCommand.Execute();
         }
 
-        private void TapGestureRecognizer_Tapped_8(object sender, EventArgs e)
+        private void ChangeMoneyChangeTapped(object sender, EventArgs e)
         {
 
             if (ViewModel != null)

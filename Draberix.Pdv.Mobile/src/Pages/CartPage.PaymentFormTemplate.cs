@@ -54,7 +54,7 @@ namespace Draberix.Pdv.Mobile.Pages {
                 txtTotalPaymentForm.SetBinding(Entry.TextProperty, new Binding("ReportedValue", converter: (IValueConverter)FindStaticResource("CurrencyConverter")));
                 txtTotalPaymentForm.TextColor = (Color)FindStaticResource("Gray350");
                 txtTotalPaymentForm.VerticalTextAlignment = TextAlignment.Center;
-                tgClickToEdit.Tapped += root.TapGestureRecognizer_Tapped_5;
+                tgClickToEdit.Tapped += root.CancelSaleTapped;
                 txtTotalPaymentForm.GestureRecognizers.Add(tgClickToEdit);
                 gridMain.Children.Add(txtTotalPaymentForm);
 

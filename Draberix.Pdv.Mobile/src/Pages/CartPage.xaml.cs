@@ -516,7 +516,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// <summary>
         /// Tapping clears the loading state before the payment panel slides in.
         /// </summary>
-        private void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+        private void PayTapped(object sender, EventArgs e)
         {
             ((CartViewModel) BindingContext).IsLoading = false;
             AnimationIn();
