@@ -125,7 +125,7 @@ namespace Draberix.Pdv.Mobile.Pages
         /// whole order check is moved; the flag is set before the transfer runs so the view model
         /// reads the target side.
         /// </summary>
-        private void DropGestureRecognizer_Drop(object sender, DropEventArgs e)
+        private void SourceItemsDrop(object sender, DropEventArgs e)
         {
             var viewmodel = (CartViewModel)DataContext;
             viewmodel.DestinationAdded = false;
@@ -142,7 +142,7 @@ namespace Draberix.Pdv.Mobile.Pages
             }
         }
 
-        private void DropGestureRecognizer_Drop_1(object sender, DropEventArgs e)
+        private void DestinationItemsDrop(object sender, DropEventArgs e)
         {
             var viewmodel = (CartViewModel)DataContext;
             viewmodel.DestinationAdded = true;
@@ -158,7 +158,7 @@ namespace Draberix.Pdv.Mobile.Pages
             }
         }
 
-        private void DropGestureRecognizer_Drop_2(object sender, DropEventArgs e)
+        private void SourceOrderCheckDrop(object sender, DropEventArgs e)
         {
             var viewmodel = (CartViewModel)DataContext;
             viewmodel.DestinationAdded = false;
@@ -169,7 +169,7 @@ namespace Draberix.Pdv.Mobile.Pages
             }
         }
 
-        private void DropGestureRecognizer_Drop_3(object sender, DropEventArgs e)
+        private void DestinationOrderCheckDrop(object sender, DropEventArgs e)
         {
             var viewmodel = (CartViewModel)DataContext;
             viewmodel.DestinationAdded = true;
