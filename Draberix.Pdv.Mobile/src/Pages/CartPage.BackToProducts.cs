@@ -1,15 +1,11 @@
-using Draberix.Pdv.Mobile.Helpers;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Telerik.XamarinForms.Input;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using Draberix.Solus.Pdv.Application;
 using System;
-using MvvmCross.ViewModels;
 using MvvmCross.Commands;
 using MvvmCross;
 using Draberix.Solus.Pdv.Application.Services;

@@ -1,11 +1,7 @@
-using System;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

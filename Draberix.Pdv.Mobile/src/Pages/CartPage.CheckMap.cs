@@ -1,11 +1,8 @@
 using System.Collections.ObjectModel;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
-using Xamarin.Essentials;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

@@ -1,12 +1,8 @@
-using System.Collections.Concurrent;
 using Draberix.Pdv.Mobile.Controls;
-using Draberix.Pdv.Mobile.Converters;
 using Draberix.Pdv.Mobile.Helpers;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

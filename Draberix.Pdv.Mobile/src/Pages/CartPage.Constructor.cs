@@ -2,13 +2,10 @@ using Draberix.Pdv.Mobile.MvvmCrossBindings.Converters;
 using Draberix.Solus.Pdv.Application.Models;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
-using MvvmCross.Binding.BindingContext;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using MvvmCross.ViewModels;
 using System.Linq;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

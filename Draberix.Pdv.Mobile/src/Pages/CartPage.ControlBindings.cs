@@ -1,8 +1,6 @@
 namespace Draberix.Pdv.Mobile.Pages
 {
-    using MvvmCross.Forms.Presenters.Attributes;
     using Xamarin.Forms;
-    using Xamarin.Forms.Xaml;
     using Draberix.Solus.Pdv.Application.ViewModels;
     using MvvmCross.Forms.Views;
     using Telerik.XamarinForms.Primitives;

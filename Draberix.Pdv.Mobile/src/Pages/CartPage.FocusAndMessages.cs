@@ -1,8 +1,6 @@
 using System;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 

@@ -1,15 +1,11 @@
 using System;
 using Draberix.Pdv.Mobile.Models;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
-using System.Collections.Generic;
 using System.Threading.Tasks;
 using Draberix.Solus.Pdv.Application.ApplicationModel.Cardapio;
-using Telerik.XamarinForms.DataControls;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

@@ -1,13 +1,10 @@
 using System;
-using telerikPrimitives = Telerik.XamarinForms.Primitives;
 using telerikInput = Telerik.XamarinForms.Input;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Xamarin.Essentials;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

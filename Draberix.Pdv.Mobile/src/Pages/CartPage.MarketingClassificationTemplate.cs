@@ -1,8 +1,6 @@
-using Draberix.Pdv.Mobile.Converters;
 using Draberix.Pdv.Mobile.Controls;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
-using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
 using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;
 using Telerik.XamarinForms.Primitives;
 using Telerik.XamarinForms.Input;
@@ -11,7 +9,6 @@ using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
-using Xamarin.Forms.Xaml;
 using MvvmCross.Forms.Presenters.Attributes;
 
 namespace Draberix.Pdv.Mobile.Pages

@@ -1,10 +1,8 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms.Internals;
-using Xamarin.Essentials;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 using Draberix.Pdv.Mobile.Controls;
 using Telerik.XamarinForms.Primitives;

@@ -1,14 +1,11 @@
 namespace Draberix.Pdv.Mobile.Pages
 {
-    using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
     using Draberix.Pdv.Mobile.Controls;
-    using Draberix.Solus.Pdv.Application.ViewModels;
     using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
     using MvvmCross.Forms.Presenters.Attributes;
     using Telerik.XamarinForms.Primitives;
     using Xamarin.Forms;
-    using Xamarin.Forms.Internals;
     using Xamarin.Forms.Xaml;
 
     public partial class CartPage 

@@ -1,10 +1,6 @@
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
-using Draberix.Solus.Pdv.Application.ViewModels.ModelsView;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
 
 namespace Draberix.Pdv.Mobile.Pages

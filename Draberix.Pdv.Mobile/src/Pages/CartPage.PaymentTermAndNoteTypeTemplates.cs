@@ -1,7 +1,6 @@
 namespace Draberix.Pdv.Mobile.Pages
 {
     using Draberix.Solus.Pdv.Application.ViewModels;
-    using Draberix.Solus.Pdv.Application.ViewModels.Models;
     using System.Collections.Generic;
     using Xamarin.Forms;
 

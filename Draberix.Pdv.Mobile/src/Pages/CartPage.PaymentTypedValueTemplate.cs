@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Draberix.Solus.Pdv.Application.ViewModels;
 
 namespace Draberix.Pdv.Mobile.Pages

@@ -1,10 +1,7 @@
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Draberix.Solus.Pdv.Application.ViewModels.Models;
-using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
-using Telerik.XamarinForms.Primitives;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 
 namespace Draberix.Pdv.Mobile.Pages
 {

@@ -1,9 +1,7 @@
-using MvvmCross;
 using MvvmCross.Forms.Presenters.Attributes;
 using MvvmCross.Forms.Views;
 using Draberix.Solus.Pdv.Application.ViewModels;
 using Xamarin.Forms;
-using Xamarin.Forms.Xaml;
 using Xamarin.Essentials;
 using Telerik.XamarinForms.Primitives;
 using Draberix.Solus.Pdv.Application.ViewModels.Models.OrderCheckModels;

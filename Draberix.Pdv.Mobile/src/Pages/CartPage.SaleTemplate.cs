@@ -1,10 +1,8 @@
 namespace Draberix.Pdv.Mobile.Pages
 {
     using Draberix.Solus.Pdv.Application.ViewModels;
-    using MvvmCross.Forms.Presenters.Attributes;
     using MvvmCross.Forms.Views;
     using Xamarin.Forms;
-    using Xamarin.Forms.Xaml;
 
     public partial class CartPage : MvxContentPage<CartViewModel>
     {
